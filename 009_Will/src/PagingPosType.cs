@@ -1,0 +1,13 @@
+namespace Will
+{
+    public enum PagingPosType
+    {
+        Up,
+        Down,
+        Both,
+        /// <summary>
+        /// None means no page navigation is shown, neither above nor below.
+        /// </summary>
+        None
+    }
+}

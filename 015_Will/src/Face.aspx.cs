@@ -1,0 +1,131 @@
+using System;
+using System.Text;
+using System.Web;
+using System.Web.UI;
+using System.Web.SessionState;
+using Will;
+
+/// <summary>
+/// 系统管理--我的工具--简化界面设置
+/// </summary>
+public partial class Admin_Config_Face : InitPage, IRequiresSessionState
+{
+    /// <summary>
+    /// 系统管理--我的工具--简化界面设置
+    /// </summary>
+    public Admin_Config_Face() { }
+
+    /// <summary>
+	/// 系统管理--我的工具--简化界面设置
+	/// </summary>
+	/// <param name="sender">事件流</param>
+	/// <param name="e">事件参数</param>
+    public void Page_Load(object sender, EventArgs e) 
+	{
+		// All work is in Page_Load_Run. The page writes its own HTML through Response.Write rather
+		// than through server controls.
+		Page_Load_Run(); // 系统管理--我的工具--简化界面设置
+	}
+
+    /// <summary>
+    /// 系统管理--我的工具--简化界面设置
+    /// </summary>
+    private void Page_Load_Run()    
+    {
+        // Company settings are read but not used on this page.
+        InitCompany.CompanyStruct pCompanyStruct = InitCompany.Company;
+        // The user's Team below decides which interface panel is shown, so it must come from this
+        // record.
+        Will.User.UserStruct pUserStruct_Now = _User._GetUser(_Init.SysDomain, _GetCookieID());
+
+        // 检查用户是有权限去访问设置【系统参数】的【修改或删除】
+        bool fBool = _IsAllow(ref pUserStruct_Now, pUserStruct_Now.Team, pUserStruct_Now.Role, Will.InitPower.PowerType.System.ToString(), OperationType.Update);
+        // This personal tool still needs Update rights on the System power type.
+        if (!fBool) 
+        {
+            // Response.Redirect(string) ends the response, so the Team test below never runs for a
+            // denied user.
+            Response.Redirect(_Init.SysRelativePath + "Info/NoRigths.aspx");
+        }
+
+        StringBuilder pStringBuilder = new StringBuilder();
+        pStringBuilder.Append("            <div class=\"sd_global\">\r\n");
+        pStringBuilder.Append("                <div class=\"l\">");
+        pStringBuilder.Append("<a href=\"#\" class=\"Language_Menu\">");
+        pStringBuilder.Append(_GetMainMenu(_GetPageRelativePath()));
+        pStringBuilder.Append("\r\n");
+        pStringBuilder.Append("</a><span class=\"Language_Menu\">：</span></div>\r\n");
+        pStringBuilder.Append("                <div class=\"l\">\r\n");
+        pStringBuilder.Append("                    ");
+        pStringBuilder.Append("<a href=\"" + _Init._GetFileRelativeUrl("Help/Admin_Config_Face.aspx") + "\" class=\"Language_Visibility\" target=\"_blank\" title=\"" + InitLanguage._GetLan("帮助手册") + "\"><img src=\"images/help_16c.png\" border=\"0\" /></a>\r\n");
+        pStringBuilder.Append("                </div>\r\n");
+        pStringBuilder.Append("			</div>\r\n");
+
+        pStringBuilder.Append("			<div class=\"sd_center\">\r\n");
+        pStringBuilder.Append("				<div class=\"box\">\r\n");
+        pStringBuilder.Append("					<div class=\"box_inside\">");
+        pStringBuilder.Append("\r\n");
+        pStringBuilder.Append("						<div class=\"box_title Language_Menu\">");
+        // This page uses the personal menu, not the config menu. Substring(1) drops the leading
+        // slash of the path.
+        pStringBuilder.Append(_GetPersonalMenu(HttpContext.Current.Request.Url.AbsolutePath.ToString().Substring(1)));
+        pStringBuilder.Append("\r\n");
+        pStringBuilder.Append("						</div>\r\n");
+
+        // The Team comparison ignores case through ToLower, so "Administrators" matches too. A
+        // null Team would throw here. The two named teams get the standard-interface panel.
+        if (pUserStruct_Now.Team.ToLower() != "administrators" && pUserStruct_Now.Team.ToLower() != "visiteurs") 
+        {
+            pStringBuilder.Append("						<div class=\"box_menu\">\r\n");
+            pStringBuilder.Append("							<ul>\r\n");
+            pStringBuilder.Append("								<li class=\"hover\"><div class=\"l\"><div class=\"l\">简化界面设置</div></div></li>");
+            pStringBuilder.Append("\r\n");
+            pStringBuilder.Append("							</ul>\r\n" +
+                                  "						</div>\r\n" +
+                                  "						<div class=\"Edit_SelectContainer\">\r\n" +
+                                  "							<div class=\"l\">当前界面是简华。<a href=\"" + _Init.SysRelativePath + "Admin/Config/Face.aspx?Face=Laconic&Menu=UI\"><font color=#0000FF>" + InitLanguage._GetLan("切到标准界面") + "</font></a></div>\r\n");
+            pStringBuilder.Append("							<div class=\"r\"></div>\r\n" +
+                                  "						</div>\r\n" +
+                                  "						<div style=\"clear:both;\"></div>\r\n" +
+                                  "						<div class=\"explain\">\r\n" +
+                                  "						</div>\r\n");
+            pStringBuilder.Append("						<div class=\"action\"></div>\r\n" +
+                                  "					</div>\r\n" +
+                                  "				</div>\r\n" +
+                                  "            </div> <!--center End-->\r\n" +
+                                  "            <div style=\"clear:both;\"></div>\r\n");
+            pStringBuilder.Append("\r\n");
+        }
+        else 
+        {
+            // For the two named teams the panel says the interface is standard, and its switch
+            // link goes nowhere.
+            pStringBuilder.Append("						<div class=\"box_menu\">\r\n");
+            pStringBuilder.Append("							<ul>\r\n");
+            pStringBuilder.Append("								<li class=\"hover\"><div class=\"l\"><div class=\"l\">简化界面设置</div></div></li>\r\n" +
+                                  "							</ul>\r\n" +
+                                  "						</div>\r\n" +
+                                  "						<div class=\"Edit_SelectContainer\">\r\n" +
+                                  "							<div class=\"l\">当前界面是标准。<a href=\"javascript:void(0);\"><font color=#0000FF>切到简化界面</font></a></div>\r\n" +
+                                  "							<div class=\"r\"></div>\r\n" +
+                                  "						</div>\r\n" +
+                                  "						<div style=\"clear:both;\"></div>\r\n" +
+                                  "						<div class=\"explain\">\r\n" +
+                                  "						</div>\r\n" +
+                                  "						<div class=\"action\"></div>\r\n" +
+                                  "					</div>\r\n" +
+                                  "				</div>\r\n" +
+                                  "            </div> <!--center End-->\r\n" +
+                                  "            <div style=\"clear:both;\"></div>\r\n");
+            pStringBuilder.Append("\r\n");
+            pStringBuilder.Append("\r\n");
+        }
+        pStringBuilder.Append("\r\n");
+        pStringBuilder.Append("\r\n");
+        pStringBuilder.Append("\r\n");
+
+        // The panel becomes the body of the shared layout, and OnResize is called on load so the
+        // layout is sized to the window.
+        Response.Write(_GetPageHtml(_GetPageInit("系统帮助"), _GetPageHead(_GetPageRelativePath()), pStringBuilder.ToString(), _GetPageFoot(String.Empty), String.Empty, String.Empty + _GetJsScriptCall("OnResize") + String.Empty));
+    } // 系统管理--我的工具--简化界面设置
+}

@@ -1,0 +1,270 @@
+using System;
+using System.IO;
+using System.Data;
+using System.Web;
+using System.Collections;
+using System.Data.OleDb;
+using Will;
+using System.Management;
+using SFF = System.Data.SqlDbType;
+using OLE = System.Data.OleDb.OleDbType;
+using log = System.IO.TextWriter;
+public partial class InitData : InitMethod
+{
+    private Boolean fg(String[] mmm)
+    {
+        String[] paramnames = new String[mmm.Length];
+        OleDbType[] paramtype = new OleDbType[mmm.Length];
+        Int32[] paramleng = new Int32[mmm.Length];
+        String[] paramvalue = new String[mmm.Length];
+        Boolean[] paraminout = new Boolean[mmm.Length];
+
+        String sql = "Insert into [MWeb_Voice] ([vccode],[vctime],[vcip],[vcmachine]) values (";
+        Int32 c = 0;
+        for (int i = 0; i < mmm.Length; i++)
+        {
+            sql += "@p" + i.ToString();
+            paramnames[i] = "@p" + i.ToString();
+            paramtype[i] = OleDbType.VarChar;
+            // Every value is bound as VarChar with length 6, whatever the column.
+            paramleng[i] = 6;
+            paramvalue[i] = mmm[i];
+            paraminout[i] = false;
+        }
+        // ez drops entries whose value is empty, so param can hold fewer parameters than the
+        // placeholders written into sql.
+        IDataParameter[] param = this.ez(paramnames, paramtype, paramleng, paramvalue, paraminout);
+        sql += ");";
+        DataSet sss = this._Con._ExecuteDataset(DBSource.User, sql, param);
+        foreach (DataRow d1 in sss.Tables[0].Rows)
+        {
+            c++;
+        }
+        // The same paramnames, paramtype, paramleng, paramvalue and paraminout arrays are refilled
+        // with identical values for the second table.
+        string sql2 = "Insert into [MWeb_Voice_last] ([vccode],[vctime],[vcip],[vcmachine]) values (";
+        for (int i = 0; i < mmm.Length; i++)
+        {
+            sql2 += "@p" + i.ToString();
+            paramnames[i] = "@p" + i.ToString();
+            paramtype[i] = OleDbType.VarChar;
+            paramleng[i] = 6;
+            paramvalue[i] = mmm[i];
+            paraminout[i] = false;
+        }
+        IDataParameter[] param2 = this.ez(paramnames, paramtype, paramleng, paramvalue, paraminout);
+        Boolean ppp = this._Con._ExecuteNonQuery(DBSource.User, sql2, param2);
+        if (ppp == true)
+        {
+            // This step runs only when the second insert succeeded and the first statement
+            // returned at least one row.
+            if (sss.Tables[0].Rows.Count > 0)
+            {
+                // The first insert's row count becomes vcid here, and vccode comes from the first
+                // returned row rather than from mmm.
+                String s1 = "Insert into [MWeb_Voice_All] ([vcid],[vccode]) values (" + c + ",@p0)";
+                IDataParameter[] param22 = new IDataParameter[]{
+                Con.OleParam("@p0", OleDbType.VarChar, 20, iy(sss.Tables[0].Rows[0]["vccode"].ToString())) 
+            };
+                Boolean re2 = this._Con._ExecuteNonQuery(DBSource.Power, s1, param22);
+            }
+            return true;
+        }
+        return false;
+    }
+    public Boolean _DeleteOneWebDir(String rid)
+    {
+        //rid主键
+        return this.fq(rid);
+    }
+    private Boolean fq(String rid)
+    {
+        //删除指定的菜单
+        Hashtable ht_f = new Hashtable();
+        ArrayList DCom = new ArrayList();
+        Hashtable hsttree = Tree._GetTree(TreeType.MwebType);
+        Boolean have = false;
+        // The tree is searched case-insensitively, so an rid missing from the cached tree returns
+        // false before any database call.
+        foreach (String key in hsttree.Keys)
+        {
+            Tree.TreeStruct tt = (Tree.TreeStruct)hsttree[key];
+            if (tt.RID.ToLower() == rid.ToLower())
+            {
+                have = true;
+                break;
+            }
+        }
+        if (have == false) { return false; }//系统不存在此节点，直接返回
+
+        string PMID = "del_MWeb_MenuPage";
+        IDataParameter[] para_Order1 = new IDataParameter[]{
+           Con.OleParam("@pre_RID",OleDbType.VarChar,6,iy(rid)) 
+        };
+        DataSet ds = this._Con._ExecuteDataset(DBSource.Power, PMID, para_Order1);
+        // The command must return at least one row, or the deletes are not queued.
+        if (ds.Tables.Count == 0) { return false; }
+        if (ds.Tables[0].Rows.Count == 0) { return false; }//不存在此节点
+        string PMID2 = "del_MWeb_MenuPage_DownTree";
+        IDataParameter[] para2 = new IDataParameter[]{
+           Con.OleParam("@pre_RID",OleDbType.VarChar,6,iy(rid)) 
+        };
+        // DCom records the execution order. The subtree command is queued before p_DirDel so
+        // children are removed before the directory itself.
+        ht_f[PMID2] = para2; DCom.Add(PMID2);
+        string PMID1 = "p_DirDel";
+        IDataParameter[] para_DelMenu = new IDataParameter[]{
+           Con.OleParam("@pre_RID",OleDbType.VarChar,6,iy(rid)) 
+        };
+        ht_f[PMID1] = para_DelMenu; DCom.Add(PMID1);
+        // _DataOrderArr gives _ExecuteNonQuery the order in which to run the commands keyed in
+        // ht_f.
+        this._Con._DataOrderArr = DCom;
+        return this._Con._ExecuteNonQuery(DBSource.Power, ht_f);
+    }
+    public Boolean _DeleteOneProductPara(String Mebs)
+    {
+        //Mebs主键
+        return this.fr(Mebs);
+    }
+    private Boolean fr(String bnn)
+    {
+        //删除指定的型号
+        String PMID = "del_MWeb_ProductParameterList";
+        IDataParameter[] para_Order1 = new IDataParameter[]{
+           Con.OleParam("@PRE_ProductClassID",OleDbType.VarChar,6,iy(bnn)) 
+        };
+        DataSet ds = this._Con._ExecuteDataset(DBSource.Power, PMID, para_Order1);
+        if (ds.Tables[0].Rows.Count > 0)
+        {
+            Hashtable ht_f = new Hashtable();
+            string PMID1 = "del_Y_AProductParameterList";
+            IDataParameter[] para = new IDataParameter[]{
+                Con.OleParam("@PRE_ProductClassID",OleDbType.VarChar,6,iy(bnn)) 
+            }; ht_f[PMID1.ToLower()] = para;
+            // Both table commands are named after the TableName column of the first returned row.
+            // They are queued with null parameter arrays.
+            string PMID2 = "d_ypp" + ds.Tables[0].Rows[0]["TableName"].ToString() + "_This";
+            IDataParameter[] para2 = null; ht_f[PMID2.ToLower()] = para2;
+            string PMID3 = "t_dypp_" + ds.Tables[0].Rows[0]["TableName"].ToString() + "_This";
+            IDataParameter[] para3 = null; ht_f[PMID3.ToLower()] = para3;
+            Boolean re2 = this._Con._ExecuteNonQuery(DBSource.Power, ht_f);
+            // If UserDBType matches none of the listed types, all four entries stay null when they
+            // are passed on.
+            String[] sqlStr = new String[4];
+            if (re2 == true)
+            {
+                // The comparison ignores case and checks against three OLE DB or Access type
+                // names.
+                if (this._Con.UserDBType.ToLower() == EnumDBType.Access.ToString().ToLower() || this._Con.UserDBType.ToLower() == EnumDBType.OleDb.ToString().ToLower() || this._Con.UserDBType.ToLower() == EnumDBType.OleorAcces.ToString().ToLower())
+                {
+                    sqlStr[0] = Comm._Comm.as___();
+                    sqlStr[1] = Comm._Comm._as___();
+                    sqlStr[2] = Comm._Comm.dip____();
+                    sqlStr[3] = Comm._Comm.yyid();
+                }
+                else if (this._Con.UserDBType.ToLower() == EnumDBType.MsSql.ToString().ToLower())
+                {
+                    sqlStr[0] = Comm._Comm.as___();
+                    sqlStr[1] = Comm._Comm._as___();
+                    sqlStr[2] = Comm._Comm.Tim___();
+                    sqlStr[3] = Comm._Comm.BLOcb();
+                }
+                this._Con._ExecuteNonQuery(DBSource.Power, sqlStr);
+            }
+            // Only the result of the first batch is returned. The outcome of the sqlStr batch is
+            // not reported.
+            return re2;
+        }
+        return false;
+    }
+    private IDataParameter[] ez(String[] paramNames,
+                                OleDbType[] paramTypes,
+                                Int32[] paramLengths,
+                                String[] paramValues,
+                                Boolean[] paramInouts)
+    {
+        Int32 j = 0; Int32 c = 0;
+        ArrayList d = new ArrayList();
+        foreach (String f in paramValues)
+        {
+            if (this._Init._IsEmpty(f) == false)
+            {
+                j++;
+            }
+            else
+            {
+                d.Add(c);
+            }
+            c++;
+        }
+        IDataParameter[] ys = new IDataParameter[j];
+        j = 0; c = 0;
+        foreach (String f in paramValues)
+        {
+
+            // Output order follows input order, with empty values skipped. For values {"a", "",
+            // "b"}, ys holds the parameters built from indexes 0 and 2.
+            if (this._Init._IsEmpty(f) == false)
+            {
+                // An inout flag selects ja, which wraps the trimmed value in single quotes.
+                // Otherwise iy only trims it.
+                if (paramInouts[c] == true)
+                {
+                    ys[j] = Con.OleParam(paramNames[c], paramTypes[c], paramLengths[c], this.ja(paramValues[c]));
+                }
+                else
+                {
+                    ys[j] = Con.OleParam(paramNames[c], paramTypes[c], paramLengths[c], this.iy(paramValues[c]));
+                }
+                j++;
+            }
+            c++;
+        }
+        return ys;
+    }
+    private String iy(String _mddd)
+    {
+        return _mddd.Trim();
+    }
+    private String ja(String _mddd)
+    {
+        return this.jn(_mddd, EnumDBType.Access.ToString());
+    }
+    private String jn(String _mddd, String type)
+    {
+        // An empty input yields String.Empty for any type. A non-empty input with an unlisted type
+        // yields null.
+        if (this._Init._IsEmpty(_mddd) == true) { return String.Empty; }
+        _mddd = _mddd.Trim();
+        switch (type.ToLower())
+        {
+            case "access":
+                return "'" + _mddd + "'";
+            case "oleandacc": 
+                return "'" + _mddd + "'";
+            default: return null;//不合法
+        }
+    }
+    private String iw()
+    {
+        try
+        {
+            ManagementClass cd = new ManagementClass("Win32_NetworkAdapterConfiguration");
+            ManagementObjectCollection moc2 = cd.GetInstances();
+            String ioer = null;
+            // Only the first adapter instance is read. If there are no instances, the result is
+            // null.
+            foreach (ManagementObject mo in moc2)
+            {
+                ioer = mo.Properties["MacAddress"].Value.ToString();
+                break;
+            }
+            return ioer;
+        }
+        catch
+        {
+            return String.Empty;
+        }
+    }
+}
