@@ -1,4 +1,4 @@
-using Will.Box;
+using static Will.Box;
 using System.Collections;
 
 namespace UserBox

@@ -10,7 +10,9 @@ namespace Will
 	  Common = 0,
 	  Expert = 1,
 	  Other = 2,
-	  Info = 3
+	  Info = 3,
+	  Config = 4,
+	  Data = 5
 	}
 	/// <summary>
 	/// One parameter of a settings dialog. A default instance has Editor Input and Rule All, the
@@ -78,7 +80,9 @@ namespace Will
 	  CallChoose = 13,
 	  SqlEditor = 14,
 	  PageBackgroundEditor = 15,
-	  PageBackgroundEditor2 = 16
+	  PageBackgroundEditor2 = 16,
+	  Text = 17,
+	  Options = 18
 	}
 	public enum ValueRule
 	{
@@ -87,7 +91,9 @@ namespace Will
 	  OnlyCharAndNum = 2,
 	  OnlyChinese = 3,
 	  OnlyDate = 4,
-	  OnlyEMail = 5
+	  OnlyEMail = 5,
+	  // No input rule, the same kind as All.
+	  None = All
 	}
 	/// <summary>
 	/// Maps an editor name to its kind, ignoring case, so "ImageChoose" and "imagechoose" both give

@@ -11,6 +11,11 @@ internal static class StringCache
     private static byte[] Buffer;
     private static bool Loaded;
 
+    /// <summary>Hidden-string accessor: gives its own key as text, decoding nothing.</summary>
+    internal static string j(int key)
+    {
+        return key.ToString();
+    }
 
 }
 namespace Will

@@ -11,7 +11,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI;
 using System.Runtime.InteropServices;
 using ICSharpCode.SharpZipLib.Zip;
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 
 namespace Will
 {

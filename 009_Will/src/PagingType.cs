@@ -6,6 +6,8 @@ namespace Will
     public enum PagingType
     {
         Long,
-        Short
+        Short,
+        // The numbered paging that List draws: the same kind as Long.
+        Normal = Long
     }
 }

@@ -19,5 +19,11 @@ internal static class ReaderState
 
 	private static readonly Dictionary<int, string> strings = new Dictionary < int, string > ( 7 ) ;
 
+	/// <summary>Hidden-string accessor: gives its own key as text, decoding nothing.</summary>
+	internal static string j(int key)
+	{
+		return key.ToString();
+	}
+
 	
 }

@@ -1,0 +1,10 @@
+namespace Will
+{
+    /// <summary>
+    /// The utility class that every part uses: validators, string, date, file, image and zip
+    /// helpers, inherited from InitZip and what it rests on.
+    /// </summary>
+    public class Init : InitZip
+    {
+    }
+}
