@@ -412,10 +412,9 @@ public static class PinyinConverter{
     }
 
     public static string _GetCha(string chineseChars) {
-        // Encoding.Default is the machine's ANSI code page, so the bytes, and therefore the table
-        // hits, depend on that setting. The table codes only match a double-byte code page whose
-        // lead bytes are above 160.
-        byte[] ZW = System.Text.Encoding.Default.GetBytes(chineseChars);
+        // The table codes are those of the GB2312 code page (936), whose lead bytes are above
+        // 160, so the text is encoded with it whatever the machine's own code page is.
+        byte[] ZW = System.Text.Encoding.GetEncoding(936).GetBytes(chineseChars);
         int i;
         // The capacity is only an estimate, since a syllable can be up to six letters, and the
         // builder grows as needed.
@@ -448,7 +447,7 @@ public static class PinyinConverter{
     /// "Zhang" becomes "Z".
     /// </summary>
     public static string _GetShortCha(string chineseChars) {
-        byte[] ZW = System.Text.Encoding.Default.GetBytes(chineseChars);
+        byte[] ZW = System.Text.Encoding.GetEncoding(936).GetBytes(chineseChars);
         int i;
         System.Text.StringBuilder sb = new System.Text.StringBuilder(chineseChars.Length * 4);
         for (int j = 0; j < ZW.Length; j++) {

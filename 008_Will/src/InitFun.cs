@@ -693,7 +693,7 @@ namespace Will {
             string root = Path.GetFullPath(_IsEmpty(SysRootPath) ? "." : SysRootPath).TrimEnd('\\', '/');
             string target = Path.GetFullPath(FullPath).TrimEnd('\\', '/');
             return target.Equals(root, StringComparison.OrdinalIgnoreCase)
-                || target.StartsWith(root + @"\", StringComparison.OrdinalIgnoreCase);
+                || target.StartsWith(root + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase);
         }
         /// <summary>
         /// 获取一个绝对路径的域名及文件夹或文件

@@ -777,10 +777,10 @@ namespace Will
             // that "X\" equals "X".
             string FullBase = Path.GetFullPath(BaseDir).TrimEnd('\\', '/');
             string FullDir = Path.GetFullPath(Dir).TrimEnd('\\', '/');
-            // Adding "\\" to the prefix keeps a sibling such as "X2" from passing as inside "X".
+            // Adding the separator to the prefix keeps a sibling such as "X2" from passing as inside "X".
             // The comparison ignores case, as Windows paths do.
             return FullDir.Equals(FullBase, StringComparison.OrdinalIgnoreCase)
-                || FullDir.StartsWith(FullBase + "\\", StringComparison.OrdinalIgnoreCase);
+                || FullDir.StartsWith(FullBase + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase);
         }
         #endregion
 
