@@ -12,7 +12,10 @@ namespace Will
 	  Other = 2,
 	  Info = 3,
 	  Config = 4,
-	  Data = 5
+	  Data = 5,
+	  Normal = 6,
+	  Tiny = 7,
+	  Big = 8
 	}
 	/// <summary>
 	/// One parameter of a settings dialog. A default instance has Editor Input and Rule All, the

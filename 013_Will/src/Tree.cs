@@ -469,6 +469,15 @@ namespace Will
 		/// <summary>交互类型树</summary>
 		SEOInteractTree,
 		/// <summary>其它类型树</summary>
-		SEOExpandTree
+		SEOExpandTree,
+		Top,
+		Center,
+		TopBar,
+		LeftDepart,
+		LeftDepart2,
+		LeftDepart3,
+		LeftDepart5,
+		LeftDepartOrder,
+		LeftClass
 	}
 }

@@ -1029,10 +1029,10 @@ public class global_asax : System.Web.HttpApplication
                                         {
                                             string ARC = ar + "&";
 
-                                            string ARC1 = Text._759(ARC, "{*filedname*}", "&");
-                                            string ARC2 = Text._759(ARC, "{*filedtype*}", "&");
-                                            string ARC3 = Text._759(ARC, "{*filedselect*}", "&");
-                                            string ARC4 = Text._759(ARC, "{*filedselect2*}", "&");
+                                            string ARC1 = Text.ExtractBetween(ARC, "{*filedname*}", "&");
+                                            string ARC2 = Text.ExtractBetween(ARC, "{*filedtype*}", "&");
+                                            string ARC3 = Text.ExtractBetween(ARC, "{*filedselect*}", "&");
+                                            string ARC4 = Text.ExtractBetween(ARC, "{*filedselect2*}", "&");
                                             sb.Append("<br /><strong>" + Init._TurnStrNoHtml(Server.HtmlDecode(Server.UrlDecode(ARC1))) + "</strong>：");
 
                                             if (Server.HtmlDecode(Server.UrlDecode(ARC2)) == "select" ||
@@ -1233,17 +1233,17 @@ public class global_asax : System.Web.HttpApplication
             string StrFormAll = string.Empty;
             while (irow != -1)
             {
-                irow = Text._329(strInfo.ToLower(), "&ee=", false);
+                irow = Text.FindIndex(strInfo.ToLower(), "&ee=", false);
 
                 if (irow != -1)
                 {
                     StrFormAll = strInfo.Substring(irow, length - irow);
 
-                    jrow = Text._329(StrFormAll.ToLower(), "||form||", false);
+                    jrow = Text.FindIndex(StrFormAll.ToLower(), "||form||", false);
 
                     if (irow != -1)
                     {
-                        lrow = Text._329(StrFormAll.Substring(jrow + 8, StrFormAll.Length - jrow - 8), "&ss:", false);
+                        lrow = Text.FindIndex(StrFormAll.Substring(jrow + 8, StrFormAll.Length - jrow - 8), "&ss:", false);
                         StrFormAll = lrow > 0 ? StrFormAll.Substring(jrow + 8, lrow) : string.Empty;
 
                         string[] sp = StrFormAll.Split('&');

@@ -59,6 +59,14 @@ public class UserBoxTests
     }
 
     [Fact]
+    public void Show_ConvertsToTraditionalChineseThroughTW()
+    {
+        Hashtable paras = Paras("tw");
+        paras["DemoText"] = "简体中文";
+        Assert.Equal("<div class=\"demo\">簡體中文</div>", new UserBox.Demo().Show(paras, TW.ToTW));
+    }
+
+    [Fact]
     public void Init_RegistersTheDemoBoxWithItsTwoFields()
     {
         Box.PopStruct pop = (Box.PopStruct)Assert.Single(new UserBox.Init().BoxArr);

@@ -682,9 +682,8 @@ namespace Will
 
         /// <summary>
         /// Returns the text for key ID in the language set on InitCompany.Company. A null ID makes
-        /// the Hashtable indexer throw ArgumentNullException. An ID that is not in the table gives
-        /// a null array, and the first TWs index then throws NullReferenceException. Callers should
-        /// pass only keys that are in the table.
+        /// the Hashtable indexer throw ArgumentNullException. An ID that is not in the table is
+        /// given back as it is.
         /// </summary>
         public static string _GetLan(string ID)
         {
@@ -695,6 +694,8 @@ namespace Will
             // another type added later through the public field would throw InvalidCastException
             // here.
             string[] TWs = (string[])SoftLan[ID];
+            if (TWs == null)
+                return ID;
             // A null Language throws NullReferenceException here. ToLower uses the current thread
             // culture, so the comparisons below can depend on that culture for letters that change
             // case in it.

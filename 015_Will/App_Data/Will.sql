@@ -1,0 +1,100 @@
+-- Schema and seed of the site's database (MariaDB, started with --sql-mode=MSSQL).
+-- ../../start loads it once, as the server's root user.
+CREATE DATABASE IF NOT EXISTS will CHARACTER SET utf8mb4 COLLATE utf8mb4_general_ci;
+CREATE USER IF NOT EXISTS 'will'@'127.0.0.1' IDENTIFIED BY 'will';
+CREATE USER IF NOT EXISTS 'will'@'localhost' IDENTIFIED BY 'will';
+GRANT ALL PRIVILEGES ON will.* TO 'will'@'127.0.0.1';
+GRANT ALL PRIVILEGES ON will.* TO 'will'@'localhost';
+USE will;
+
+-- The site's company settings, read by the start (one row with Flag=1).
+CREATE TABLE Company (
+  AutoID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  Flag INT NOT NULL DEFAULT 1,
+  WebID VARCHAR(100) NOT NULL DEFAULT '',
+  Name VARCHAR(200) NOT NULL DEFAULT '',
+  EName VARCHAR(200) NOT NULL DEFAULT '',
+  Domain VARCHAR(200) NOT NULL DEFAULT '',
+  Language VARCHAR(50) NOT NULL DEFAULT '',
+  Language2 VARCHAR(50) NOT NULL DEFAULT '',
+  Admin VARCHAR(50) NOT NULL DEFAULT '',
+  Step VARCHAR(20) NOT NULL DEFAULT '',
+  Step2 VARCHAR(20) NOT NULL DEFAULT '',
+  Title VARCHAR(255) NOT NULL DEFAULT '',
+  Description VARCHAR(255) NOT NULL DEFAULT '',
+  Keywords VARCHAR(255) NOT NULL DEFAULT '',
+  ETitle VARCHAR(255) NOT NULL DEFAULT '',
+  EDescription VARCHAR(255) NOT NULL DEFAULT '',
+  EKeywords VARCHAR(255) NOT NULL DEFAULT '',
+  PageWidth VARCHAR(20) NOT NULL DEFAULT '',
+  PageBackground VARCHAR(255) NOT NULL DEFAULT '',
+  TableBackground VARCHAR(255) NOT NULL DEFAULT '',
+  SkinPath VARCHAR(100) NOT NULL DEFAULT '',
+  FootInformation TEXT,
+  JsVersion VARCHAR(50) NOT NULL DEFAULT '',
+  CookieTimeOut INT NOT NULL DEFAULT 0,
+  ImageCutSize INT NOT NULL DEFAULT 0,
+  ImageCutWidth INT NOT NULL DEFAULT 0,
+  ImageQuality INT NOT NULL DEFAULT 0,
+  RegisterCode VARCHAR(100) NOT NULL DEFAULT '',
+  MasterEmail VARCHAR(100) NOT NULL DEFAULT '',
+  MasterBelong VARCHAR(200) NOT NULL DEFAULT '',
+  MasterName VARCHAR(100) NOT NULL DEFAULT '',
+  MasterTel VARCHAR(50) NOT NULL DEFAULT '',
+  RanNum VARCHAR(50) NOT NULL DEFAULT '',
+  SoftNum VARCHAR(50) NOT NULL DEFAULT '',
+  SoftVer VARCHAR(50) NOT NULL DEFAULT '',
+  VerNum VARCHAR(50) NOT NULL DEFAULT '',
+  BeginTime VARCHAR(50) NOT NULL DEFAULT '',
+  RegTime VARCHAR(50) NOT NULL DEFAULT '',
+  SevNum VARCHAR(50) NOT NULL DEFAULT '',
+  DomainDir VARCHAR(10) NOT NULL DEFAULT '',
+  Outlink VARCHAR(10) NOT NULL DEFAULT '',
+  City1 VARCHAR(100) NOT NULL DEFAULT '',
+  City2 VARCHAR(100) NOT NULL DEFAULT '',
+  Article VARCHAR(100) NOT NULL DEFAULT '',
+  Product VARCHAR(100) NOT NULL DEFAULT '',
+  WebIP VARCHAR(50) NOT NULL DEFAULT '',
+  FeedbackEmail VARCHAR(100) NOT NULL DEFAULT '',
+  RegTxt VARCHAR(255) NOT NULL DEFAULT '',
+  AlertTxt VARCHAR(255) NOT NULL DEFAULT '',
+  OrderTxt VARCHAR(255) NOT NULL DEFAULT '',
+  PassTxt VARCHAR(255) NOT NULL DEFAULT '',
+  Logo VARCHAR(255) NOT NULL DEFAULT '',
+  R301 VARCHAR(255) NOT NULL DEFAULT '',
+  DefaultPage VARCHAR(255) NOT NULL DEFAULT '',
+  MustVer VARCHAR(50) NOT NULL DEFAULT ''
+);
+
+-- The dictionary of classes that the start builds its class tree from.
+CREATE TABLE Dic (
+  AutoID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  ClassID1 INT NOT NULL DEFAULT 0,
+  Name VARCHAR(100) NOT NULL DEFAULT '',
+  EName VARCHAR(100) NOT NULL DEFAULT '',
+  CChild VARCHAR(255) NOT NULL DEFAULT '',
+  CCChild VARCHAR(255) NOT NULL DEFAULT '',
+  EEChild VARCHAR(255) NOT NULL DEFAULT '',
+  ECChild VARCHAR(255) NOT NULL DEFAULT '',
+  Child VARCHAR(255) NOT NULL DEFAULT '',
+  Child1 VARCHAR(255) NOT NULL DEFAULT '',
+  Child2 VARCHAR(255) NOT NULL DEFAULT '',
+  Child3 VARCHAR(255) NOT NULL DEFAULT '',
+  Child4 VARCHAR(255) NOT NULL DEFAULT '',
+  Child5 VARCHAR(255) NOT NULL DEFAULT ''
+);
+
+-- The visitor counter that Session_Start raises.
+CREATE TABLE WillHead (
+  AutoID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  Online INT NOT NULL DEFAULT 0,
+  LastTime VARCHAR(50) NOT NULL DEFAULT ''
+);
+
+-- Seed: the company row (no registration or licence value: SevNum, RegisterCode and the like
+-- stay empty) and the counter's row.
+INSERT INTO Company (Flag, Name, EName, Domain, Language, Language2, Admin, Step, Step2, Title, SkinPath, JsVersion,
+  CookieTimeOut, ImageCutSize, ImageCutWidth, ImageQuality, MasterEmail, MasterName)
+VALUES (1, 'Demo Company', 'Demo Company', '127.0.0.1:8080', 'Chinese', 'Chinese', 'admin', '141', 'Draft', 'Demo Site', 'Default', 'js2009040101',
+  30, 200, 600, 90, 'admin@localhost', 'Administrator');
+INSERT INTO WillHead (Online, LastTime) VALUES (0, '');
