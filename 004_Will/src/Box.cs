@@ -15,7 +15,18 @@ namespace Will
 	  Data = 5,
 	  Normal = 6,
 	  Tiny = 7,
-	  Big = 8
+	  Big = 8,
+	  Advanced = 9,
+	  Basic = 10,
+	  Class = 11,
+	  Style = 12,
+	  fc = 13,
+	  ic = 14,
+	  nn = 15,
+	  内部 = 16,
+	  外部 = 17,
+	  游客 = 18,
+	  自定义 = 19
 	}
 	/// <summary>
 	/// One parameter of a settings dialog. A default instance has Editor Input and Rule All, the
@@ -85,7 +96,31 @@ namespace Will
 	  PageBackgroundEditor = 15,
 	  PageBackgroundEditor2 = 16,
 	  Text = 17,
-	  Options = 18
+	  Options = 18,
+	  Color = 19,
+	  Image = 20,
+	  SQL = 21,
+	  SelfForm = 22,
+	  edHTML = 23,
+	  edNumber = 24,
+	  edSelectColor = 25,
+	  edSelectMediauploader = 26,
+	  edText = 27,
+	  下列 = 28,
+	  单选 = 29,
+	  只读 = 30,
+	  多行 = 31,
+	  密码 = 32,
+	  文件 = 33,
+	  文本 = 34,
+	  日期 = 35,
+	  滑块 = 36,
+	  系统变量 = 37,
+	  自助变量 = 38,
+	  货币手控 = 39,
+	  货币智控 = 40,
+	  链接 = 41,
+	  颜色 = 42
 	}
 	public enum ValueRule
 	{
@@ -96,7 +131,11 @@ namespace Will
 	  OnlyDate = 4,
 	  OnlyEMail = 5,
 	  // No input rule, the same kind as All.
-	  None = All
+	  None = All,
+	  String = 6,
+	  rgField = 7,
+	  rgNo = 8,
+	  rgNone = 9
 	}
 	/// <summary>
 	/// Maps an editor name to its kind, ignoring case, so "ImageChoose" and "imagechoose" both give

@@ -511,6 +511,9 @@ namespace Will {
     /// <summary>
     /// 캐쉬는 절대 지워지지 않음
     /// </summary>
-		NeverRemove
+		NeverRemove,
+		// The same kinds under the names that the site's pages use.
+		Default=Common,
+		NotRemovable=NeverRemove
 	}
 }

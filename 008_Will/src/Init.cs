@@ -6,5 +6,10 @@ namespace Will
     /// </summary>
     public class Init : InitZip
     {
+        /// <summary>A value as text: empty for null (and DBNull).</summary>
+        public string _ObjectToString(object Value)
+        {
+            return Value == null ? string.Empty : Value.ToString();
+        }
     }
 }

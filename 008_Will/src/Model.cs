@@ -36,7 +36,15 @@ namespace Will
         /// <summary>
         /// 计算得到20位
         /// </summary>
-        Total20
+        Total20,
+        Five,
+        Four,
+        Month_Day_Short,
+        No,
+        Number04,
+        RandomLength5,
+        Short4,
+        rlQuarter
     }
 
     /// <summary>

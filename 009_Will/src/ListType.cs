@@ -6,6 +6,8 @@ namespace Will
     public enum ListType
     {
         Common,
-        Image
+        Image,
+        Lay,
+        List
     }
 }

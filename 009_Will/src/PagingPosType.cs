@@ -8,6 +8,7 @@ namespace Will
         /// <summary>
         /// None means no page navigation is shown, neither above nor below.
         /// </summary>
-        None
+        None,
+        Default
     }
 }

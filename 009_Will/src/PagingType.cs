@@ -7,6 +7,7 @@ namespace Will
     {
         Long,
         Short,
+        Number,
         // The numbered paging that List draws: the same kind as Long.
         Normal = Long
     }

@@ -1,3 +1,4 @@
+using WILL_UWS = Will_NoIIS_Controler.WILL_UWS;
 using System;
 using System.Linq;
 using System.Text;
@@ -10,8 +11,8 @@ using System.Configuration;
 using System.Data;
 using System.Data.SqlClient;
 using Will;
-using Will.Info;
-using Will.User;
+using static Will.Info;
+using static Will.User;
 using Newtonsoft.Json;
 
 public partial class Admin_Admin : InitPage

@@ -1,3 +1,4 @@
+using WILL_UWS = Will_NoIIS_Controler.WILL_UWS;
 using System;
 using System.Data;
 using System.Configuration;
@@ -12,7 +13,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.Profile;
 using Newtonsoft.Json;
 using System.Text;
-using Will.Module;
+using static Will.Module;
 using Will;
 public partial class Admin_Action_AjaxGet : InitPage
 {

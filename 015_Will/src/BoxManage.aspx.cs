@@ -8,11 +8,11 @@ using System.Web.UI.WebControls;
 using System.Text;
 
 using Will;
-using Will.Info;
-using Will.Power;
-using Will.Text;
-using Will.Tree;
-using Will.User;
+using static Will.Info;
+using static Will.Power;
+using static Will.Text;
+using static Will.Tree;
+using static Will.User;
 
 
 public partial class Admin_WebPage_BoxManage : InitPage

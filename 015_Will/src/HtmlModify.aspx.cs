@@ -10,10 +10,10 @@ using System.Data.SqlClient;
 using System.Text;
 
 using Will;
-using Will.User;
-using Will.Info;
-using Will.Power;
-using Will.Tree;
+using static Will.User;
+using static Will.Info;
+using static Will.Power;
+using static Will.Tree;
 using Newtonsoft.Json;
 
 public partial class Admin_Tools_wEditor_HtmlModify : InitPage

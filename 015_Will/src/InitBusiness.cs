@@ -2,15 +2,12 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using Newtonsoft.Json;
-using Will.Control;
-using Will.DB;
-using Will.Init;
-using Will.Power;
-using Will.Text;
-using Will.User;
-using Will.TW;
-using Will.Plat;
-using Will.Info;
+using static Will.Init;
+using static Will.Power;
+using static Will.Text;
+using static Will.User;
+using static Will.TW;
+using static Will.Info;
 using UserBox;
 
 /// <summary>

@@ -3,11 +3,9 @@ using System.Data.OleDb;
 using System.Data;
 using System.Xml.Serialization;
 using System.Collections;
-using SC.Power;
-using SC.Text;
 using Will;
-using Will.TW;
-using Will.Tree;
+using static Will.TW;
+using static Will.Tree;
 
 public partial class InitData:InitMethod
 {
@@ -335,7 +333,7 @@ public partial class InitData:InitMethod
         }
         // The five arrays are filled index by index, so each one holds one entry per id and they
         // line up with each other.
-        IDataParameter[] OleParameter = doCreateParam(ColumnName, ColumnType, MyLength, MyValue, MyMK);
+        IDataParameter[] OleParameter = ez(ColumnName, ColumnType, MyLength, MyValue, MyMK);
 
 
         return _Con._ExecuteNonQuery(DBSource.RW_DB, MySQL, OleParameter);
@@ -365,7 +363,7 @@ public partial class InitData:InitMethod
             MyValue[i] = Mebs[i];
             MyMK[i] = false;
         }
-        IDataParameter[] OleParameter = doCreateParam(ColumnName, ColumnType, MyLength, MyValue, MyMK);
+        IDataParameter[] OleParameter = ez(ColumnName, ColumnType, MyLength, MyValue, MyMK);
 
         // The linked rows are read here before any delete runs. Their Fkrid values drive the
         // per-row deletes queued next.
@@ -410,7 +408,7 @@ public partial class InitData:InitMethod
             MyValue1[i] = Mebs[i];
             MyMK1[i] = false;
         }
-        IDataParameter[] OleParameter1 = doCreateParam(ColumnName1, ColumnType1, MyLength1, MyValue1, MyMK1);
+        IDataParameter[] OleParameter1 = ez(ColumnName1, ColumnType1, MyLength1, MyValue1, MyMK1);
         SQLCmd[MySQL1.ToLower()] = OleParameter1;
         SQLOrder.Add(MySQL1.ToLower());
 
@@ -505,7 +503,7 @@ public partial class InitData:InitMethod
             j++;
         }
         // 刪除相關文章本身
-        IDataParameter[] OleParameter1 = doCreateParam(ColumnName, ColumnType, MyLength, MyValue, MyMK);
+        IDataParameter[] OleParameter1 = ez(ColumnName, ColumnType, MyLength, MyValue, MyMK);
         SQLCmd[MySQL1.ToLower()] = OleParameter1;
         SQLOrder.Add(MySQL1.ToLower());
 
@@ -605,7 +603,7 @@ public partial class InitData:InitMethod
             j++;
         }
         // 刪除產品本身
-        IDataParameter[] OleParameter1 = doCreateParam(ColumnName, ColumnType, MyLength, MyValue, MyMK);
+        IDataParameter[] OleParameter1 = ez(ColumnName, ColumnType, MyLength, MyValue, MyMK);
         SQLCmd[MySQL1.ToLower()] = OleParameter1;
         SQLOrder.Add(MySQL1.ToLower());
 
@@ -695,7 +693,7 @@ public partial class InitData:InitMethod
             MyValue[i] = Mebs[i];
             MyMK[i] = false;
         }
-        IDataParameter[] OleParameter = doCreateParam(ColumnName, ColumnType, MyLength, MyValue, MyMK);
+        IDataParameter[] OleParameter = ez(ColumnName, ColumnType, MyLength, MyValue, MyMK);
 
         // Reads the selected products first. The Fkrid of each row names a producttbl record that
         // is queued for deletion below.
@@ -736,7 +734,7 @@ public partial class InitData:InitMethod
             MyValue1[i] = Mebs[i];
             MyMK1[i] = false;
         }
-        IDataParameter[] OleParameter1 = doCreateParam(ColumnName1, ColumnType1, MyLength1, MyValue1, MyMK1);
+        IDataParameter[] OleParameter1 = ez(ColumnName1, ColumnType1, MyLength1, MyValue1, MyMK1);
         SQLCmd[MySQL1.ToLower()] = OleParameter1;
         SQLOrder.Add(MySQL1.ToLower());
 
@@ -853,7 +851,7 @@ public partial class InitData:InitMethod
             MyValue[i] = Mebs[i];
             MyMK[i] = false;
         }
-        IDataParameter[] OleParameter = doCreateParam(ColumnName, ColumnType, MyLength, MyValue, MyMK);
+        IDataParameter[] OleParameter = ez(ColumnName, ColumnType, MyLength, MyValue, MyMK);
 
         return _Con._ExecuteNonQuery(DBSource.RW_DB, MySQL, OleParameter);
     }

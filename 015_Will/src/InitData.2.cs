@@ -671,6 +671,6 @@ public partial class InitData:InitMethod
     /// <returns>true 成功；false 失败</returns>
     public bool _UseDataUpdate(string Ver)
     {
-        return fa(Ver);
+        return DataUpdate(Ver);
     }
 }

@@ -16,7 +16,7 @@ public partial class InitData : InitMethod
         OleDbType[] TempType = { OleDbType.VarChar, OleDbType.Date, OleDbType.VarChar };
         int[] TempSize = { 50, 8, 20 };
         string[] TempValue = { Search1, Search2, Search3 };
-        IDataParameter[] TempParas = __InitParameter(TempColumn, TempType, TempSize, TempValue, new Boolean[] { true, true, true });
+        IDataParameter[] TempParas = ez(TempColumn, TempType, TempSize, TempValue, new Boolean[] { true, true, true });
 
         return _Con._ExecuteDataset(DBSource.Sys, SQLCommandText, TempParas);
     }
@@ -45,7 +45,7 @@ public partial class InitData : InitMethod
         OleDbType[] TempType = { OleDbType.VarChar, OleDbType.Date, OleDbType.VarChar};
         int[] TempSize = { 50, 8, 20 };
         string[] TempValue = { Search1, Search2, Search3 };
-        IDataParameter[] TempParas = __InitParameter(TempColumn, TempType, TempSize, TempValue, new Boolean[] { true, true, true });
+        IDataParameter[] TempParas = ez(TempColumn, TempType, TempSize, TempValue, new Boolean[] { true, true, true });
 
         return _Con._ExecuteDatasetPaging(DBSource.Sys, "tblFeedbackDefine", PageSize, PageIndex, DataCount, PrimaryKey, Ascending, WhereStr, LeftJoin, TempParas); 
     }
@@ -66,7 +66,7 @@ public partial class InitData : InitMethod
         OleDbType[] TempType = { OleDbType.VarChar, OleDbType.Date, OleDbType.VarChar};
         int[] TempSize = {6,25,6 };
         string[] TempValue = { Search1, Search2, Search3};
-        IDataParameter[] TempParas = __InitParameter(TempColumn, TempType, TempSize, TempValue, new Boolean[] { true, true, false });
+        IDataParameter[] TempParas = ez(TempColumn, TempType, TempSize, TempValue, new Boolean[] { true, true, false });
         return _Con._ExecuteDataset(DBSource.User, sqlstrCount, TempParas);
     }
     #endregion  
@@ -97,7 +97,7 @@ public partial class InitData : InitMethod
         OleDbType[] TempType = { OleDbType.VarChar, OleDbType.Date, OleDbType.VarChar, };
         int[] TempSize = { 6, 25, 6};
         string[] TempValue = { Search1, Search2, Search3};
-        IDataParameter[] TempParas = __InitParameter(TempColumn, TempType, TempSize, TempValue, new Boolean[] { true, true, false });
+        IDataParameter[] TempParas = ez(TempColumn, TempType, TempSize, TempValue, new Boolean[] { true, true, false });
 
         return _Con._ExecuteDatasetPaging(DBSource.User, "tblFeedback2", PageSize, PageIndex, DataCount, PrimaryKey, Ascending, WhereStr, LeftJoin, TempParas);
     }
@@ -157,7 +157,7 @@ public partial class InitData : InitMethod
         OleDbType[] TempType = { OleDbType.VarChar, OleDbType.VarChar, OleDbType.VarChar, OleDbType.VarChar, OleDbType.VarChar };
         int[] TempSize = { 120, 255, 20, 20, 6 };
         string[] TempValue = { Search1, Search1, Search2, Search3, Kind };
-        IDataParameter[] TempParas = __InitParameter(TempColumn, TempType, TempSize, TempValue, new Boolean[] { true, true, true, true, false });
+        IDataParameter[] TempParas = ez(TempColumn, TempType, TempSize, TempValue, new Boolean[] { true, true, true, true, false });
 
         return _Con._ExecuteDataset(DBSource.Sys, dd, TempParas);
     }
@@ -187,7 +187,7 @@ public partial class InitData : InitMethod
         OleDbType[] TempType = { OleDbType.VarChar, OleDbType.VarChar, OleDbType.VarChar, OleDbType.VarChar, OleDbType.VarChar };
         int[] TempSize = { 120, 255, 20, 20, 6 };
         string[] TempValue = { Search1,Search1, Search2, Search3 ,Kind};
-        IDataParameter[] TempParas = __InitParameter(TempColumn, TempType, TempSize, TempValue, new Boolean[] { true, true, true, true, false });
+        IDataParameter[] TempParas = ez(TempColumn, TempType, TempSize, TempValue, new Boolean[] { true, true, true, true, false });
 
         return _Con._ExecuteDatasetPaging(DBSource.Sys,  "tbl" + ev, PageSize, PageIndex, DataCount, PrimaryKey, Ascending, WhereStr, LeftJoin, TempParas);
     }
@@ -211,7 +211,7 @@ public partial class InitData : InitMethod
         OleDbType[] TempType = { OleDbType.VarChar, OleDbType.VarChar, OleDbType.VarChar, OleDbType.VarChar, OleDbType.VarChar };
         int[] TempSize = { 120, 255, 20, 20, 6 };
         string[] TempValue = { Search1, Search1, Search2, Search3, Kind };
-        IDataParameter[] TempParas = __InitParameter(TempColumn, TempType, TempSize, TempValue, new Boolean[] { true, true, true, true, false });
+        IDataParameter[] TempParas = ez(TempColumn, TempType, TempSize, TempValue, new Boolean[] { true, true, true, true, false });
 
         return _Con._ExecuteDataset(DBSource.Sys, dd, TempParas);
     }
@@ -241,7 +241,7 @@ public partial class InitData : InitMethod
         OleDbType[] TempType = { OleDbType.VarChar, OleDbType.VarChar, OleDbType.VarChar, OleDbType.VarChar, OleDbType.VarChar };
         int[] TempSize = { 120, 255, 20, 20, 6 };
         string[] TempValue = { Search1, Search1, Search2, Search3, Kind };
-        IDataParameter[] TempParas = __InitParameter(TempColumn, TempType, TempSize, TempValue, new Boolean[] { true, true, true, true, false });
+        IDataParameter[] TempParas = ez(TempColumn, TempType, TempSize, TempValue, new Boolean[] { true, true, true, true, false });
 
         return _Con._ExecuteDatasetPaging(DBSource.Sys, "tbl" + ev, PageSize, PageIndex, DataCount, PrimaryKey, Ascending, WhereStr, LeftJoin, TempParas);
     }
@@ -266,7 +266,7 @@ public partial class InitData : InitMethod
         OleDbType[] TempType = { OleDbType.VarChar, OleDbType.VarChar, OleDbType.VarChar, OleDbType.VarChar, OleDbType.VarChar };
         int[] TempSize = { 120, 255, 20, 20, 6 };
         string[] TempValue = { Search1, Search1, Search2, Search3, Kind };
-        IDataParameter[] TempParas = __InitParameter(TempColumn, TempType, TempSize, TempValue, new Boolean[] { true, true, true, true, false });
+        IDataParameter[] TempParas = ez(TempColumn, TempType, TempSize, TempValue, new Boolean[] { true, true, true, true, false });
 
         return _Con._ExecuteDataset(DBSource.Sys,dd, TempParas);
     }
@@ -296,7 +296,7 @@ public partial class InitData : InitMethod
         OleDbType[] TempType = { OleDbType.VarChar, OleDbType.VarChar, OleDbType.VarChar, OleDbType.VarChar, OleDbType.VarChar };
         int[] TempSize = { 120, 255, 20, 20, 6 };
         string[] TempValue = { Search1, Search1, Search2, Search3, Kind };
-        IDataParameter[] TempParas = __InitParameter(TempColumn, TempType, TempSize, TempValue, new Boolean[] { true, true, true, true, false });
+        IDataParameter[] TempParas = ez(TempColumn, TempType, TempSize, TempValue, new Boolean[] { true, true, true, true, false });
 
         return _Con._ExecuteDatasetPaging(DBSource.Sys, "tblProductCol", PageSize, PageIndex, DataCount, PrimaryKey, Ascending, WhereStr, LeftJoin, TempParas);
     }

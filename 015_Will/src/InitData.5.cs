@@ -1,3 +1,4 @@
+using Connect = Will.Con;
 using System;
 using System.Collections;
 using System.Data;
@@ -401,6 +402,6 @@ public partial class InitData : InitMethod
 	// InsertOneArticle
 	public Boolean _InsertOneArticle(String title, String titlecolor, String tag, String detail, String depiction, String dir, String mainimage, String mainimagealt, String isreply, String href, String target, String creater, String isaudit, String createtime, String Lan, String trid, String sortnum, String ishtml)
 	{
-		return InsertOneArticle(title, titlecolor, tag, detail, depiction, dir, mainimage, mainimagealt, isreply, href, target, creater, isaudit, createtime, Lan, trid, sortnum, ishtml);
+		return ez(title, titlecolor, tag, detail, depiction, dir, mainimage, mainimagealt, isreply, href, target, creater, isaudit, createtime, Lan, trid, sortnum, ishtml);
 	}
 }

@@ -1,3 +1,4 @@
+using Connect = Will.Con;
 using System;
 using System.Data;
 using System.Data.OleDb;

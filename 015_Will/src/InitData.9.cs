@@ -6,7 +6,7 @@ using System.Data;
 using System.Data.OleDb;
 
 using Will;
-using Will.Info;
+using static Will.Info;
 
 /// <summary>
 /// 安装初始化-字段内容处理

@@ -5,7 +5,7 @@ using System.IO;
 
 using Newtonsoft.Json.Linq;
 using Will;
-using Will.Power;
+using static Will.Power;
 
 public partial class InitData : InitMethod {
     private string _BasePath = string.Empty;

@@ -1,3 +1,4 @@
+using WILL_UWS = Will_NoIIS_Controler.WILL_UWS;
 using System;
 using System.Collections;
 using System.Data;
@@ -1034,14 +1035,14 @@ public class InitPage : InitPop
             //=================标准过程
             while (begin != -1)
             {
-                begin = mTexts._IndexOf(Detail.ToLower(), @"<img src", false);
+                begin = mTexts.FindIndex(Detail.ToLower(), @"<img src", false);
                 if (begin != -1)
                 {
                     preLinkInit = Detail.Substring(begin, lengthInit - begin);
-                    beginNew = mTexts._IndexOf(preLinkInit.ToLower(), @"src=", false);
+                    beginNew = mTexts.FindIndex(preLinkInit.ToLower(), @"src=", false);
                     if (begin != -1)
                     {
-                        endNew = mTexts._IndexOf(preLinkInit.Substring(beginNew + 5, preLinkInit.Length - beginNew - 5), @" ", false);
+                        endNew = mTexts.FindIndex(preLinkInit.Substring(beginNew + 5, preLinkInit.Length - beginNew - 5), @" ", false);
                         preLinkInit = endNew > 0 ? preLinkInit.Substring(beginNew + 5, endNew) : string.Empty;
                         preLinkInit = preLinkInit.Replace(@"""", string.Empty).Replace(@"'", string.Empty).Replace(@"”", string.Empty);
                         string strTemp = _Init._GetFileFullName(preLinkInit).ToLower();
@@ -1131,14 +1132,14 @@ public class InitPage : InitPop
             //=================标准过程
             while (begin != -1)
             {
-                begin = mTexts._IndexOf(Detail.ToLower(), @"<a href=", false);
+                begin = mTexts.FindIndex(Detail.ToLower(), @"<a href=", false);
                 if (begin != -1)
                 {
                     preLinkInit = Detail.Substring(begin, lengthInit - begin);
-                    beginNew = mTexts._IndexOf(preLinkInit.ToLower(), @"href=", false);
+                    beginNew = mTexts.FindIndex(preLinkInit.ToLower(), @"href=", false);
                     if (begin != -1)
                     {
-                        endNew = mTexts._IndexOf(preLinkInit.Substring(beginNew + 6, preLinkInit.Length - beginNew - 6), @" ", false);
+                        endNew = mTexts.FindIndex(preLinkInit.Substring(beginNew + 6, preLinkInit.Length - beginNew - 6), @" ", false);
                         preLinkInit = endNew > 0 ? preLinkInit.Substring(beginNew + 6, endNew) : string.Empty;
                         preLinkInit = preLinkInit.Replace(@"""", string.Empty).Replace(@"'", string.Empty).Replace(@"”", string.Empty);
                         if (preLinkInit.ToLower().Substring(0, 1) == @"/" && preLinkInit.ToLower().IndexOf(@"http://") == -1)
@@ -1218,8 +1219,8 @@ public class InitPage : InitPop
         string SubHead = Head > 0 && Head != -1 ? FileCode.Substring(0, Head) : string.Empty;
         string SubFoot = Foot < Len && Foot != -1 ? FileCode.Substring(Foot, Len - Foot) : string.Empty;
         Will.Text mText = new Will.Text();
-        string rec1 = mText._GetBetweenString(SubHead, @"<script", @"</script>");
-        string rec2 = mText._GetBetweenString(SubFoot, @"<script", @"</script>");
+        string rec1 = mText.ExtractBetween(SubHead, @"<script", @"</script>");
+        string rec2 = mText.ExtractBetween(SubFoot, @"<script", @"</script>");
         string[] ReBack = new string[]{
             SubHead,
             SubFoot,
@@ -1308,14 +1309,14 @@ public class InitPage : InitPop
             {
                 Len = LenCode - begin;
             }
-            int LenReg = mTxt._LastIndexOf(Code.Substring(begin, Len), @"</wi-code>", false) + 11;
+            int LenReg = mTxt.FindLastIndex(Code.Substring(begin, Len), @"</wi-code>", false) + 11;
             ReBack.Append(_GetCsCodeResult_Child(Code.Substring(begin, LenReg), PageName));
             begin += LenReg;
             if (begin >= LenCode)
             {
                 break;
             }
-            int LenBack = mTxt._IndexOf(Code.Substring(begin, LenCode - begin), @"<wi-textarea", false);
+            int LenBack = mTxt.FindIndex(Code.Substring(begin, LenCode - begin), @"<wi-textarea", false);
             if (LenBack == -1)
             {
                 break;
@@ -1333,31 +1334,31 @@ public class InitPage : InitPop
         {
             StringBuilder ReBack = new StringBuilder();
             Will.Text mTxt = new Will.Text();
-            int iBegin = mTxt._IndexOf(Code, @"<wi-textarea", false);
+            int iBegin = mTxt.FindIndex(Code, @"<wi-textarea", false);
             int iEnd = -1;
             if (iBegin != -1)
             {
                 InitCompany.CompanyStruct SIC = InitCompany.Company;
-				iEnd = mTxt._IndexOf(Code, @"</wi-code>", false) + 11;
+				iEnd = mTxt.FindIndex(Code, @"</wi-code>", false) + 11;
 				string TextareaCode = Code.Substring(iBegin, iEnd - iBegin);
-				string ShowName = mTxt._GetBetweenString(TextareaCode, @"ShowName='", @"'");
-				string ShowTitle = mTxt._GetBetweenString(TextareaCode, @"ShowTitle='", @"'");
-				string ShowWidth = mTxt._GetBetweenString(TextareaCode, @"[?]", @"'");
-				string ShowHeight = mTxt._GetBetweenString(TextareaCode, @"[?]", @"'");
-				string ShowQuote = mTxt._GetBetweenString(TextareaCode, @"ShowQuote='", @"'");
-				string ShowClass = mTxt._GetBetweenString(TextareaCode, @"class='", @"'");
+				string ShowName = mTxt.ExtractBetween(TextareaCode, @"ShowName='", @"'");
+				string ShowTitle = mTxt.ExtractBetween(TextareaCode, @"ShowTitle='", @"'");
+				string ShowWidth = mTxt.ExtractBetween(TextareaCode, @"[?]", @"'");
+				string ShowHeight = mTxt.ExtractBetween(TextareaCode, @"[?]", @"'");
+				string ShowQuote = mTxt.ExtractBetween(TextareaCode, @"ShowQuote='", @"'");
+				string ShowClass = mTxt.ExtractBetween(TextareaCode, @"class='", @"'");
 				ShowClass = _Init._IsEmpty(ShowClass) ? string.Empty : ShowClass;
 				ShowClass = ShowClass.Replace(@"TT-wxhx", @"TT-.");
 				ShowClass = Server.UrlDecode(Server.HtmlDecode(ShowClass));
 				string[] ShowParClass = ShowClass.Split(new char[] { ',' });
-				string ShowCode = mTxt._GetBetweenString(TextareaCode, @"ShowCode='", @"'");
-				string ShowPower = mTxt._GetBetweenString(TextareaCode, @"[?]", @"'");
+				string ShowCode = mTxt.ExtractBetween(TextareaCode, @"ShowCode='", @"'");
+				string ShowPower = mTxt.ExtractBetween(TextareaCode, @"[?]", @"'");
 				string CheckPower = @"true";
 				if (!_Init._IsEmpty(ShowPower) && ShowPower.ToLower() != @"all" && ShowPower.ToLower() != @"none" && ShowPower.ToLower() == @"null")
 				{
 					CheckPower = @"false";
 				}
-				string ShowStyle = mTxt._GetBetweenString(TextareaCode, @"style='", @"'");
+				string ShowStyle = mTxt.ExtractBetween(TextareaCode, @"style='", @"'");
                 Hashtable ReParameter = new Hashtable();
                 //=============写HTML============
                 ReBack.Append(Code.Substring(0, iBegin));
@@ -1410,7 +1411,7 @@ public class InitPage : InitPop
                 ReParameter[@"CookieID"] = _GetCookieID();
                 if (ShowQuote.ToLower() == @"module")
                 {
-                    string visitPage = mTxt._GetBetweenString(ShowTitle, @"{visitPage=", @"};");
+                    string visitPage = mTxt.ExtractBetween(ShowTitle, @"{visitPage=", @"};");
                     ReParameter[@"visitPage"] = _Init._IsEmpty(visitPage) ? string.Empty : visitPage;
                     ReBack.Append(@"<wi-code Name='" + ShowName + @"' PWidth='" + ShowWidth + @"' PHeight='" + ShowHeight + @"'><![CDATA[");
                     if (!_Init._IsEmpty(ReParameter[@"visitPage"].ToString()))
@@ -1435,7 +1436,7 @@ public class InitPage : InitPop
                 }
                 else if (ShowQuote.ToLower() == @".html")
                 {
-                    string TextArea = mTxt._GetBetweenString(ShowTitle, @"<!TextArea", @"&gt;");
+                    string TextArea = mTxt.ExtractBetween(ShowTitle, @"<!TextArea", @"&gt;");
                     ReParameter[@"TextArea"] = _Init._IsEmpty(TextArea) ? string.Empty : Server.UrlDecode(Server.HtmlDecode(TextArea));
                     ReBack.Append(@"<wi-code Name='" + ShowName + @"' PWidth='" + ShowWidth + @"' PHeight='" + ShowHeight + @"'><![CDATA[");
                     ReBack.Append(@"[?]" + ReParameter[@"TextArea"] + @""">");
@@ -1449,11 +1450,11 @@ public class InitPage : InitPop
                     {
                         if (ShowQuote.ToLower() == @"sysinfo" || @"AppModel".ToLower() + ShowQuote.ToLower() == @"sysinfo")
                         {
-                            string visitPageName = mTxt._GetBetweenString(ShowTitle, @"{VisitPage=", @"};");
+                            string visitPageName = mTxt.ExtractBetween(ShowTitle, @"{VisitPage=", @"};");
                             ReParameter[@"visitPage"] = _Init._IsEmpty(visitPageName) ? string.Empty : Server.UrlDecode(Server.HtmlDecode(visitPageName));
-                            visitPageName = mTxt._GetBetweenString(ShowTitle, @"{IsOpen=", @"};");
+                            visitPageName = mTxt.ExtractBetween(ShowTitle, @"{IsOpen=", @"};");
                             ReParameter[@"IsOpen"] = _Init._IsEmpty(visitPageName) ? string.Empty : Server.UrlDecode(Server.HtmlDecode(visitPageName));
-                            visitPageName = mTxt._GetBetweenString(ShowTitle, @"{isExpZip=", @"};");
+                            visitPageName = mTxt.ExtractBetween(ShowTitle, @"{isExpZip=", @"};");
                             ReParameter[@"isExpZip"] = _Init._IsEmpty(visitPageName) ? string.Empty : Server.UrlDecode(Server.HtmlDecode(visitPageName));
                         }
                         if (ShowQuote.ToLower() == wec[1].ToLower() || @"AppModel".ToLower() + ShowQuote.ToLower() == wec[1].ToLower())
@@ -1463,7 +1464,7 @@ public class InitPage : InitPop
                             foreach (string par in pars)
                             {
                                 string[] mPar = par.Split(';');
-                                string visitPageName = mTxt._GetBetweenString(ShowTitle, mPar[1] + @"=", @";");
+                                string visitPageName = mTxt.ExtractBetween(ShowTitle, mPar[1] + @"=", @";");
                                 ReParameter[mPar[1]] = _Init._IsEmpty(visitPageName) ? string.Empty : Server.UrlDecode(Server.HtmlDecode(visitPageName));
                             }
                             break;
@@ -2354,8 +2355,8 @@ public class InitPage : InitPop
         };
         foreach (string[] TagPair in TagPairs)
         {
-            int OpenCount = mText._CountOf(Code, new string[] { TagPair[0] });
-            int CloseCount = mText._CountOf(Code, new string[] { TagPair[1] });
+            int OpenCount = mText.CountAnyOccurrences(Code, new string[] { TagPair[0] });
+            int CloseCount = mText.CountAnyOccurrences(Code, new string[] { TagPair[1] });
             if (OpenCount != CloseCount)
             {
                 return new string[] { TagPair[2], TagPair[3] };

@@ -9,13 +9,13 @@ using System.Web.UI.WebControls;
 using System.Web.Security;
 using System.Web.Services;
 using Will;
-using Will.User;
+using static Will.User;
 using System.Management;
 using System.Net.NetworkInformation;
-using Will.Init;
-using Will.Con;
-using Will.Box;
-using Will.Info;
+using static Will.Init;
+using static Will.Con;
+using static Will.Box;
+using static Will.Info;
 
 public class InitPop : InitBusiness
 {

@@ -6,9 +6,9 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Text;
 using Will;
-using Will.Power;
-using Will.Info;
-using Will.Text;
+using static Will.Power;
+using static Will.Info;
+using static Will.Text;
 
 
 public partial class Admin_NotFound : InitPage

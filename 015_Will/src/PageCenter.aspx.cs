@@ -9,10 +9,10 @@ using System.Web.UI.WebControls;
 using System.Text;
 
 using Will;
-using Will.User;
-using Will.Info;
-using Will.Power;
-using Will.Tree;
+using static Will.User;
+using static Will.Info;
+using static Will.Power;
+using static Will.Tree;
 
 
 public partial class Admin_WebPage_PageCenter : InitPage

@@ -9,7 +9,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Text;
 using System.Data;
 using Will;
-using Will.TW;
+using static Will.TW;
 
 public partial class Admin_Info_ProductCreate : InitPage
 {

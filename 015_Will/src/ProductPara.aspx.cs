@@ -7,8 +7,8 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Text;
 using Will;
-using Will.Power;
-using Will.Info;
+using static Will.Power;
+using static Will.Info;
 using Will.Cha;
 
 

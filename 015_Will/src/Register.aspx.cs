@@ -6,8 +6,8 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using Will;
-using Will.Power;
-using Will.Text;
+using static Will.Power;
+using static Will.Text;
 using Will.Cha;
 
 using Newtonsoft.Json;

@@ -1,3 +1,4 @@
+using WILL_UWS = Will_NoIIS_Controler.WILL_UWS;
 using System;
 using System.Data;
 using System.Configuration;
@@ -14,7 +15,7 @@ using System.IO;
 using System.Net;
 
 using Will;
-using Will.User;
+using static Will.User;
 
 public partial class Admin_Guide_Step2 : InitPage
 {

@@ -349,7 +349,7 @@ public partial class Admin_Tools_StyleEditor_Action_StyleDo : InitPage
             Text T = new Text();
 
             // This prefix has no trailing "|", so "red1" also matches an existing "red12".
-            int num = T._IndexOf(StyleCode, "[(WillCode|" + Des + string.Empty, false);
+            int num = T.FindIndex(StyleCode, "[(WillCode|" + Des + string.Empty, false);
             if (num == -1)
             {
                 Response.Write("样式修改错误,没有找到指定的模板编号.");
@@ -378,7 +378,7 @@ public partial class Admin_Tools_StyleEditor_Action_StyleDo : InitPage
         {
             Text T = new Text();
 
-            int num = T._IndexOf(StyleCode, "[(WillCode|" + Des + string.Empty, false);
+            int num = T.FindIndex(StyleCode, "[(WillCode|" + Des + string.Empty, false);
             if (num == -1)
             {
                 Response.Write("样式删除错误,没有找到指定的皮肤编号.");
@@ -419,14 +419,14 @@ public partial class Admin_Tools_StyleEditor_Action_StyleDo : InitPage
         string ResultValue = string.Empty;
 
         //以皮肤名称进行操作[每皮肤一标签]
-        int index1 = T._IndexOf(StyleCode, "[(WillCode|" + Des + flag + "|", false);
+        int index1 = T.FindIndex(StyleCode, "[(WillCode|" + Des + flag + "|", false);
 
         int index2 = 0;
         if (index1 != -1)
         {
             // Position of the first "]" after the tag, counted in the whole string; it ends the
             // record.
-            index2 = T._IndexOf(StyleCode.Substring(index1, StyleCode.Length - index1), "]", false) + index1;
+            index2 = T.FindIndex(StyleCode.Substring(index1, StyleCode.Length - index1), "]", false) + index1;
         }
 
         //如果存在位置不等于负1
@@ -460,12 +460,12 @@ public partial class Admin_Tools_StyleEditor_Action_StyleDo : InitPage
         // tag and the next "]".
         string StyleTag = "[(ExitStyle|" + Des + flag + "|";
 
-        int index1 = T._IndexOf(StyleCode, StyleTag, false);
+        int index1 = T.FindIndex(StyleCode, StyleTag, false);
 
         int index2 = 0;
         if (index1 != -1)
         {
-            index2 = T._IndexOf(StyleCode.Substring(index1, StyleCode.Length - index1), "]", false) + index1;
+            index2 = T.FindIndex(StyleCode.Substring(index1, StyleCode.Length - index1), "]", false) + index1;
         }
 
         //如果存在位置不等于负1
@@ -493,12 +493,12 @@ public partial class Admin_Tools_StyleEditor_Action_StyleDo : InitPage
         string ResultValue = string.Empty;
 
         //以皮肤名称进行操作[每皮肤一标签]
-        int index1 = T._IndexOf(StyleCode, "[(WillCode|" + Des + flag + "|", false);
+        int index1 = T.FindIndex(StyleCode, "[(WillCode|" + Des + flag + "|", false);
 
         int index2 = 0;
         if (index1 != -1)
         {
-            index2 = T._IndexOf(StyleCode.Substring(index1, StyleCode.Length - index1), "]", false) + index1;
+            index2 = T.FindIndex(StyleCode.Substring(index1, StyleCode.Length - index1), "]", false) + index1;
         }
 
         //如果存在位置不等于负1
@@ -527,8 +527,8 @@ public partial class Admin_Tools_StyleEditor_Action_StyleDo : InitPage
             {
                 // This assumes the base record exists; if it does not, index1 is -1 and Substring
                 // throws.
-                index1 = T._IndexOf(StyleCode, "[(WillCode|" + Des + "|", false);
-                index2 = T._IndexOf(StyleCode.Substring(index1, StyleCode.Length - index1), "]", false) + index1;
+                index1 = T.FindIndex(StyleCode, "[(WillCode|" + Des + "|", false);
+                index2 = T.FindIndex(StyleCode.Substring(index1, StyleCode.Length - index1), "]", false) + index1;
 
                 // The new extension record goes directly after the base record's "]".
                 ResultValue = StyleCode.Substring(0, index2 + 1) + "\r\n";

@@ -66,7 +66,7 @@ public partial class Admin_Tools_StyleEditor_StyleEditor : InitPage
         while (index2 != -1)
         {
             //确认开始标签
-            index2 = T._IndexOf(StyleCode, "[(WillCode|" + StyleName, false);
+            index2 = T.FindIndex(StyleCode, "[(WillCode|" + StyleName, false);
             if (index2 != -1)
             {
                 index1 = index1 + index2;
@@ -74,10 +74,10 @@ public partial class Admin_Tools_StyleEditor_StyleEditor : InitPage
                 // aa is the distance to the next "|". The cut starts one character past index2 +
                 // StyleName.Length, which lines up with the suffix only if the tag prefix length
                 // matches; any difference shifts what sr contains.
-                int aa = T._IndexOf(StyleCode.Substring(index2 + StyleName.Length + 1, StyleCode.Length - index2 - StyleName.Length - 1), "|", false);
+                int aa = T.FindIndex(StyleCode.Substring(index2 + StyleName.Length + 1, StyleCode.Length - index2 - StyleName.Length - 1), "|", false);
 
                 //确保当前[不为嵌套层
-                int bb = T._IndexOf(StyleCode.Substring(index2 + StyleName.Length + 1, StyleCode.Length - index2 - StyleName.Length - 1), "[", false);
+                int bb = T.FindIndex(StyleCode.Substring(index2 + StyleName.Length + 1, StyleCode.Length - index2 - StyleName.Length - 1), "[", false);
                 // A "[" before the next "|" means the match crossed into another record, so that
                 // hit is skipped.
                 if (bb == -1 || bb == 0 || bb >= aa)

@@ -8,12 +8,12 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Text;
 using Will;
-using Will.Info;
-using Will.Power;
-using Will.Text;
-using Will.Tree;
-using Will.User;
-using Will.TW;
+using static Will.Info;
+using static Will.Power;
+using static Will.Text;
+using static Will.Tree;
+using static Will.User;
+using static Will.TW;
 
 public partial class Admin_Tools_StyleEditor_StyleView : InitPage
 {

@@ -1,3 +1,4 @@
+using WILL_UWS = Will_NoIIS_Controler.WILL_UWS;
 using Will;
 using System;
 using System.Text;

@@ -10,7 +10,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using Newtonsoft.Json.Linq;
 using Will;
-using Will.User;
+using static Will.User;
 public partial class Admin_Action_UserAjaxDo : InitPage { ///<summary>
 	///返回类型
 	///</summary>

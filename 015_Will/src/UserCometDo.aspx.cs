@@ -6,7 +6,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Will;
-using Will.User;
+using static Will.User;
 
 public partial class Admin_Action_UserCometDo : InitPage
 {

@@ -4,10 +4,10 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using Will;
-using Will.Info;
-using Will.Power;
-using Will.Tree;
-using Will.User;
+using static Will.Info;
+using static Will.Power;
+using static Will.Tree;
+using static Will.User;
 
 public partial class Admin_WebPage_Action_WebDir : InitPage
 {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Data;
 using System.Data.Common;
 using System.Data.OleDb;
@@ -19,6 +20,12 @@ namespace Will
         private static string _userDBType;
         private static string _sysDB;
         private static string _sysDBType;
+
+        /// <summary>
+        /// The order in which _ExecuteNonQuery runs the commands of a Hashtable batch (its keys);
+        /// set before each batch.
+        /// </summary>
+        public ArrayList _DataOrderArr = new ArrayList();
 
         public string UserDB
         {
@@ -54,6 +61,11 @@ namespace Will
             parameter.ParameterName = Name;
             parameter.DbType = ToDbType(Type);
             parameter.Size = Size;
+            DateTime date;
+            if (parameter.DbType == DbType.DateTime && Value is string && DateTime.TryParse((string)Value, out date))
+            {
+                Value = date;
+            }
             parameter.Value = Value ?? DBNull.Value;
             return parameter;
         }
@@ -104,10 +116,94 @@ namespace Will
         }
 
         /// <summary>
+        /// Runs a batch in one transaction: each key of Commands, in the order of _DataOrderArr, with
+        /// the parameters that it maps to. A key that is a table and its columns, as in
+        /// "article(id,title)", inserts one row of its parameters into that table.
+        /// </summary>
+        public bool _ExecuteNonQuery(DBSource Source, Hashtable Commands)
+        {
+            ArrayList order = _DataOrderArr != null && _DataOrderArr.Count > 0 ? _DataOrderArr : new ArrayList(Commands.Keys);
+            string[] sqls = new string[order.Count];
+            IDataParameter[][] parameters = new IDataParameter[order.Count][];
+            for (int i = 0; i < order.Count; i++)
+            {
+                string key = (string)order[i];
+                parameters[i] = Commands[key] as IDataParameter[];
+                sqls[i] = IsTableAndColumns(key) ? InsertInto(key, parameters[i] == null ? 0 : parameters[i].Length) : key;
+            }
+            return Run(Source, sqls, parameters);
+        }
+
+        /// <summary>
+        /// One page of a table's rows: those that WhereStr keeps (with Parameters), sorted by
+        /// PrimaryKey, page PageIndex (from 1) of PageSize rows. LeftJoin, when given, joins the
+        /// table's language table {Table}_Language on ID under that extra condition.
+        /// </summary>
+        public DataSet _ExecuteDatasetPaging(DBSource Source, string Table, int PageSize, int PageIndex, int DataCount, string PrimaryKey, bool Ascending, string WhereStr, string LeftJoin, IDataParameter[] Parameters)
+        {
+            string sql = "SELECT * FROM [" + Table + "]";
+            if (!string.IsNullOrEmpty(LeftJoin))
+            {
+                sql += " LEFT JOIN [" + Table + "_Language] ON [" + Table + "].[ID] = [" + Table + "_Language].[ID] " + LeftJoin;
+            }
+            if (!string.IsNullOrEmpty(WhereStr))
+            {
+                sql += " WHERE " + WhereStr;
+            }
+            if (!string.IsNullOrEmpty(PrimaryKey))
+            {
+                sql += " ORDER BY " + PrimaryKey + (Ascending ? " ASC" : " DESC");
+            }
+            DataSet result = new DataSet();
+            string type = TypeOf(Source);
+            try
+            {
+                using (DbConnection connection = NewConnection(type, ConnectionOf(Source)))
+                using (DbCommand command = NewCommand(connection, sql, Parameters))
+                {
+                    DbDataAdapter adapter = NewAdapter(type);
+                    adapter.SelectCommand = command;
+                    adapter.Fill(result, Math.Max(0, (PageIndex - 1) * PageSize), Math.Max(1, PageSize), "Table");
+                }
+            }
+            catch (DbException)
+            {
+                return new DataSet();
+            }
+            return result;
+        }
+
+        private static bool IsTableAndColumns(string Key)
+        {
+            int open = Key.IndexOf('(');
+            return open > 0 && Key.TrimEnd().EndsWith(")") && Key.Substring(0, open).Trim().IndexOf(' ') == -1;
+        }
+
+        private static string InsertInto(string TableAndColumns, int Count)
+        {
+            string[] marks = new string[Count];
+            for (int i = 0; i < Count; i++)
+            {
+                marks[i] = "?";
+            }
+            return "INSERT INTO " + TableAndColumns + " VALUES (" + string.Join(",", marks) + ")";
+        }
+
+        /// <summary>
         /// Runs the commands in one transaction: true when all of them ran, false (and nothing
-        /// kept) when the database refused one.
+        /// kept) when the database refused one. Empty commands are passed over.
         /// </summary>
         private bool _ExecuteNonQuery(DBSource Source, string[] Sqls, IDataParameter[] Parameters)
+        {
+            IDataParameter[][] parameters = new IDataParameter[Sqls.Length][];
+            for (int i = 0; i < Sqls.Length; i++)
+            {
+                parameters[i] = Parameters;
+            }
+            return Run(Source, Sqls, parameters);
+        }
+
+        private bool Run(DBSource Source, string[] Sqls, IDataParameter[][] Parameters)
         {
             try
             {
@@ -116,9 +212,13 @@ namespace Will
                     connection.Open();
                     using (DbTransaction transaction = connection.BeginTransaction())
                     {
-                        foreach (string sql in Sqls)
+                        for (int i = 0; i < Sqls.Length; i++)
                         {
-                            using (DbCommand command = NewCommand(connection, sql, Parameters))
+                            if (string.IsNullOrEmpty(Sqls[i]) || Sqls[i].Trim().Length == 0)
+                            {
+                                continue;
+                            }
+                            using (DbCommand command = NewCommand(connection, Sqls[i], Parameters[i]))
                             {
                                 command.Transaction = transaction;
                                 command.ExecuteNonQuery();
@@ -193,7 +293,13 @@ namespace Will
         private static DbCommand NewCommand(DbConnection Connection, string Sql, IDataParameter[] Parameters)
         {
             DbCommand command = Connection.CreateCommand();
-            command.CommandText = Sql;
+            // The site's tables carry no prefix.
+            command.CommandText = Sql.Replace("{pre}", string.Empty);
+            // A bare name is a stored procedure (an Access saved query).
+            if (Sql.Length > 0 && Sql.IndexOfAny(new char[] { ' ', '\t', '\r', '\n', '(' }) == -1)
+            {
+                command.CommandType = CommandType.StoredProcedure;
+            }
             if (Parameters != null)
             {
                 foreach (IDataParameter parameter in Parameters)

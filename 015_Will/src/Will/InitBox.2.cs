@@ -16,7 +16,6 @@ namespace Will
     /// </summary>
     public partial class InitBox
     {
-        protected Init _Init;
 
         /// <summary>
         /// Build Static Html Img
@@ -474,7 +473,7 @@ namespace Will
                 bool hasItems = false;
                 ArrayList pathList = new ArrayList();
 
-                box.Append(gk(ref menuList, tree, roots, 0, ref index, ref minDepth, pathList, rootRid, maxDepth, ref startDepth, ref hasItems, offClass, onClass, currentHref, subMenuClass, childText, childClass, menuId, language, defaultLanguage, displayMode, extraClass, extraStyle, buildList, extraText, extraLink));
+                box.Append(BuildMenuHtml(ref menuList, tree, roots, 0, ref index, ref minDepth, pathList, rootRid, maxDepth, ref startDepth, ref hasItems, offClass, onClass, currentHref, subMenuClass, childText, childClass, menuId, language, defaultLanguage, displayMode, extraClass, extraStyle, buildList, extraText, extraLink));
 
                 if (!hasItems) box.Append(c.av(-780783509));
 

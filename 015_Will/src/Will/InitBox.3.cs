@@ -8,7 +8,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using Will;
-using Will.User;
+using static Will.User;
 using JRO;
 using System.Web.Security;
 using System.Security.Authentication;
@@ -18,7 +18,6 @@ namespace  Will
 {
 	public partial class InitBox
 	{
-        protected Init _Init;
 
         string BuildMenuHtml(ref string linkHtml, Hashtable nodes, ArrayList ids, int level, ref int index, ref int firstIndex, ArrayList extra, string rootId, int maxDepth, ref int baseDepth, ref bool hasItems, string normalMark, string activeMark, string currentUrl, string cssPrefix, string activeClass, string normalClass, string menuId, string menuStyle, string langPath, string hostPrefix, string currentPath, string imageOption, bool collectLinks, string menuType, string boxType)
         {

@@ -1,0 +1,54 @@
+namespace Will
+{
+    /// <summary>The DB types that the data methods compare Con's types with.</summary>
+    public static class DBType
+    {
+        public const string Access = "access";
+        public const string MySql = "mysql";
+        public const string Sql = "mssql";
+        public const string SqlCe = "sqlce";
+    }
+
+    /// <summary>The kinds of DB type that the data methods name.</summary>
+    public enum EnumDBType
+    {
+        Access,
+        MsSql,
+        OleDb,
+        OleorAcces
+    }
+
+    /// <summary>The SQL types of the columns that a product parameter adds.</summary>
+    public static class ColType
+    {
+        public const string Text = "TEXT";
+        public const string DateTime = "DATETIME";
+        public const string Digit = "INT";
+    }
+
+    /// <summary>The columns of the site's content tables that the data methods read.</summary>
+    public static class ContentDB
+    {
+        public const string FilePath = "FilePath";
+        public const string Detail = "Detail";
+        public const string Detail2 = "Detail2";
+        public const string ArtCount = "ArtCount";
+        public const string ProCount = "ProCount";
+        public const string NoShow = "NoShow";
+        public const string WebDirRID = "WebDirRID";
+        public const string WebDirName = "WebDirName";
+        public const string WebDirENName = "WebDirENName";
+        public const string WebDirDescription = "WebDirDescription";
+        public const string WebDirImage = "WebDirImage";
+        public const string WebDirImageEn = "WebDirImageEn";
+        public const string WebDirImageOff = "WebDirImageOff";
+        public const string WebDirImageOffEn = "WebDirImageOffEn";
+    }
+
+    /// <summary>Settings of the set-up guide.</summary>
+    public static class BaseConfig
+    {
+        /// <summary>The company's step before the guide has run.</summary>
+        public const string InstallStepBase = "0";
+    }
+}
