@@ -37,9 +37,9 @@ public partial class Admin_Box_CBox : InitControl
         get { return (System.Web.Profile.DefaultProfile)Context.Profile; }
     }
 
-    protected ASP.global_asax ApplicationInstance
+    protected global_asax ApplicationInstance
     {
-        get { return (ASP.global_asax)Context.ApplicationInstance; }
+        get { return (global_asax)Context.ApplicationInstance; }
     }
     public void Page_Load(object sender, EventArgs e)
     {
