@@ -98,3 +98,38 @@ INSERT INTO Company (Flag, Name, EName, Domain, Language, Language2, Admin, Step
 VALUES (1, 'Demo Company', 'Demo Company', '127.0.0.1:8080', 'Chinese', 'Chinese', 'admin', '141', 'Draft', 'Demo Site', 'Default', 'js2009040101',
   30, 200, 600, 90, 'admin@localhost', 'Administrator');
 INSERT INTO WillHead (Online, LastTime) VALUES (0, '');
+
+-- New and changed content that the timer mails to the company's FeedbackEmail, then clears.
+CREATE TABLE CacheID (
+  AutoID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  Type VARCHAR(20) NOT NULL DEFAULT '',
+  CID VARCHAR(50) NOT NULL DEFAULT '',
+  Category VARCHAR(100) NOT NULL DEFAULT '',
+  Name VARCHAR(100) NOT NULL DEFAULT '',
+  Email VARCHAR(100) NOT NULL DEFAULT '',
+  Tel VARCHAR(50) NOT NULL DEFAULT '',
+  Content TEXT,
+  AddDate VARCHAR(20) NOT NULL DEFAULT '',
+  AddTime VARCHAR(20) NOT NULL DEFAULT ''
+);
+
+-- The forms' pages (Flag=0, with their fields in Collect) and the pages with new letters (Flag=1).
+CREATE TABLE Cache (
+  AutoID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  Dir VARCHAR(255) NOT NULL DEFAULT '',
+  Flag INT NOT NULL DEFAULT 0,
+  Type VARCHAR(50) NOT NULL DEFAULT '',
+  PageNow VARCHAR(255) NOT NULL DEFAULT '',
+  Collect TEXT
+);
+
+-- The letters sent through the forms.
+CREATE TABLE SendMail (
+  AutoID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  Dir VARCHAR(255) NOT NULL DEFAULT '',
+  Collect TEXT,
+  Value TEXT,
+  SelectType TEXT,
+  AddDate VARCHAR(20) NOT NULL DEFAULT '',
+  AddTime VARCHAR(20) NOT NULL DEFAULT ''
+);

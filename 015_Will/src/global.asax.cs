@@ -958,6 +958,8 @@ public class global_asax : System.Web.HttpApplication
             }
 
             DataSet Dataset = Con._ExecuteDataset(DBSource.Local, "select count(*) from CacheID Where Type in('New','Mod')");
+            // Row 1 of the counts is that of the form letters, which the code below reads beside the new content's.
+            Dataset.Merge(Con._ExecuteDataset(DBSource.Local, "select count(*) from [Cache] Where Flag=1 and Type='Download'"));
             if (Dataset.Tables.Count > 0)
             {
                 //有新内容时发送通知邮件

@@ -92,6 +92,10 @@ namespace Will
                     adapter.SelectCommand = command;
                     adapter.Fill(result);
                 }
+                if (type == "mysql")
+                {
+                    NameExpressions(result);
+                }
             }
             catch (DbException)
             {
@@ -171,6 +175,25 @@ namespace Will
                 return new DataSet();
             }
             return result;
+        }
+
+        /// <summary>
+        /// Names each unnamed expression column (such as count(*)) Expr1000, Expr1001 and so on, as
+        /// Access does and as the callers read them.
+        /// </summary>
+        private static void NameExpressions(DataSet Result)
+        {
+            foreach (DataTable table in Result.Tables)
+            {
+                int number = 1000;
+                foreach (DataColumn column in table.Columns)
+                {
+                    if (column.ColumnName.IndexOf('(') != -1)
+                    {
+                        column.ColumnName = "Expr" + number++;
+                    }
+                }
+            }
         }
 
         private static bool IsTableAndColumns(string Key)
