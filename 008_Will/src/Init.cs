@@ -6,6 +6,12 @@ namespace Will
     /// </summary>
     public class Init : InitZip
     {
+        /// <summary>Hidden-string accessor: gives its own key as text, decoding nothing.</summary>
+        public string _App(int Key)
+        {
+            return Key.ToString();
+        }
+
         /// <summary>A value as text: empty for null (and DBNull).</summary>
         public string _ObjectToString(object Value)
         {

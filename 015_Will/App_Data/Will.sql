@@ -133,3 +133,49 @@ CREATE TABLE SendMail (
   AddDate VARCHAR(20) NOT NULL DEFAULT '',
   AddTime VARCHAR(20) NOT NULL DEFAULT ''
 );
+
+-- The site's members; the seed holds one administrator (passport admin, password admin123), its
+-- password kept as the sign-in checks it: MD5(passport + characters 3 to 32 of MD5(password)).
+CREATE TABLE _sys_user (
+  AutoID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  userpassport VARCHAR(20) NOT NULL,
+  userpwd VARCHAR(32) NOT NULL DEFAULT '',
+  userfullname VARCHAR(50) NOT NULL DEFAULT '',
+  userteam VARCHAR(50) NOT NULL DEFAULT '',
+  userrole VARCHAR(20) NOT NULL DEFAULT '0',
+  email VARCHAR(50) NOT NULL DEFAULT '',
+  sex VARCHAR(6) NOT NULL DEFAULT '',
+  faceimg VARCHAR(80) NOT NULL DEFAULT '',
+  country VARCHAR(50) NOT NULL DEFAULT '',
+  area VARCHAR(50) NOT NULL DEFAULT '',
+  isroot INT NOT NULL DEFAULT 0,
+  isclose INT NOT NULL DEFAULT 0,
+  isexpertedit INT NOT NULL DEFAULT 0,
+  isforcepass INT NULL,
+  unreadsys INT NOT NULL DEFAULT 0,
+  userdkey VARCHAR(32) NOT NULL DEFAULT '',
+  userlastdate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  createdate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+-- The teams whose rights the sign-in loads.
+CREATE TABLE tblTeamInfo (
+  ID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  Name VARCHAR(50) NOT NULL DEFAULT ''
+);
+
+-- The member look-up that the sign-in runs by name. It answers with the columns that the sign-in
+-- reads; three of their names are hidden strings, whose accessor gives the key.
+DELIMITER //
+CREATE PROCEDURE Will_Cms_WebUserInitData_FindUser(IN uS_Passport1 VARCHAR(20))
+BEGIN
+  SELECT userpassport AS `-781019569`, userpwd AS `-781132602`, userrole AS `-781132201`,
+    CASE WHEN isclose = 1 THEN '0' ELSE '1' END AS m_enable, userrole AS m_role, userpwd AS m_pwd,
+    userfullname AS m_name, faceimg AS m_image, country AS m_country, area AS m_area, userteam AS m_team,
+    userlastdate AS m_logintime, createdate AS m_registertime, isroot AS m_isroot
+  FROM _sys_user WHERE userpassport = uS_Passport1;
+END //
+DELIMITER ;
+
+INSERT INTO _sys_user (userpassport, userpwd, userfullname, userteam, userrole, email, isroot)
+VALUES ('admin', MD5(CONCAT('admin', SUBSTRING(MD5('admin123'), 3, 30))), 'Administrator', 'Administrators', '0', 'admin@localhost', 1);

@@ -9,7 +9,7 @@ using System.Text;
 using Will;
 using static Will.Power;
 using static Will.Info;
-using Will.Cha;
+using static PinyinConverter;
 
 
 

@@ -103,7 +103,7 @@ public partial class InitData : InitMethod
             OleParam("@Admin", OleDbType.VarChar, 20, ToDbValue(passport)),
             OleParam("@LanOrder", OleDbType.VarChar, 50, ToDbValue(lanorder)) };
         bool user = _Con._ExecuteNonQuery(DBSource.DefaultLink,
-                "INSERT INTO [Will_Cms_WebUser] ([uS_Passport], [uS_Password], [uS_Email]) VALUES (@Passport, @Password, @Email)", account)
+                "INSERT INTO [_sys_user] ([userpassport], [userpwd], [email]) VALUES (@Passport, @Password, @Email)", account)
             && _Con._ExecuteNonQuery(DBSource.DefaultLink, "Update [{pre}Company] Set [Admin]=@Admin, [Language2]=@LanOrder", company);
         return user && _UpdateStep1(pagetitle, pagedescription, pagekeywords, footinformation, companylogo, totalspacesize, imagecutsize, imagecutwidth, passtxt);
     }

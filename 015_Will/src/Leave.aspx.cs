@@ -45,7 +45,8 @@ public partial class Admin_Tools_Login_Leave : InitPage
         string u = url.TrimStart().Replace('\\', '/');
         if (u.StartsWith("//")) return false;
         Uri parsed;
-        return !Uri.TryCreate(u, UriKind.Absolute, out parsed);
+        // Mono reads a path from the root ("/Admin/x.aspx") as an absolute file URI: that is local too.
+        return !Uri.TryCreate(u, UriKind.Absolute, out parsed) || (u.StartsWith("/") && parsed.IsFile);
     }
     #endregion
 }

@@ -8,7 +8,7 @@ using System.Web.UI.WebControls.WebParts;
 using Will;
 using static Will.Power;
 using static Will.Text;
-using Will.Cha;
+using static PinyinConverter;
 
 using Newtonsoft.Json;
 

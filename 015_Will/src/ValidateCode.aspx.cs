@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Web.UI;
 
-public partial class Admin_Tools_Login_ValidateCode : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
+public partial class Admin_Tools_Login_ValidateCode : InitProperty, System.Web.SessionState.IRequiresSessionState
 {
     public void Page_Load(Object sender, EventArgs e)
     {

@@ -1,7 +1,10 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Collections.Generic;
+using System.Net;
 using System.Net.Http;
+using System.Text.RegularExpressions;
 using Xunit;
 
 /// <summary>
@@ -37,10 +40,26 @@ public class SiteFixture : IDisposable
         return Client.GetStringAsync(path).Result;
     }
 
-    /// <summary>A new visitor: a client with a cookie jar of its own.</summary>
+    /// <summary>A new visitor: a client with a cookie jar of its own, that follows no redirect.</summary>
     public HttpClient Visitor()
     {
-        return new HttpClient { BaseAddress = new Uri(Url) };
+        return new HttpClient(new HttpClientHandler { AllowAutoRedirect = false }) { BaseAddress = new Uri(Url) };
+    }
+
+    /// <summary>
+    /// Signs the visitor in through the site's sign-in page (Admin/index.aspx), as a person
+    /// would: the page's form with its hidden fields, the passport and the password.
+    /// </summary>
+    public HttpResponseMessage SignIn(HttpClient Visitor, string Passport, string Password)
+    {
+        string page = Visitor.GetStringAsync("Admin/index.aspx").Result;
+        Dictionary<string, string> form = new Dictionary<string, string>();
+        foreach (Match field in Regex.Matches(page, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]+\" value=\"([^\"]*)\""))
+            form[field.Groups[1].Value] = WebUtility.HtmlDecode(field.Groups[2].Value);
+        form["passport"] = Passport;
+        form["pwd"] = Password;
+        form["login"] = WebUtility.HtmlDecode(Regex.Match(page, "name=\"login\" value=\"([^\"]*)\"").Groups[1].Value);
+        return Visitor.PostAsync("Admin/index.aspx", new FormUrlEncodedContent(form)).Result;
     }
 
     public void Dispose()

@@ -200,16 +200,33 @@ namespace Will
             Response.Cookies.Set(cookie);
         }
 
-        /// <summary>The values of the lasting sign-in cookie.</summary>
+        /// <summary>
+        /// The values of the lasting sign-in cookie; "username", the passport it remembers, is
+        /// always there (empty when nobody is remembered).
+        /// </summary>
         public Hashtable _GetLongCookie()
         {
-            return CookieValues(LongCookieName);
+            Hashtable values = CookieValues(LongCookieName);
+            if (values["username"] == null)
+            {
+                values["username"] = string.Empty;
+            }
+            return values;
+        }
+
+        /// <summary>
+        /// Signs the visitor in with passport and a new pass key (see _SetLandCookie2). Gives the
+        /// new cookie ID and the pass key.
+        /// </summary>
+        public string[] _SetLandCookie(string Passport)
+        {
+            return _SetLandCookie2(Passport, Guid.NewGuid().ToString("N"));
         }
 
         /// <summary>
         /// Signs the visitor in with passport and pass key: a new cookie ID, the session cookie and
-        /// the lasting cookie for the company's cookie time (in days). Gives the new cookie ID and
-        /// the passport.
+        /// the lasting cookie that remembers the passport for the company's cookie time (in days).
+        /// Gives the new cookie ID and the pass key.
         /// </summary>
         public string[] _SetLandCookie2(string Passport, string PassKey)
         {
@@ -217,7 +234,7 @@ namespace Will
             SetCookie(CookieIDName, id, DateTime.MinValue);
             _SetTempCookie(id, PassKey);
             HttpCookie cookie = new HttpCookie(LongCookieName);
-            cookie.Values["Passport"] = Passport;
+            cookie.Values["username"] = Passport;
             cookie.Path = _Init.SysRelativePath;
             int days = InitCompany.Company.CookieTimeOut;
             if (days > 0)
@@ -225,7 +242,7 @@ namespace Will
                 cookie.Expires = DateTime.Now.AddDays(days);
             }
             Response.Cookies.Set(cookie);
-            return new string[] { id, Passport };
+            return new string[] { id, PassKey };
         }
 
         /// <summary>Writes base-64 text into a file as the bytes that it encodes.</summary>
