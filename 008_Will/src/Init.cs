@@ -6,6 +6,25 @@ namespace Will
     /// </summary>
     public class Init : InitZip
     {
+        /// <summary>The query keys and defaults of a paged list's links.</summary>
+        public string PageNumKey { get { return "pagenum"; } }
+
+        public int PageNum { get { return 1; } }
+
+        public string PageNumKeyClick { get { return "pagenumclick"; } }
+
+        public string PageNumKeyClickKey { get { return "pagenumclickkey"; } }
+
+        public string PageNumKeyClick_First { get { return "first"; } }
+
+        public string MaxNum { get { return "maxnum"; } }
+
+        public string IsNowPageNum { get { return "isnowpagenum"; } }
+
+        public string AllNum { get { return "allnum"; } }
+
+        public string DownloadType { get { return "downloadtype"; } }
+
         /// <summary>Hidden-string accessor: gives its own key as text, decoding nothing.</summary>
         public string _App(int Key)
         {

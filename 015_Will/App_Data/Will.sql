@@ -179,3 +179,9 @@ DELIMITER ;
 
 INSERT INTO _sys_user (userpassport, userpwd, userfullname, userteam, userrole, email, isroot)
 VALUES ('admin', MD5(CONCAT('admin', SUBSTRING(MD5('admin123'), 3, 30))), 'Administrator', 'Administrators', '0', 'admin@localhost', 1);
+
+-- The organisation that the guide reads (_GetCompany); a new site has none yet.
+CREATE TABLE tblTInternet (
+  ID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  Name VARCHAR(200) NOT NULL DEFAULT ''
+);

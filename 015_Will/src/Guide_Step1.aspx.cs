@@ -48,11 +48,11 @@ public class Admin_Guide_Step1 : InitPage
     }
 
     // 获取类型
-    protected ASP.global_asax ApplicationInstance
+    protected global_asax ApplicationInstance
     {
         get
         {
-            return (ASP.global_asax)this.Context.ApplicationInstance;
+            return (global_asax)this.Context.ApplicationInstance;
         }
     }
 

@@ -12,7 +12,7 @@ using Will;
 /// 页面公共操作类
 /// 功能：内容编辑
 /// </summary>
-public class InitPage : InitPop
+public partial class InitPage : InitPop
 {
     private string[] WebServiceUser = new string[] { @"UWS_USER_PLACEHOLDER", @"UWS_PASSWORD_PLACEHOLDER" };
     private string[] RegisterSalt = new string[] { @"REGISTER_SALT_1_PLACEHOLDER", @"REGISTER_SALT_2_PLACEHOLDER", @"REGISTER_SALT_3_PLACEHOLDER" };

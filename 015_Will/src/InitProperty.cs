@@ -13,7 +13,7 @@ using System.Net.Mail;
 /// Pages derive from this instead of Page; each page instance gets its own fresh helper objects,
 /// since field initializers run per request.
 /// </summary>
-public class InitProperty : System.Web.UI.Page
+public partial class InitProperty : System.Web.UI.Page
 {
     /// <summary>
     /// Protected so derived pages use these directly.

@@ -22,9 +22,9 @@ public partial class Admin_Tools_StyleEditor_StyleModify : InitPage, System.Web.
         get { return (System.Web.Profile.DefaultProfile)Context.Profile; }
     }
 
-    protected ASP.global_asax ApplicationInstance
+    protected global_asax ApplicationInstance
     {
-        get { return (ASP.global_asax)Context.ApplicationInstance; }
+        get { return (global_asax)Context.ApplicationInstance; }
     }
 
 

@@ -7,7 +7,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.Profile;
 using Will;
-using Will.Content;
+
 
 public partial class Admin_Wrong : InitPage
 {
@@ -27,7 +27,7 @@ public partial class Admin_Wrong : InitPage
         {
             InitCompany.CompanyStruct mCompany = InitCompany.Company;
             User.UserStruct wUser = _User._GetUser(_Init.SysDomain, _GetCookieID());//从Cookie中取得用户数据
-            bool Allow = _IsAllow(ref wUser, wUser.Team, wUser.Role, _InitPower.PowerType.System.ToString(), OperationType.Browse);
+            bool Allow = _IsAllow(ref wUser, wUser.Team, wUser.Role, InitPower.PowerType.System.ToString(), OperationType.Browse);
             if (!Allow)
             {
                 Response.Redirect(_Init.SysRelativePath + "Will_SysMsg.aspx");

@@ -30,8 +30,9 @@ public class global_asax : System.Web.HttpApplication
     private string[] CheckKeys = new string[] { "YOUR_CHECK_KEY_1", "YOUR_CHECK_KEY_2", "YOUR_CHECK_KEY_3", "YOUR_CHECK_KEY_4", "YOUR_CHECK_KEY_5", "YOUR_CHECK_KEY_6" };
     private string[] AdminSalt = new string[] { "YOUR_ADMIN_SALT" };
     private string MailPasswordDefault = "YOUR_MAIL_PASSWORD";
-    private string[] ServerInfo = new string[] { "0021003", "021003", "wab" };
-    private string[] ShopServerInfo = new string[] { "0021003", "021003", "wab" };
+    // The registration, update and share services' addresses: the settings of the same names, when the site has them.
+    private string[] ServerInfo = new string[] { ConfigurationManager.AppSettings["RegSerSysInfo"] ?? "0021003", ConfigurationManager.AppSettings["UpdateSerSysInfo"] ?? "021003", ConfigurationManager.AppSettings["ShareSerSysInfo"] ?? "wab" };
+    private string[] ShopServerInfo = new string[] { ConfigurationManager.AppSettings["RegSerSysInfo"] ?? "0021003", ConfigurationManager.AppSettings["UpdateSerSysInfo"] ?? "021003", ConfigurationManager.AppSettings["ShareSerSysInfo"] ?? "wab" };
     private string[] ShopFlag = new string[] { "1" };
     private string[] LicenseSalt = new string[] { "YOUR_LICENSE_KEY" };
 

@@ -17,9 +17,9 @@ namespace ASP
         }
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        protected ASP.global_asax ApplicationInstance {
+        protected global_asax ApplicationInstance {
             get {
-                return ((ASP.global_asax)(this.Context.ApplicationInstance));
+                return ((global_asax)(this.Context.ApplicationInstance));
             }
         }
         
@@ -231,9 +231,9 @@ namespace ASP
         }
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        protected ASP.global_asax ApplicationInstance {
+        protected global_asax ApplicationInstance {
             get {
-                return ((ASP.global_asax)(this.Context.ApplicationInstance));
+                return ((global_asax)(this.Context.ApplicationInstance));
             }
         }
     }
@@ -258,9 +258,9 @@ namespace ASP
         }
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        protected ASP.global_asax ApplicationInstance {
+        protected global_asax ApplicationInstance {
             get {
-                return ((ASP.global_asax)(this.Context.ApplicationInstance));
+                return ((global_asax)(this.Context.ApplicationInstance));
             }
         }
         
@@ -430,9 +430,9 @@ namespace ASP
         }
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        protected ASP.global_asax ApplicationInstance {
+        protected global_asax ApplicationInstance {
             get {
-                return ((ASP.global_asax)(this.Context.ApplicationInstance));
+                return ((global_asax)(this.Context.ApplicationInstance));
             }
         }
     }
@@ -457,9 +457,9 @@ namespace ASP
         }
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        protected ASP.global_asax ApplicationInstance {
+        protected global_asax ApplicationInstance {
             get {
-                return ((ASP.global_asax)(this.Context.ApplicationInstance));
+                return ((global_asax)(this.Context.ApplicationInstance));
             }
         }
         
@@ -611,9 +611,9 @@ namespace ASP
         }
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        protected ASP.global_asax ApplicationInstance {
+        protected global_asax ApplicationInstance {
             get {
-                return ((ASP.global_asax)(this.Context.ApplicationInstance));
+                return ((global_asax)(this.Context.ApplicationInstance));
             }
         }
         

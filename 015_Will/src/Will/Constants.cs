@@ -45,6 +45,28 @@ namespace Will
         public const string WebDirImageOffEn = "WebDirImageOffEn";
     }
 
+    /// <summary>The DB source of the application's own tables.</summary>
+    public static class DBCon
+    {
+        public const DBSource WillApp = DBSource.Main;
+    }
+
+    /// <summary>The states of the set-up guide's second step.</summary>
+    public enum Type_Step
+    {
+        NotStart,
+        Agreemented,
+        Choosed,
+        Contituted,
+        NotInstalling,
+        Installing,
+        Installed,
+        Initial,
+        Intialing,
+        InUse,
+        Completed
+    }
+
     /// <summary>Settings of the set-up guide.</summary>
     public static class BaseConfig
     {

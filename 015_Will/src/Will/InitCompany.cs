@@ -61,6 +61,7 @@ namespace Will
             public int ImageCutSize;
             public int ImageCutWidth;
             public int ImageQuality;
+            public int TotalSpaceSize;
             public bool NeedUpdateTest;
             public bool ReWriteOn;
             public bool Outlink;

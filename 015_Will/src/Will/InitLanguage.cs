@@ -10,7 +10,7 @@ namespace Will
     /// 1 for one setting. Every array added here must therefore have at least two elements, or the
     /// index-1 read throws IndexOutOfRangeException.
     /// </summary>
-    public class InitLanguage
+    public partial class InitLanguage
     {
         /// <summary>
         /// The field is public, static and mutable, so any caller can add, remove or replace

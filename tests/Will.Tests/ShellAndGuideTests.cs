@@ -1,0 +1,121 @@
+using System.IO;
+using System.Net;
+using System.Net.Http;
+using Xunit;
+
+[Collection("site")]
+public class ShellAndGuideTests
+{
+    private readonly SiteFixture site;
+
+    public ShellAndGuideTests(SiteFixture site)
+    {
+        this.site = site;
+    }
+
+    private static string Location(HttpResponseMessage response)
+    {
+        Assert.Equal(HttpStatusCode.Redirect, response.StatusCode);
+        return WebUtility.UrlDecode(response.Headers.Location.OriginalString);
+    }
+
+    private HttpClient Administrator()
+    {
+        HttpClient admin = site.Visitor();
+        site.SignIn(admin, "admin", "admin123");
+        return admin;
+    }
+
+    [Fact]
+    public void SignInPage_ShowsItsForm()
+    {
+        string page = site.Get("Admin/index.aspx");
+        Assert.Contains("name=\"passport\"", page);
+        Assert.Contains("name=\"pwd\"", page);
+        Assert.Contains("type=\"submit\" name=\"login\"", page);
+    }
+
+    [Fact]
+    public void ShellPages_AnswerWithTheirSignInChecks()
+    {
+        using (HttpClient admin = Administrator())
+        using (HttpClient visitor = site.Visitor())
+        {
+            foreach (HttpClient client in new[] { admin, visitor })
+            {
+                // The administrator holds no rights that the start could load (the teams' columns
+                // are hidden strings), so both meet the same checks.
+                Assert.EndsWith("/-781007788", Location(client.GetAsync("Admin/Admin.aspx").Result));
+                Assert.Contains("/Admin/NotFound.aspx?Remend=", Location(client.GetAsync("Admin/Member/index.aspx").Result));
+                Assert.EndsWith("/Admin/LostSystem.aspx", Location(client.GetAsync("Admin/Guide/Console.aspx").Result));
+                Assert.EndsWith("/Will_SysMsg.aspx", Location(client.GetAsync("Admin/Wrong.aspx").Result));
+            }
+            Assert.Equal("参见 9939 ", visitor.GetStringAsync("Admin/Tools/index.aspx").Result);
+        }
+    }
+
+    [Fact]
+    public void ErrorPages_ShowWhereTheVisitorCameFrom()
+    {
+        Assert.Contains("来源:Tom &amp; Jerry", site.Get("Admin/NotFound.aspx?Remend=Tom%20%26%20Jerry"));
+        Assert.Contains("<title>118727>>", site.Get("Admin/GenericErrorPage.aspx"));
+    }
+
+    [Fact]
+    public void Download_SendsTheSignatureFileOnceThenSaysItIsMissing()
+    {
+        string folder = Path.Combine(site.Root, "015_Will", "ProgramData", "Generate");
+        Directory.CreateDirectory(folder);
+        File.WriteAllText(Path.Combine(folder, "Cver.txt"), "signature");
+        try
+        {
+            HttpResponseMessage sent = site.Client.GetAsync("Admin/Tools/Download/index.aspx").Result;
+            Assert.Equal("signature", sent.Content.ReadAsStringAsync().Result);
+            Assert.Equal("Cver.txt", sent.Content.Headers.ContentDisposition.FileName);
+            Assert.False(File.Exists(Path.Combine(folder, "Cver.txt")));
+            Assert.Equal("未找到签名程序", site.Get("Admin/Tools/Download/index.aspx"));
+        }
+        finally
+        {
+            Directory.Delete(Path.Combine(site.Root, "015_Will", "ProgramData"), true);
+        }
+    }
+
+    [Fact]
+    public void Guide_StartsThroughTheRefusingRegistrationService()
+    {
+        Will.Con con = new Will.Con();
+        try
+        {
+            // A company at step 300 has not begun the guide: its first page reports step 1 to the
+            // registration service (the stand-in refuses), then moves the company on to step 360.
+            site.Get("CompanyProbe.aspx?step=300");
+            Assert.Equal(HttpStatusCode.OK, site.Visitor().GetAsync("Admin/Guide/index.aspx").Result.StatusCode);
+            Assert.Equal("360", con._ExecuteDataset(Will.DBSource.Local, "Select Step From [Company]").Tables[0].Rows[0][0].ToString());
+        }
+        finally
+        {
+            con._ExecuteNonQuery(Will.DBSource.Local, "Update [Company] Set Step='141'");
+            site.Get("CompanyProbe.aspx?step=141");
+        }
+    }
+
+    [Fact]
+    public void Guide_SendsEachVisitorToItsStep()
+    {
+        using (HttpClient admin = Administrator())
+        using (HttpClient visitor = site.Visitor())
+        {
+            // The seed's company stands at step 141, the guide's last.
+            Assert.EndsWith("/Admin/Guide/Finish.aspx", Location(visitor.GetAsync("Admin/Guide/index.aspx").Result));
+            Assert.EndsWith("/un_powered.htm", Location(admin.GetAsync("Admin/Guide/index.aspx").Result));
+            Assert.Equal(HttpStatusCode.OK, visitor.GetAsync("Admin/Guide/Step1.aspx").Result.StatusCode);
+            Assert.EndsWith("/Admin/Guide/index.aspx", Location(admin.GetAsync("Admin/Guide/Step1.aspx").Result));
+            Assert.EndsWith("/Admin/Guide/User/Login.aspx", Location(visitor.GetAsync("Admin/Guide/Step2.aspx").Result));
+            Assert.EndsWith("/Admin/Authority", Location(admin.GetAsync("Admin/Guide/Step2.aspx").Result));
+            // Its last step reads the company's columns from _GetCompany, whose given SQL selects
+            // only [Name] of tblTInternet, where a new site has no row: the page stops there.
+            Assert.Equal(HttpStatusCode.InternalServerError, visitor.GetAsync("Admin/Guide/Finish.aspx").Result.StatusCode);
+        }
+    }
+}
