@@ -25,6 +25,17 @@ namespace Will
 
         public string DownloadType { get { return "downloadtype"; } }
 
+        /// <summary>The query keys of a list's search and of an encoded address.</summary>
+        public string[] RequestQuery { get { return new string[] { "searchkey" }; } }
+
+        public string UrlEncode_Key { get { return "urlencode"; } }
+
+        /// <summary>Hidden-string accessor by name: gives its own key back, decoding nothing.</summary>
+        public string _Get(string Key)
+        {
+            return Key;
+        }
+
         /// <summary>Hidden-string accessor: gives its own key as text, decoding nothing.</summary>
         public string _App(int Key)
         {

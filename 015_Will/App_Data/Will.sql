@@ -185,3 +185,55 @@ CREATE TABLE tblTInternet (
   ID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   Name VARCHAR(200) NOT NULL DEFAULT ''
 );
+
+-- The content languages; an article or product row belongs to one.
+CREATE TABLE LanguageList (
+  Lang VARCHAR(10) NOT NULL PRIMARY KEY
+);
+INSERT INTO LanguageList (Lang) VALUES ('cn');
+
+-- Articles, as the article editor reads them.
+CREATE TABLE tblArticle (
+  id VARCHAR(6) NOT NULL PRIMARY KEY,
+  Language VARCHAR(10) NOT NULL DEFAULT 'cn',
+  Dir VARCHAR(6) NOT NULL DEFAULT '',
+  articletype VARCHAR(100) NOT NULL DEFAULT '',
+  articletitle VARCHAR(200) NOT NULL DEFAULT '',
+  articlesubtitle VARCHAR(200) NOT NULL DEFAULT '',
+  articletext LONGBLOB,
+  articlesummary TEXT,
+  articlecompany VARCHAR(100) NOT NULL DEFAULT '',
+  articlelevel VARCHAR(10) NOT NULL DEFAULT '',
+  articleauthor VARCHAR(50) NOT NULL DEFAULT '',
+  articleauthorwebsite VARCHAR(200) NOT NULL DEFAULT '',
+  articlesource VARCHAR(100) NOT NULL DEFAULT '',
+  articlewebsite VARCHAR(200) NOT NULL DEFAULT '',
+  articlefiletype VARCHAR(20) NOT NULL DEFAULT 'norm',
+  createtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
+);
+
+-- Products, as the product editor reads them; six of its columns are named by hidden strings.
+CREATE TABLE tblProduct (
+  id VARCHAR(6) NOT NULL PRIMARY KEY,
+  Language VARCHAR(10) NOT NULL DEFAULT 'cn',
+  ManID VARCHAR(20) NOT NULL DEFAULT '',
+  TempID VARCHAR(20) NOT NULL DEFAULT '',
+  `-780765444` VARCHAR(100) NOT NULL DEFAULT '',
+  `-781059532` VARCHAR(255) NOT NULL DEFAULT '',
+  `-780720091` VARCHAR(255) NOT NULL DEFAULT '',
+  `-780790211` VARCHAR(255) NOT NULL DEFAULT '',
+  `-780769198` VARCHAR(50) NOT NULL DEFAULT '',
+  `-780768765` VARCHAR(50) NOT NULL DEFAULT ''
+);
+
+-- The products' parameter columns and parameter kinds, in their sort order.
+CREATE TABLE productparacolumn (
+  ID VARCHAR(6) NOT NULL PRIMARY KEY,
+  Name VARCHAR(50) NOT NULL DEFAULT '',
+  sortnum INT NOT NULL DEFAULT 0
+);
+CREATE TABLE productparatype (
+  ID VARCHAR(6) NOT NULL PRIMARY KEY,
+  Name VARCHAR(50) NOT NULL DEFAULT '',
+  sortnum INT NOT NULL DEFAULT 0
+);

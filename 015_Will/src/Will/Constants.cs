@@ -67,6 +67,25 @@ namespace Will
         Completed
     }
 
+    /// <summary>The languages that the company's language order names.</summary>
+    public static class Language
+    {
+        public const string En = "en";
+    }
+
+    /// <summary>The page that a visitor without the right is sent to.</summary>
+    public static class NoAuthority
+    {
+        public const string NoFile = "Info/NoRigths.aspx";
+    }
+
+    /// <summary>The columns of the product parameters' table (tblProductCol).</summary>
+    public static class _CHa_ProductPara
+    {
+        public const string FieldRowID = "ID";
+        public const string FieldKey = "Name";
+    }
+
     /// <summary>Settings of the set-up guide.</summary>
     public static class BaseConfig
     {

@@ -1,0 +1,82 @@
+using System.Net;
+using System.Net.Http;
+using Will;
+using Xunit;
+
+[Collection("site")]
+public class ContentTests
+{
+    private readonly SiteFixture site;
+    private readonly Con con = new Con();
+
+    public ContentTests(SiteFixture site)
+    {
+        this.site = site;
+    }
+
+    private static string Location(HttpResponseMessage response)
+    {
+        Assert.Equal(HttpStatusCode.Redirect, response.StatusCode);
+        return response.Headers.Location.OriginalString;
+    }
+
+    [Fact]
+    public void Lists_AnswerWithTheirSignInChecks()
+    {
+        using (HttpClient admin = site.Visitor())
+        using (HttpClient visitor = site.Visitor())
+        {
+            site.SignIn(admin, "admin", "admin123");
+            foreach (HttpClient client in new[] { admin, visitor })
+            {
+                Assert.EndsWith("/-781007788", Location(client.GetAsync("Admin/Info/Article.aspx").Result));
+                Assert.EndsWith("/-781007788", Location(client.GetAsync("Admin/Info/ArticleCenter.aspx").Result));
+                Assert.EndsWith("/Power.aspx", Location(client.GetAsync("Admin/Info/Product.aspx").Result));
+                Assert.EndsWith("/Info/NoRigths.aspx", Location(client.GetAsync("Admin/Info/ProductCenter.aspx").Result));
+            }
+        }
+    }
+
+    [Fact]
+    public void ProductPara_ListsEveryParameterKind()
+    {
+        Assert.Contains("产品参数分类", site.Get("Admin/Info/ProductPara.aspx"));
+        Assert.True(con._ExecuteNonQuery(DBSource.Local, "INSERT INTO productparatype (ID, Name, sortnum) VALUES ('t1', 'Colour', 2), ('t2', 'Size', 1)"));
+        try
+        {
+            string page = site.Get("Admin/Info/ProductPara.aspx");
+            Assert.True(page.IndexOf("title=\"Size\"") < page.IndexOf("title=\"Colour\""));
+            Assert.Contains("para_id=\"t1\"", page);
+        }
+        finally
+        {
+            con._ExecuteNonQuery(DBSource.Local, "DELETE FROM productparatype");
+        }
+    }
+
+    [Fact]
+    public void ArticleCreate_ShowsASavedArticleOrANewOne()
+    {
+        Assert.Contains("OpenImageNew('norm','')", site.Get("Admin/Info/ArticleCreate.aspx"));
+        Assert.True(con._ExecuteNonQuery(DBSource.Local, "INSERT INTO tblArticle (id, articleauthor, articlecompany, articletext) VALUES ('a1', 'Ann', 'ACME', '<p>Body</p>')"));
+        try
+        {
+            string page = site.Get("Admin/Info/ArticleCreate.aspx?articleid=a1");
+            Assert.Contains("id=\"articleauthor\" name=\"articleauthor\" type=\"text\" style=\"width: 200px\" value=\"Ann\"", page);
+            Assert.Contains("value=\"ACME\"", page);
+            Assert.Contains("<p>Body</p>", page);
+            Assert.Contains("OpenImageManage('a1','norm')", page);
+        }
+        finally
+        {
+            con._ExecuteNonQuery(DBSource.Local, "DELETE FROM tblArticle");
+        }
+    }
+
+    [Fact]
+    public void ChooseAndCreatePages_Answer()
+    {
+        foreach (string page in new[] { "ArticleChoose", "ProductChoose", "ProductCreate" })
+            Assert.Equal(HttpStatusCode.OK, site.Client.GetAsync("Admin/Info/" + page + ".aspx").Result.StatusCode);
+    }
+}
