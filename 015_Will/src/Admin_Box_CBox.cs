@@ -475,7 +475,7 @@ public partial class Admin_Box_CBox : InitControl
 
                 if (CallBox.ToLower() == CallBoxType.CbDefaultPage)
                 {
-                    string jumpedUrl = HtText._759(AStyle, DataGroup.JumpUrl, SplitString.Semicolon);
+                    string jumpedUrl = HtText.ExtractBetween(AStyle, DataGroup.JumpUrl, SplitString.Semicolon);
                     htable[HashTableField.BoxJumpedUrl] = (_Init._IsEmpty(jumpedUrl) ? string.Empty : jumpedUrl);
                     sb.Append("<div id=\"" + this.ID + "\" style=\"width:" + Width + ";height:" + Height + ";\">");
                     if (!_Init._IsEmpty(htable[HashTableField.BoxJumpedUrl].ToString()))
@@ -529,7 +529,7 @@ public partial class Admin_Box_CBox : InitControl
                 }
                 else if (CallBox.ToLower() == CallBoxType.CbCurrentPosition)
                 {
-                    string IRPosition = HtText._759(AStyle, DataGroup.IRPosition, SplitString.Semicolon);
+                    string IRPosition = HtText.ExtractBetween(AStyle, DataGroup.IRPosition, SplitString.Semicolon);
                     htable[HashTableField.BoxIRPosition] = (_Init._IsEmpty(IRPosition) ? string.Empty : Server.UrlDecode(Server.HtmlDecode(IRPosition)));
                     if (AP)
                     {
@@ -554,11 +554,11 @@ public partial class Admin_Box_CBox : InitControl
                         if (CallBox.ToLower() == CBoxType.Quote.ToLower()
                             || "+" + CallBox.ToLower() == CBoxType.Quote.ToLower())
                         {
-                            string JumpedUrl = HtText._759(AStyle, SortType.FullName, SplitString.Semicolon);
+                            string JumpedUrl = HtText.ExtractBetween(AStyle, SortType.FullName, SplitString.Semicolon);
                             htable[HashTableField.BoxQuoteFullName] = (_Init._IsEmpty(JumpedUrl) ? string.Empty : Server.UrlDecode(Server.HtmlDecode(JumpedUrl)));
-                            JumpedUrl = HtText._759(AStyle, "ClassID", SplitString.Semicolon);
+                            JumpedUrl = HtText.ExtractBetween(AStyle, "ClassID", SplitString.Semicolon);
                             htable["ClassID"] = (_Init._IsEmpty(JumpedUrl) ? string.Empty : Server.UrlDecode(Server.HtmlDecode(JumpedUrl)));
-                            JumpedUrl = HtText._759(AStyle, "PicUrl", SplitString.Semicolon);
+                            JumpedUrl = HtText.ExtractBetween(AStyle, "PicUrl", SplitString.Semicolon);
                             htable["PicUrl"] = (_Init._IsEmpty(JumpedUrl) ? string.Empty : Server.UrlDecode(Server.HtmlDecode(JumpedUrl)));
                         }
                         if (CallBox.ToLower() == fl[1].ToLower()
@@ -569,7 +569,7 @@ public partial class Admin_Box_CBox : InitControl
                             foreach (string fx in MatchTest)
                             {
                                 string[] AA = fx.Split(';');
-                                string D = HtText._759(AStyle, AA[1] + "=", SplitString.Semicolon);
+                                string D = HtText.ExtractBetween(AStyle, AA[1] + "=", SplitString.Semicolon);
                                 htable[AA[1]] = (_Init._IsEmpty(D) ? string.Empty : Server.UrlDecode(Server.HtmlDecode(D)));
                             }
                             break;

@@ -649,10 +649,10 @@ public partial class Admin_Action_AjaxPop : InitPage
                 foreach (string _str in arraModel)
                 {
                     string _strText = _str + c.av(-780986826);
-                    string _name = _tt._759(_strText, c.av(-780676755), c.av(-780986826));
-                    string _rule = _tt._759(_strText, c.av(-780676739), c.av(-780986826));
-                    string _option = _tt._759(_strText, c.av(-780676786), c.av(-780986826));
-                    string _defineValue = _tt._759(_strText, c.av(-780676769), c.av(-780986826));
+                    string _name = _tt.ExtractBetween(_strText, c.av(-780676755), c.av(-780986826));
+                    string _rule = _tt.ExtractBetween(_strText, c.av(-780676739), c.av(-780986826));
+                    string _option = _tt.ExtractBetween(_strText, c.av(-780676786), c.av(-780986826));
+                    string _defineValue = _tt.ExtractBetween(_strText, c.av(-780676769), c.av(-780986826));
                     strHTML.Append(c.av(-780734385));
                     strHTML.Append(c.av(-780671167));
                     strHTML.Append(c.av(-780671205) + _Init._TurnStrNoHtml(Server.HtmlDecode(Server.UrlDecode(_name))) + c.av(-781015377) + _Init._GetStringCut(_Init._TurnStrNoHtml(Server.HtmlDecode(Server.UrlDecode(_name))), 16, c.av(-781049835)) + c.av(-781001179) + c.av(-780674103));
@@ -1378,24 +1378,24 @@ public partial class Admin_Action_AjaxPop : InitPage
             {
                 Text t = new Text();
                 p_s = _GetWebHeadAndFootAndBody(szWebPath);
-                to_title = t._759(p_s[0], c.av(-781006824), c.av(-781006826));
+                to_title = t.ExtractBetween(p_s[0], c.av(-781006824), c.av(-781006826));
                 to_title = to_title.Replace(c.av(-780988769) + Info.SysInfo.FullEnName + string.Empty, string.Empty);
-                to_keyword = t._759(p_s[0], c.av(-781006679), c.av(-780955809));
-                to_description = t._759(p_s[0], c.av(-781006619), c.av(-780955809));
-                to_description_content = t._759(p_s[0], c.av(-780667621), c.av(-780955809)).ToLower();
+                to_keyword = t.ExtractBetween(p_s[0], c.av(-781006679), c.av(-780955809));
+                to_description = t.ExtractBetween(p_s[0], c.av(-781006619), c.av(-780955809));
+                to_description_content = t.ExtractBetween(p_s[0], c.av(-780667621), c.av(-780955809)).ToLower();
                 to_background = string.Empty;
                 to_background_img = string.Empty;
                 to_menu_img_repeat = string.Empty;
                 try
                 {
-                    to_background = t._759(to_description_content, c.av(-780667409), c.av(-781017034)).ToLower();
+                    to_background = t.ExtractBetween(to_description_content, c.av(-780667409), c.av(-781017034)).ToLower();
                 }
                 catch { }
                 if ((to_background.ToLower().IndexOf(c.av(-780667407)) == -1 || to_background.ToLower().IndexOf(c.av(-780667444)) == -1))
                 {
                     try
                     {
-                        to_background = t._759(to_description_content, c.av(-780667450), c.av(-780667475)).ToLower();
+                        to_background = t.ExtractBetween(to_description_content, c.av(-780667450), c.av(-780667475)).ToLower();
                     }
                     catch { }
                 }
@@ -1403,43 +1403,43 @@ public partial class Admin_Action_AjaxPop : InitPage
                 {
                     try
                     {
-                        to_background = t._759(to_description_content, c.av(-780667409), c.av(-781017034)).ToLower();
+                        to_background = t.ExtractBetween(to_description_content, c.av(-780667409), c.av(-781017034)).ToLower();
                     }
                     catch { }
                 }
                 try
                 {
-                    to_background_img = t._759(to_description_content, c.av(-781041565), c.av(-781017034)).ToLower();
+                    to_background_img = t.ExtractBetween(to_description_content, c.av(-781041565), c.av(-781017034)).ToLower();
                 }
                 catch { }
                 try
                 {
-                    to_menu_img_repeat = t._759(to_description_content, c.av(-781039718), c.av(-781017034)).ToLower();
+                    to_menu_img_repeat = t.ExtractBetween(to_description_content, c.av(-781039718), c.av(-781017034)).ToLower();
                     to_background_img = _Init._IsEmpty(to_background_img) ? string.Empty : c.av(-780667481);
                 }
                 catch { }
                 to_body_size = string.Empty;
                 try
                 {
-                    to_body_size = t._759(to_description_content.ToLower(), c.av(-780667512), c.av(-781017034));
+                    to_body_size = t.ExtractBetween(to_description_content.ToLower(), c.av(-780667512), c.av(-781017034));
                     to_body_size = to_body_size.ToLower().Replace(c.av(-781017074), string.Empty).Replace(c.av(-781017081), string.Empty);
                 }
                 catch { }
-                to_div_color = t._759(p_s[0], c.av(-780667494), c.av(-780955809)).ToLower();
+                to_div_color = t.ExtractBetween(p_s[0], c.av(-780667494), c.av(-780955809)).ToLower();
                 to_background_color = string.Empty;
                 to_width = string.Empty;
                 to_menu_color = string.Empty;
                 to_menu_img_x = string.Empty;
                 try
                 {
-                    to_background_color = t._759(to_div_color, c.av(-780667409), c.av(-781017034)).ToLower();
+                    to_background_color = t.ExtractBetween(to_div_color, c.av(-780667409), c.av(-781017034)).ToLower();
                 }
                 catch { }
                 if ((to_background_color.ToLower().IndexOf(c.av(-780667407)) == -1 || to_background_color.ToLower().IndexOf(c.av(-780667444)) == -1))
                 {
                     try
                     {
-                        to_background_color = t._759(to_div_color, c.av(-780667450), c.av(-780667475)).ToLower();
+                        to_background_color = t.ExtractBetween(to_div_color, c.av(-780667450), c.av(-780667475)).ToLower();
                     }
                     catch { }
                 }
@@ -1447,45 +1447,45 @@ public partial class Admin_Action_AjaxPop : InitPage
                 {
                     try
                     {
-                        to_background_color = t._759(to_div_color, c.av(-780667409), c.av(-781017034)).ToLower();
+                        to_background_color = t.ExtractBetween(to_div_color, c.av(-780667409), c.av(-781017034)).ToLower();
                     }
                     catch { }
                 }
                 try
                 {
-                    to_menu_color = t._759(to_div_color, c.av(-781041565), c.av(-781017034)).ToLower();
+                    to_menu_color = t.ExtractBetween(to_div_color, c.av(-781041565), c.av(-781017034)).ToLower();
                 }
                 catch { }
                 try
                 {
-                    to_menu_img_x = t._759(to_div_color, c.av(-781039718), c.av(-781017034)).ToLower();
+                    to_menu_img_x = t.ExtractBetween(to_div_color, c.av(-781039718), c.av(-781017034)).ToLower();
                     to_menu_color = _Init._IsEmpty(to_menu_color) ? string.Empty : c.av(-780667481);
                 }
                 catch { }
                 try
                 {
-                    to_width = t._759(to_div_color.ToLower(), c.av(-781017031), c.av(-781017034));
+                    to_width = t.ExtractBetween(to_div_color.ToLower(), c.av(-781017031), c.av(-781017034));
                     to_width = to_width.ToLower().Replace(c.av(-781017074), string.Empty).Replace(c.av(-781017081), string.Empty);
                 }
                 catch { }
                 try
                 {
-                    to_div_option = t._759(to_div_color.ToLower(), c.av(-780667269), c.av(-781017034));
+                    to_div_option = t.ExtractBetween(to_div_color.ToLower(), c.av(-780667269), c.av(-781017034));
                     to_div_option = to_div_option == c.av(-780988416) ? string.Empty : c.av(-780667314);
                 }
                 catch { }
                 #region 附加任务
-                to_language = t._759(p_s[1], c.av(-780986842), c.av(-780955809));
+                to_language = t.ExtractBetween(p_s[1], c.av(-780986842), c.av(-780955809));
                 try
                 {
-                    to_language_other_url = t._759(p_s[1].ToLower(), c.av(-780667409), c.av(-781017034)).ToLower();
+                    to_language_other_url = t.ExtractBetween(p_s[1].ToLower(), c.av(-780667409), c.av(-781017034)).ToLower();
                 }
                 catch { }
                 if ((to_language_other_url.ToLower().IndexOf(c.av(-780667407)) == -1 || to_language_other_url.ToLower().IndexOf(c.av(-780667444)) == -1))
                 {
                     try
                     {
-                        to_language_other_url = t._759(p_s[1].ToLower(), c.av(-780667450), c.av(-780667475)).ToLower();
+                        to_language_other_url = t.ExtractBetween(p_s[1].ToLower(), c.av(-780667450), c.av(-780667475)).ToLower();
                     }
                     catch { }
                 }
@@ -1493,18 +1493,18 @@ public partial class Admin_Action_AjaxPop : InitPage
                 {
                     try
                     {
-                        to_language_other_url = t._759(p_s[1].ToLower(), c.av(-780667409), c.av(-781017034)).ToLower();
+                        to_language_other_url = t.ExtractBetween(p_s[1].ToLower(), c.av(-780667409), c.av(-781017034)).ToLower();
                     }
                     catch { }
                 }
                 try
                 {
-                    to_language_img = t._759(p_s[1].ToLower(), c.av(-781041565), c.av(-781017034)).ToLower();
+                    to_language_img = t.ExtractBetween(p_s[1].ToLower(), c.av(-781041565), c.av(-781017034)).ToLower();
                 }
                 catch { }
                 try
                 {
-                    to_language_img_repeat = t._759(p_s[1].ToLower(), c.av(-781039718), c.av(-781017034)).ToLower();
+                    to_language_img_repeat = t.ExtractBetween(p_s[1].ToLower(), c.av(-781039718), c.av(-781017034)).ToLower();
                     to_language_img = _Init._IsEmpty(to_language_img) ? string.Empty : c.av(-780667303);
                 }
                 catch { }
@@ -1739,10 +1739,10 @@ public partial class Admin_Action_AjaxPop : InitPage
             {
                 Text t = new Text();
                 p_s = _GetWebHeadAndFootAndBody(szWebPath);
-                to_title = t._759(p_s[0], c.av(-781006824), c.av(-781006826));
+                to_title = t.ExtractBetween(p_s[0], c.av(-781006824), c.av(-781006826));
                 to_title = to_title.Replace(c.av(-780988769) + Info.SysInfo.FullEnName + string.Empty, string.Empty);
-                to_keyword = t._759(p_s[0], c.av(-781006679), c.av(-780955809));
-                to_description = t._759(p_s[0], c.av(-781006619), c.av(-780955809));
+                to_keyword = t.ExtractBetween(p_s[0], c.av(-781006679), c.av(-780955809));
+                to_description = t.ExtractBetween(p_s[0], c.av(-781006619), c.av(-780955809));
 
 
                 to_title = to_title.Replace(c.av(-781003124), string.Empty);
@@ -1835,25 +1835,25 @@ public partial class Admin_Action_AjaxPop : InitPage
             string szInfo = _Init._GetFileCode(szXmlPath);
             int i2 = szInfo.IndexOf(c.av(-780668864));
             szInfo = szInfo.Substring(i2, szInfo.Length - i2);
-            string o_favorites_title_private = t._759(szInfo.ToLower(), c.av(-780668845), c.av(-781005629));
+            string o_favorites_title_private = t.ExtractBetween(szInfo.ToLower(), c.av(-780668845), c.av(-781005629));
             try
             {
                 o_favorites_title_private = o_favorites_title_private.Replace(c.av(-781003124), string.Empty);
             }
             catch { o_favorites_title_private = string.Empty; }
-            string o_favorites_link_private = t._759(szInfo.ToLower(), c.av(-780668896), c.av(-781005629));
+            string o_favorites_link_private = t.ExtractBetween(szInfo.ToLower(), c.av(-780668896), c.av(-781005629));
             try
             {
                 o_favorites_link_private = o_favorites_link_private.Replace(c.av(-781003124), string.Empty);
             }
             catch { o_favorites_link_private = string.Empty; }
-            string o_favorites_title_tencent = t._759(szInfo.ToLower(), c.av(-780668865), c.av(-781005629));
+            string o_favorites_title_tencent = t.ExtractBetween(szInfo.ToLower(), c.av(-780668865), c.av(-781005629));
             try
             {
                 o_favorites_title_tencent = o_favorites_title_tencent.Replace(c.av(-781003124), string.Empty);
             }
             catch { o_favorites_title_tencent = string.Empty; }
-            string o_favorites_link_tencent = t._759(szInfo.ToLower(), c.av(-780668927), c.av(-781005629));
+            string o_favorites_link_tencent = t.ExtractBetween(szInfo.ToLower(), c.av(-780668927), c.av(-781005629));
             try
             {
                 o_favorites_link_tencent = o_favorites_link_tencent.Replace(c.av(-781003124), string.Empty);
@@ -3384,10 +3384,10 @@ public partial class Admin_Action_AjaxPop : InitPage
                             {
                                 Thread.Sleep(10);
                                 string _strText = _str + c.av(-780986826);
-                                string _name = _tt._759(_strText, c.av(-780676755), c.av(-780986826));
-                                string _rule = _tt._759(_strText, c.av(-780676739), c.av(-780986826));
-                                string _option = _tt._759(_strText, c.av(-780676786), c.av(-780986826));
-                                string _defineValue = _tt._759(_strText, c.av(-780676769), c.av(-780986826));
+                                string _name = _tt.ExtractBetween(_strText, c.av(-780676755), c.av(-780986826));
+                                string _rule = _tt.ExtractBetween(_strText, c.av(-780676739), c.av(-780986826));
+                                string _option = _tt.ExtractBetween(_strText, c.av(-780676786), c.av(-780986826));
+                                string _defineValue = _tt.ExtractBetween(_strText, c.av(-780676769), c.av(-780986826));
                                 Hashtable dicDefine = new Hashtable();
                                 string _strKey = _Init._TurnStrNoHtml(Server.HtmlDecode(Server.UrlDecode(_name)));
                                 strJS.Append(c.av(-780695907) + _strKey + c.av(-780987622));
@@ -3682,14 +3682,14 @@ public partial class Admin_Action_AjaxPop : InitPage
             string _szCurPage = string.Empty;
             while (_aStart != -1)
             {
-                _aStart = _tt._329(_szPath.ToLower(), c.av(-780676238), false);
+                _aStart = _tt.FindIndex(_szPath.ToLower(), c.av(-780676238), false);
                 if (_aStart != -1)
                 {
                     _szCurPage = _szPath.Substring(_aStart, _iCurrent - _aStart);
-                    _bStart = _tt._329(_szCurPage.ToLower(), c.av(-780676285), false);
+                    _bStart = _tt.FindIndex(_szCurPage.ToLower(), c.av(-780676285), false);
                     if (_aStart != -1)
                     {
-                        _iEnd = _tt._329(_szCurPage.Substring(_bStart + 8, _szCurPage.Length - _bStart - 8), c.av(-780955809), false);
+                        _iEnd = _tt.FindIndex(_szCurPage.Substring(_bStart + 8, _szCurPage.Length - _bStart - 8), c.av(-780955809), false);
                         _szCurPage = _iEnd > 0 ? _szCurPage.Substring(_bStart + 8, _iEnd) : string.Empty;
                         if (_szCurPage.ToLower().IndexOf(c.av(-780694363)) == -1)
                         {

@@ -4,7 +4,7 @@ using System.Web.UI;
 using Will;
 using System.Text;
 
-public partial class Admin_Disk_Share : Will.InitPage
+public partial class Admin_Disk_Share : InitPage
 {
 	//页面开始
 	public void Page_Load(object sender, EventArgs e)

@@ -25,20 +25,20 @@ public partial class Admin_Tools_SkinEditor_Action_SkinDo : InitPage
         str = str.Replace(_Init._App(-780956129), _Init._App(-781005426));
 
         Will.Text t = new Will.Text();
-        int indexA = t._Count(str, _Init._App(-780956137));
-        int indexB = t._Count(str, _Init._App(-781017034));
+        int indexA = t.CountAnyOccurrences(str, new string[] { _Init._App(-780956137) });
+        int indexB = t.CountAnyOccurrences(str, new string[] { _Init._App(-781017034) });
         if (indexA != indexB)
         {
             return _Init._App(-780955921);
         }
 
-        int indexC = t._Count(str, _Init._App(-781003124));
+        int indexC = t.CountAnyOccurrences(str, new string[] { _Init._App(-781003124) });
         if (indexC != 0 && indexC % 2 != 0)
         {
             return _Init._App(-780956028);
         }
 
-        int indexD = t._Count(str, _Init._App(-780955809));
+        int indexD = t.CountAnyOccurrences(str, new string[] { _Init._App(-780955809) });
 
         if (indexD != 0 && indexD % 2 != 0)
         {
@@ -258,7 +258,7 @@ public partial class Admin_Tools_SkinEditor_Action_SkinDo : InitPage
                 type = _Init._App(-780967605) + type;
             }
 
-            int indexA = t._IndexOf(strCode.ToLower(), _Init._App(-780967673) + type.ToLower() + string.Empty, false);
+            int indexA = t.FindIndex(strCode.ToLower(), _Init._App(-780967673) + type.ToLower() + string.Empty, false);
             if (indexA == -1)
             {
                 Response.Write(_Init._App(-780953636));
@@ -288,7 +288,7 @@ public partial class Admin_Tools_SkinEditor_Action_SkinDo : InitPage
             // 查重。
             Will.Text t = new Will.Text();
             type = cid + type;
-            int indexA = t._IndexOf(strCode, _Init._App(-781017243) + type + string.Empty, false);
+            int indexA = t.FindIndex(strCode, _Init._App(-781017243) + type + string.Empty, false);
             if (indexA == -1)
             {
                 Response.Write(_Init._App(-780955569));
@@ -329,9 +329,9 @@ public partial class Admin_Tools_SkinEditor_Action_SkinDo : InitPage
         Will.Text t = new Will.Text();
         string xstr = string.Empty;
 
-        int a = t._IndexOf(str, _Init._App(-781017243) + type.Replace(_Init._App(-780967605), css) + code + _Init._App(-781017219), false);
+        int a = t.FindIndex(str, _Init._App(-781017243) + type.Replace(_Init._App(-780967605), css) + code + _Init._App(-781017219), false);
         int b = 0;
-        if (a != -1) b = t._IndexOf(str.Substring(a, str.Length - a), _Init._App(-781005629), false) + a;
+        if (a != -1) b = t.FindIndex(str.Substring(a, str.Length - a), _Init._App(-781005629), false) + a;
 
         if (a != -1)
         {
@@ -362,9 +362,9 @@ public partial class Admin_Tools_SkinEditor_Action_SkinDo : InitPage
 
         string temp = _Init._App(-781050373) + type + css + _Init._App(-781017219);
 
-        int a = t._IndexOf(str, _Init._App(-781050373) + type + css + _Init._App(-781017219), false);
+        int a = t.FindIndex(str, _Init._App(-781050373) + type + css + _Init._App(-781017219), false);
         int b = 0;
-        if (a != -1) b = t._IndexOf(str.Substring(a, str.Length - a), _Init._App(-781005629), false) + a;
+        if (a != -1) b = t.FindIndex(str.Substring(a, str.Length - a), _Init._App(-781005629), false) + a;
 
         if (a != -1)
         {
@@ -387,9 +387,9 @@ public partial class Admin_Tools_SkinEditor_Action_SkinDo : InitPage
         Will.Text t = new Will.Text();
         string xstr = string.Empty;
 
-        int a = t._IndexOf(str, _Init._App(-780967428) + type.Replace(_Init._App(-780967605), css) + _Init._App(-781017219), false);
+        int a = t.FindIndex(str, _Init._App(-780967428) + type.Replace(_Init._App(-780967605), css) + _Init._App(-781017219), false);
         int b = 0;
-        if (a != -1) b = t._IndexOf(str.Substring(a, str.Length - a), _Init._App(-781005629), false) + a;
+        if (a != -1) b = t.FindIndex(str.Substring(a, str.Length - a), _Init._App(-781005629), false) + a;
 
         if (a != -1)
         {
@@ -413,8 +413,8 @@ public partial class Admin_Tools_SkinEditor_Action_SkinDo : InitPage
             }
             else
             {
-                a = t._IndexOf(str, _Init._App(-780967428) + type + _Init._App(-781017219), false);
-                b = t._IndexOf(str.Substring(a, str.Length - a), _Init._App(-781005629), false) + a;
+                a = t.FindIndex(str, _Init._App(-780967428) + type + _Init._App(-781017219), false);
+                b = t.FindIndex(str.Substring(a, str.Length - a), _Init._App(-781005629), false) + a;
                 xstr = str.Substring(0, b + 1) + _Init._App(-781005923);
                 xstr = xstr + _Init._App(-780967428) + type.Replace(_Init._App(-780967605), css) + _Init._App(-781017219) + code + _Init._App(-780953790);
                 xstr = xstr + str.Substring(b + 1, str.Length - b - 1) + _Init._App(-781005923);

@@ -51,12 +51,12 @@ public partial class Admin_Tools_SkinEditor_SkinEditor : InitPage
         System.Collections.ArrayList z = new System.Collections.ArrayList();
         while (j != -1)
         {
-            j = t._IndexOf(strCode, _Init._App(-781017243) + cid + _Init._App(-780967605), false);
+            j = t.FindIndex(strCode, _Init._App(-781017243) + cid + _Init._App(-780967605), false);
             if (j != -1)
             {
                 i = i + j;
-                int x = t._IndexOf(strCode.Substring(j + cid.Length + 1, strCode.Length - j - cid.Length - 1), _Init._App(-781017219), false);
-                int y = t._IndexOf(strCode.Substring(j + cid.Length + 1, strCode.Length - j - cid.Length - 1), _Init._App(-781013199), false);
+                int x = t.FindIndex(strCode.Substring(j + cid.Length + 1, strCode.Length - j - cid.Length - 1), _Init._App(-781017219), false);
+                int y = t.FindIndex(strCode.Substring(j + cid.Length + 1, strCode.Length - j - cid.Length - 1), _Init._App(-781013199), false);
                 if (y == -1 || y == 0 || y >= x) z.Add(strCode.Substring(j + cid.Length + 1, x));
                 strCode = strCode.Substring(j + cid.Length + 1, strCode.Length - j - cid.Length - 1);
             }

@@ -10,7 +10,7 @@ using Newtonsoft.Json.Linq;
 using Will;
 using System.Web.UI.WebControls;
 
-public partial class Admin_Tools_SkinEditor_SkinModify : Will.InitPage
+public partial class Admin_Tools_SkinEditor_SkinModify : InitPage
 {
     public void Page_Load(object sender, EventArgs e)
     {
@@ -108,7 +108,7 @@ public partial class Admin_Tools_SkinEditor_SkinModify : Will.InitPage
             // For "skins/" and "blue" that is the match index + 6 + 4 + 2. _329 is used as a
             // position finder here, and the offset assumes the returned index is where the marker
             // text starts.
-            StartSubPos = mTextFun._329(ModifyFileValue, @"/*path*/" + DirNameValue + PostNameValue + @"/*/path*/", true) + DirNameValue.Length + PostNameValue.Length + 2;
+            StartSubPos = mTextFun.FindIndex(ModifyFileValue, @"/*path*/" + DirNameValue + PostNameValue + @"/*/path*/", true) + DirNameValue.Length + PostNameValue.Length + 2;
             // LenIn equals -1 only when the whole offset cancels out. That happens when the
             // directory part is empty and _329 returned -1. Otherwise the block is cut out even
             // when the marker was not found.
@@ -117,46 +117,46 @@ public partial class Admin_Tools_SkinEditor_SkinModify : Will.InitPage
             {
                 // The block runs from its start up to the next EnumHtmlCode.Rn. EndSubPos is
                 // relative to the substring, so it is used as a length.
-                EndSubPos = mTextFun._329(ModifyFileValue.Substring(StartSubPos, ModifyFileValue.Length - StartSubPos), EnumHtmlCode.Rn, false);
+                EndSubPos = mTextFun.FindIndex(ModifyFileValue.Substring(StartSubPos, ModifyFileValue.Length - StartSubPos), EnumHtmlCode.Rn, false);
                 HtmlBaseValue = ModifyFileValue.Substring(StartSubPos, EndSubPos);
             }
 
             // The general block marker replaces the UniSkin prefix with "（通用）". The + 7 offset is
             // kept in step with the guard below, so this pair must change together.
-            StartSubPos = mTextFun._329(ModifyFileValue, @"/*path*/" + DirNameValue + PostNameValue.Replace(EnumMoreType.UniSkin, @"（通用）") + @"/*/path*/", true) + DirNameValue.Length + PostNameValue.Length + 7;
+            StartSubPos = mTextFun.FindIndex(ModifyFileValue, @"/*path*/" + DirNameValue + PostNameValue.Replace(EnumMoreType.UniSkin, @"（通用）") + @"/*/path*/", true) + DirNameValue.Length + PostNameValue.Length + 7;
             LenIn = StartSubPos - (DirNameValue.Length + PostNameValue.Length + 7);
             if (LenIn != -1)
             {
-                EndSubPos = mTextFun._329(ModifyFileValue.Substring(StartSubPos, ModifyFileValue.Length - StartSubPos), EnumHtmlCode.Rn, false);
+                EndSubPos = mTextFun.FindIndex(ModifyFileValue.Substring(StartSubPos, ModifyFileValue.Length - StartSubPos), EnumHtmlCode.Rn, false);
                 HtmlIndexValue = ModifyFileValue.Substring(StartSubPos, EndSubPos);
             }
 
             // The list block uses the "（列）" marker with an offset of 3. The guard on the next line
             // subtracts the same 3.
-            StartSubPos = mTextFun._329(ModifyFileValue, @"/*path*/" + DirNameValue + PostNameValue.Replace(EnumMoreType.UniSkin, @"（列）") + @"/*/path*/", true) + DirNameValue.Length + PostNameValue.Length + 3;
+            StartSubPos = mTextFun.FindIndex(ModifyFileValue, @"/*path*/" + DirNameValue + PostNameValue.Replace(EnumMoreType.UniSkin, @"（列）") + @"/*/path*/", true) + DirNameValue.Length + PostNameValue.Length + 3;
             LenIn = StartSubPos - (DirNameValue.Length + PostNameValue.Length + 3);
             if (LenIn != -1)
             {
-                EndSubPos = mTextFun._329(ModifyFileValue.Substring(StartSubPos, ModifyFileValue.Length - StartSubPos), EnumHtmlCode.Rn, false);
+                EndSubPos = mTextFun.FindIndex(ModifyFileValue.Substring(StartSubPos, ModifyFileValue.Length - StartSubPos), EnumHtmlCode.Rn, false);
                 HtmlListValue = ModifyFileValue.Substring(StartSubPos, EndSubPos);
             }
 
             // The content block uses the "（内）" marker with an offset of 2, mirrored in the guard
             // below.
-            StartSubPos = mTextFun._329(ModifyFileValue, @"/*path*/" + DirNameValue + PostNameValue.Replace(EnumMoreType.UniSkin, @"（内）") + @"/*/path*/", true) + DirNameValue.Length + PostNameValue.Length + 2;
+            StartSubPos = mTextFun.FindIndex(ModifyFileValue, @"/*path*/" + DirNameValue + PostNameValue.Replace(EnumMoreType.UniSkin, @"（内）") + @"/*/path*/", true) + DirNameValue.Length + PostNameValue.Length + 2;
             LenIn = StartSubPos - (DirNameValue.Length + PostNameValue.Length + 2);
             if (LenIn != -1)
             {
-                EndSubPos = mTextFun._329(ModifyFileValue.Substring(StartSubPos, ModifyFileValue.Length - StartSubPos), EnumHtmlCode.Rn, false);
+                EndSubPos = mTextFun.FindIndex(ModifyFileValue.Substring(StartSubPos, ModifyFileValue.Length - StartSubPos), EnumHtmlCode.Rn, false);
                 HtmlConValue = ModifyFileValue.Substring(StartSubPos, EndSubPos);
             }
 
             // The "（搜）" marker fills CssBaseValue, which is shown under the style heading.
-            StartSubPos = mTextFun._329(ModifyFileValue, @"/*path*/" + DirNameValue + PostNameValue.Replace(EnumMoreType.UniSkin, @"（搜）") + @"/*/path*/", true) + DirNameValue.Length + PostNameValue.Length + 2;
+            StartSubPos = mTextFun.FindIndex(ModifyFileValue, @"/*path*/" + DirNameValue + PostNameValue.Replace(EnumMoreType.UniSkin, @"（搜）") + @"/*/path*/", true) + DirNameValue.Length + PostNameValue.Length + 2;
             LenIn = StartSubPos - (DirNameValue.Length + PostNameValue.Length + 2);
             if (LenIn != -1)
             {
-                EndSubPos = mTextFun._329(ModifyFileValue.Substring(StartSubPos, ModifyFileValue.Length - StartSubPos), EnumHtmlCode.Rn, false);
+                EndSubPos = mTextFun.FindIndex(ModifyFileValue.Substring(StartSubPos, ModifyFileValue.Length - StartSubPos), EnumHtmlCode.Rn, false);
                 CssBaseValue = ModifyFileValue.Substring(StartSubPos, EndSubPos);
             }
         }
@@ -338,10 +338,10 @@ public partial class Admin_Tools_SkinEditor_SkinModify : Will.InitPage
         string[] imgTextValueWho = new string[5] { @"/*path*/", getTextClass, getTextExpand, getTextName, @"/*/path*/" };
         string getTextPlace = string.Concat(imgTextValueWho);
 
-        int startPos = mTextFun._329(htmlStr, string.Concat(imgTextValueWho), false);
+        int startPos = mTextFun.FindIndex(htmlStr, string.Concat(imgTextValueWho), false);
         int endPos = 0;
         if (startPos != -1)
-            endPos = mTextFun._329(htmlStr.Substring(startPos, htmlStr.Length - startPos), EnumHtmlCode.Rn, false) + startPos;
+            endPos = mTextFun.FindIndex(htmlStr.Substring(startPos, htmlStr.Length - startPos), EnumHtmlCode.Rn, false) + startPos;
 
         if (startPos != -1)
             nowStrTextWhole = htmlStr.Substring(startPos + getTextPlace.Length, endPos - startPos - getTextPlace.Length);

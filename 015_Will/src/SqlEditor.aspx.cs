@@ -7,7 +7,7 @@ using System.Web.Security;
 using System.Web.Profile;
 using Will;
 
-public partial class Admin_Tools_SqlEditor_SqlEditor : Will.InitPage
+public partial class Admin_Tools_SqlEditor_SqlEditor : InitPage
 {
     public void Page_Load(object sender, EventArgs e)
     {

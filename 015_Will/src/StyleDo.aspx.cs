@@ -32,19 +32,19 @@ public partial class Admin_Tools_StyleEditor_Action_StyleDo : InitPage
         Text t = new Text();
 
         //验证全角的左右大括号是否一样多
-        if (t._CutNum(WillCode, new string[] { "(" }) != t._CutNum(WillCode, new string[] { "{" }))
+        if (t.CountAnyOccurrences(WillCode, new string[] { "(" }) != t.CountAnyOccurrences(WillCode, new string[] { "{" }))
         {
             return @"样式样式开始和结束标签数量不一样多.";
         }
 
         //验证全角的left和right是否为偶数个，出现奇数表示出现问题字符
-        if (t._CutNum(WillCode, new string[] { "(left)" }) % 2 != 0 && t._CutNum(WillCode, new string[] { "(left)" }) != 0)
+        if (t.CountAnyOccurrences(WillCode, new string[] { "(left)" }) % 2 != 0 && t.CountAnyOccurrences(WillCode, new string[] { "(left)" }) != 0)
         {
             return @"样式Left全角标签缺失.";
         }
 
         // An odd count of "{left}" fails; zero occurrences passes.
-        if (t._CutNum(WillCode, new string[] { "{left}" }) % 2 != 0 && t._CutNum(WillCode, new string[] { "{left}" }) != 0)
+        if (t.CountAnyOccurrences(WillCode, new string[] { "{left}" }) % 2 != 0 && t.CountAnyOccurrences(WillCode, new string[] { "{left}" }) != 0)
         {
             return @"样式Left半角标签缺失.";
         }
@@ -56,7 +56,7 @@ public partial class Admin_Tools_StyleEditor_Action_StyleDo : InitPage
         }
 
         //验证开头是否出现[]和{}
-        if (!_IsEmpty(WillCode))
+        if (!_Init._IsEmpty(WillCode))
         {
             // The start is checked on the untrimmed text, so leading whitespace lets a "(" or "{"
             // first character slip past this rule.
@@ -66,7 +66,7 @@ public partial class Admin_Tools_StyleEditor_Action_StyleDo : InitPage
             }
         }
 
-        if (!_IsEmpty(WillCode))
+        if (!_Init._IsEmpty(WillCode))
         {
             // After trimming, the last character must be "{"; if the text is all whitespace, Trim
             // leaves an empty string and indexing Length - 1 throws.
@@ -97,7 +97,7 @@ public partial class Admin_Tools_StyleEditor_Action_StyleDo : InitPage
         string WillCode_3 = _GetRequestForm(MySoft.style_key.style_code_3, string.Empty);
 
         //管理人员资料及其权限[单一权限验证]
-        User.UserStruct AdminStruct = _User._GetUser(SysDomain, _GetCookieID());
+        User.UserStruct AdminStruct = _User._GetUser(_Init.SysDomain, _GetCookieID());
 
         //检查OPA权限
         bool result = _IsAllow2(AdminStruct.Team, AdminStruct.Role, InitPower.PowerType.System_WebPage_Manage.ToString(), OperationType.Edit);
@@ -111,7 +111,7 @@ public partial class Admin_Tools_StyleEditor_Action_StyleDo : InitPage
         {
             // Only the live stylesheet's existence is checked; a missing backup file surfaces as
             // an exception and goes to the catch below.
-            if (!System.IO.File.Exists(_GetFileLocalPath(ConfigurationManager.AppSettings[KeyGlobal.Skin.WebPath] + KeyGlobal.FileName.Style)))
+            if (!System.IO.File.Exists(_Init._GetFileLocalPath(ConfigurationManager.AppSettings[KeyGlobal.Skin.WebPath] + KeyGlobal.FileName.Style)))
             {
                 Response.Write("执行网站样式恢复时发生错误.");
                 return;
@@ -126,12 +126,12 @@ public partial class Admin_Tools_StyleEditor_Action_StyleDo : InitPage
                 // Three-way swap through a temp file: live to temp, backup to live, temp to
                 // backup. After it runs, the live and backup files have traded contents, so a
                 // second renew swaps them back.
-                File.Copy(_GetFileLocalPath(StyleFilePath1), _GetFileLocalPath(StyleFilePath2), true);
-                File.Copy(_GetFileLocalPath(StyleFilePath3), _GetFileLocalPath(StyleFilePath1), true);
-                File.Copy(_GetFileLocalPath(StyleFilePath2), _GetFileLocalPath(StyleFilePath3), true);
+                File.Copy(_Init._GetFileLocalPath(StyleFilePath1), _Init._GetFileLocalPath(StyleFilePath2), true);
+                File.Copy(_Init._GetFileLocalPath(StyleFilePath3), _Init._GetFileLocalPath(StyleFilePath1), true);
+                File.Copy(_Init._GetFileLocalPath(StyleFilePath2), _Init._GetFileLocalPath(StyleFilePath3), true);
                 // The temp file is removed only when all three copies succeed; if a copy fails
                 // part way, the files are left half swapped and the temp file may remain.
-                File.Delete(_GetFileLocalPath(StyleFilePath2));
+                File.Delete(_Init._GetFileLocalPath(StyleFilePath2));
 
                 Response.Write("样式恢复成功！");
 
@@ -145,7 +145,7 @@ public partial class Admin_Tools_StyleEditor_Action_StyleDo : InitPage
         }
 
         //删除操作不验证编号格式
-        if (!_IsNumChar(Des.Replace(",", string.Empty)) && State.ToLower() != "delete")
+        if (!_Init._IsNumChar(Des.Replace(",", string.Empty)) && State.ToLower() != "delete")
         {
             // Des with commas removed must be digits for every state except delete, and that
             // includes exit.
@@ -162,14 +162,14 @@ public partial class Admin_Tools_StyleEditor_Action_StyleDo : InitPage
             // Exit reads the current template's exit-style file, not the snippet backup, and
             // returns before any snippet handling.
             StylePath = "~/" + cs.SkinPath + KeyGlobal.FileName.ExitStyle;
-            StyleCode = _GetFileCode(StylePath);
+            StyleCode = _Init._GetFileCode(StylePath);
 
 
             //读取全部[不区分模式]
             string StyleNameArr = GetStyleValue(StyleCode, KeyCode.V.StyleName, SkinName);
             string StyleFontColorArr = GetStyleValue(StyleCode, KeyCode.V.StyleFontColor, SkinName);
 
-            if (_IsEmpty(StyleNameArr))
+            if (_Init._IsEmpty(StyleNameArr))
             {
                 Response.Write("请确认当前模板有退出样式.");
                 return;
@@ -178,7 +178,7 @@ public partial class Admin_Tools_StyleEditor_Action_StyleDo : InitPage
             // The response is one link tag per found value, each followed by CRLF; the font-color
             // link is added only when present.
             string exitstyle = "<link href=\"" + StyleNameArr + "\" rel=\"stylesheet\" type=\"text/css\" />";
-            if (!_IsEmpty(StyleFontColorArr))
+            if (!_Init._IsEmpty(StyleFontColorArr))
             {
                 exitstyle = exitstyle + "\r\n" + "<link href=\"" + StyleFontColorArr + "\" rel=\"stylesheet\" type=\"text/css\" />";
             }
@@ -192,10 +192,10 @@ public partial class Admin_Tools_StyleEditor_Action_StyleDo : InitPage
             // Add, edit and delete all work on the snippet backup file under the style-editor
             // path.
             StylePath = ConfigurationManager.AppSettings[KeyGlobal.StyleEditor.Path].ToString() + KeyGlobal.FileName.StyleBackup;
-            StyleCode = _GetFileCode(StylePath);
+            StyleCode = _Init._GetFileCode(StylePath);
         }
 
-        if (_IsEmpty(Des))
+        if (_Init._IsEmpty(Des))
         {
             if (State.ToLower() == "add")
             {
@@ -209,7 +209,7 @@ public partial class Admin_Tools_StyleEditor_Action_StyleDo : InitPage
             }
         }
 
-        if (_IsEmpty(WillCode))
+        if (_Init._IsEmpty(WillCode))
         {
             if (State.ToLower() == "add")
             {
@@ -237,21 +237,21 @@ public partial class Admin_Tools_StyleEditor_Action_StyleDo : InitPage
         if (State.ToLower() == "add" || State.ToLower() == "edit")
         {
             string d1 = WillCodeCheck(WillCode);
-            if (!_IsEmpty(d1))
+            if (!_Init._IsEmpty(d1))
             {
                 Response.Write(d1);
                 return;
             }
 
             string d2 = WillCodeCheck(WillCode_1);
-            if (!_IsEmpty(d2))
+            if (!_Init._IsEmpty(d2))
             {
                 Response.Write(d2);
                 return;
             }
 
             string d3 = WillCodeCheck(WillCode_2);
-            if (!_IsEmpty(d3))
+            if (!_Init._IsEmpty(d3))
             {
                 Response.Write(d3);
                 return;
@@ -259,7 +259,7 @@ public partial class Admin_Tools_StyleEditor_Action_StyleDo : InitPage
 
 
             string d4 = WillCodeCheck(WillCode_3);
-            if (!_IsEmpty(d4))
+            if (!_Init._IsEmpty(d4))
             {
                 Response.Write(d4);
                 return;
@@ -287,17 +287,17 @@ public partial class Admin_Tools_StyleEditor_Action_StyleDo : InitPage
             sb.Append("[(WillCode|" + Des + "|" + WillCode.Replace("\n", string.Empty).Replace("\r\n", string.Empty) + "{right})" + "]");
 
             //添加扩展内容
-            if (!_IsEmpty(WillCode_1))
+            if (!_Init._IsEmpty(WillCode_1))
             {
                 sb.Append("[(WillCode|" + Des + "_1|" + WillCode_1.Replace("\n", string.Empty).Replace("\r\n", string.Empty) + "{right})" + "]");
             }
 
-            if (!_IsEmpty(WillCode_2))
+            if (!_Init._IsEmpty(WillCode_2))
             {
                 sb.Append("[(WillCode|" + Des + "_2|" + WillCode_2.Replace("\n", string.Empty).Replace("\r\n", string.Empty) + "{right})" + "]");
             }
 
-            if (!_IsEmpty(WillCode_3))
+            if (!_Init._IsEmpty(WillCode_3))
             {
                 sb.Append("[(WillCode|" + Des + "_3|" + WillCode_3.Replace("\n", string.Empty).Replace("\r\n", string.Empty) + "{right})" + "]");
             }
@@ -334,7 +334,7 @@ public partial class Admin_Tools_StyleEditor_Action_StyleDo : InitPage
 
             // Before writing, backslashes and forward slashes in the whole file are turned into
             // CRLF, which also affects any such characters inside the snippet code.
-            bool Element = _FileUpdate(StylePath, sb.ToString().Replace("\n", string.Empty).Replace(@"\", "\r\n").Replace(@"/", "\r\n"), true);
+            bool Element = _Init._FileUpdate(StylePath, sb.ToString().Replace("\n", string.Empty).Replace(@"\", "\r\n").Replace(@"/", "\r\n"), true);
             if (Element)
             {
                 Response.Write("样式指定编号增加成功!");
@@ -364,7 +364,7 @@ public partial class Admin_Tools_StyleEditor_Action_StyleDo : InitPage
 
             _AutoBackUp(StylePath); //样式备份
 
-            bool Element = _FileUpdate(StylePath, StyleCode.Replace("\n", string.Empty).Replace(@"\", "\r\n").Replace(@"/", "\r\n"), true);
+            bool Element = _Init._FileUpdate(StylePath, StyleCode.Replace("\n", string.Empty).Replace(@"\", "\r\n").Replace(@"/", "\r\n"), true);
             if (Element)
             {
                 Response.Write("样式指定编号修改成功！");
@@ -392,7 +392,7 @@ public partial class Admin_Tools_StyleEditor_Action_StyleDo : InitPage
 
             _AutoBackUp(StylePath); //样式备份
 
-            bool Element = _FileUpdate(StylePath, StyleCode.Replace("\n", string.Empty).Replace(@"\", "\r\n").Replace(@"/", "\r\n"), true);
+            bool Element = _Init._FileUpdate(StylePath, StyleCode.Replace("\n", string.Empty).Replace(@"\", "\r\n").Replace(@"/", "\r\n"), true);
             if (Element)
             {
                 Response.Write("样式指定编号删除成功！");
@@ -506,7 +506,7 @@ public partial class Admin_Tools_StyleEditor_Action_StyleDo : InitPage
         {
             ResultValue = StyleCode.Substring(0, index1);
 
-            if (_IsEmpty(NewStyleCode))
+            if (_Init._IsEmpty(NewStyleCode))
             {
                 ResultValue = ResultValue + StyleCode.Substring(index2 + 1, StyleCode.Length - index2 - 1) + "\r\n";
             }
@@ -519,7 +519,7 @@ public partial class Admin_Tools_StyleEditor_Action_StyleDo : InitPage
         else
         {
             //没有找到，增加一个代码
-            if (_IsEmpty(NewStyleCode))
+            if (_Init._IsEmpty(NewStyleCode))
             {
                 ResultValue = StyleCode;
             }

@@ -32,10 +32,10 @@ public partial class Admin_Tools_StyleEditor_StyleEditor : InitPage
         // kept unchanged.
         string StyleName = d1.Length > 4 ? d1.Substring(0, 4).ToLower() == @"skin_" ? d1.Substring(4, d1.Length - 4) : d1 : d1;
         string StylePath = ConfigurationManager.AppSettings[KeyGlobal.StyleEditor.Path].ToString() + @KeyGlobal.FileName.StyleBackup;
-        string StyleCode = _GetFileCode(StylePath);
+        string StyleCode = _Init._GetFileCode(StylePath);
 
         //存在指定模板名称行
-        if (!_IsEmpty(d3) && d4 == KeyGlobal.StyleEditor.SourceInto_First)
+        if (!_Init._IsEmpty(d3) && d4 == KeyGlobal.StyleEditor.SourceInto_First)
         {
             if (d3.ToLower().IndexOf(@"skin_") != -1)
             {
@@ -90,8 +90,8 @@ public partial class Admin_Tools_StyleEditor_StyleEditor : InitPage
         }
 
         // The random query value keeps the browser from using a cached copy of the backup script.
-        sb.Append("<script src=\"" + _GetFileRelativeUrl(StylePath) + "?skin=" + _GetRandomNumFromDate(RandomLength.Four) + "\"></script>");
-        sb.Append("<script src=\"" + _GetFileRelativeUrl(@KeyGlobal.FileName.inc_SoftBox) + "\"></script>");
+        sb.Append("<script src=\"" + _Init._GetFileRelativeUrl(StylePath) + "?skin=" + _Init._GetRandomNumFromDate(RandomLength.Four) + "\"></script>");
+        sb.Append("<script src=\"" + _Init._GetFileRelativeUrl(@KeyGlobal.FileName.inc_SoftBox) + "\"></script>");
         sb.Append(@"<div class=""mypagetopbutton"">");
         if (sa.Count == 0)
         {
@@ -112,7 +112,7 @@ public partial class Admin_Tools_StyleEditor_StyleEditor : InitPage
                 sb.Append("<div class=\"listlink\"><a href=\"Startimages/DesignerTools/Style/Comm/TopView.htm?StyleName=" + HttpUtility.HtmlAttributeEncode(StyleName + sr) + "\" target=\"willframe\" title=\"" + HttpUtility.HtmlAttributeEncode(StyleName + sr) + "\"><img border=\"0\" src=\"" + _GetSkinUrl(@"Images/po.gif") + "\" /></a>");
                 sb.Append("<span>" + HttpUtility.HtmlEncode(StyleName + sr) + "</span>");
                 sb.Append(@"</div>");
-                sb.Append("<div class=\"viewdes\" title=\"" + HttpUtility.HtmlAttributeEncode(StyleName + sr) + "\">" + HttpUtility.HtmlEncode(_GetStringCut(sr, 12, "…")) + @"</div>");
+                sb.Append("<div class=\"viewdes\" title=\"" + HttpUtility.HtmlAttributeEncode(StyleName + sr) + "\">" + HttpUtility.HtmlEncode(_Init._GetStringCut(sr, 12, "…")) + @"</div>");
                 sb.Append("<div class=\"viewlink\">");
                 sb.Append("<a href=\"Startimages/DesignerTools/Style/Source/" + HttpUtility.HtmlAttributeEncode(StyleName) + "/" + HttpUtility.HtmlAttributeEncode(StyleName + sr) + ".html\">测试代码</a> | ");
                 // The delete link sends its values in the query string, while StyleDo reads them

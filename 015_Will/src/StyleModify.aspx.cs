@@ -108,8 +108,8 @@ public partial class Admin_Tools_StyleEditor_StyleModify : InitPage, System.Web.
         int endPos;
         if (!bIsHave)
         {
-            startPos = Will._329(FileCode, "[" + pFile + pMe + "]", true) + pFile.Length + pMe.Length + 2;
-            endPos = Will._329(FileCode.Substring(startPos, FileCode.Length - startPos), ")', ", false);
+            startPos = Will.FindIndex(FileCode, "[" + pFile + pMe + "]", true) + pFile.Length + pMe.Length + 2;
+            endPos = Will.FindIndex(FileCode.Substring(startPos, FileCode.Length - startPos), ")', ", false);
             strBaseMenuBackground = FileCode.Substring(startPos, endPos);
             strBaseMenuColor = strBaseMenuBackground.ToLower().Trim();
         }
@@ -119,12 +119,12 @@ public partial class Admin_Tools_StyleEditor_StyleModify : InitPage, System.Web.
         int lengGray = 0;
         if (!bIsHave)
         {
-            startPosGray = Will._329(FileCode, "[" + pFile + pMe + "-Gray]", true);
+            startPosGray = Will.FindIndex(FileCode, "[" + pFile + pMe + "-Gray]", true);
             endPosGray = startPosGray + pFile.Length + pMe.Length + 9;
             lengGray = 0;
             if (startPosGray != -1)
             {
-                lengGray = Will._329(FileCode.Substring(endPosGray, FileCode.Length - endPosGray), ")', ", false);
+                lengGray = Will.FindIndex(FileCode.Substring(endPosGray, FileCode.Length - endPosGray), ")', ", false);
             }
             if (startPosGray != -1 && lengGray != -1)
             {
@@ -137,12 +137,12 @@ public partial class Admin_Tools_StyleEditor_StyleModify : InitPage, System.Web.
         int lengSelect = 0;
         if (!bIsHave)
         {
-            startPosSelect = Will._329(FileCode, "[" + pFile + pMe + "-Select]", true);
+            startPosSelect = Will.FindIndex(FileCode, "[" + pFile + pMe + "-Select]", true);
             endPosSelect = startPosSelect + pFile.Length + pMe.Length + 10;
             lengSelect = 0;
             if (startPosSelect != -1)
             {
-                lengSelect = Will._329(FileCode.Substring(endPosSelect, FileCode.Length - endPosSelect), ")', ", false);
+                lengSelect = Will.FindIndex(FileCode.Substring(endPosSelect, FileCode.Length - endPosSelect), ")', ", false);
             }
             if (startPosSelect != -1 && lengSelect != -1)
             {
@@ -152,12 +152,12 @@ public partial class Admin_Tools_StyleEditor_StyleModify : InitPage, System.Web.
         string strFaDiv = string.Empty;
         if (!bIsHave)
         {
-            int startPosFaDiv = Will._329(FileCode, "[" + pFile + pMe + "-FaDiv]", true);
+            int startPosFaDiv = Will.FindIndex(FileCode, "[" + pFile + pMe + "-FaDiv]", true);
             int endPosFaDiv = startPosFaDiv + pFile.Length + pMe.Length + 12;
             int lengFaDiv = 0;
             if (startPosFaDiv != -1)
             {
-                lengFaDiv = Will._329(FileCode.Substring(endPosFaDiv, FileCode.Length - endPosFaDiv), ")', ", false);
+                lengFaDiv = Will.FindIndex(FileCode.Substring(endPosFaDiv, FileCode.Length - endPosFaDiv), ")', ", false);
             }
             if (startPosFaDiv != -1 && lengFaDiv != -1)
             {
@@ -201,7 +201,7 @@ public partial class Admin_Tools_StyleEditor_StyleModify : InitPage, System.Web.
         sbHtml.Append("</div>\r\n");
         try
         {
-            string tempZhushi = Will._759(strBaseMenuBackground, "'(', '", "', ", null, "\\");
+            string tempZhushi = Will.ExtractBetweenScoped(strBaseMenuBackground, "'(', '", "', ", null, "\\");
             tempZhushi = _Init._IsEmpty(tempZhushi) ? string.Empty : tempZhushi.ToLower().Trim();
             strBaseMenuColor = Replace(strBaseMenuColor, "'(', '" + tempZhushi + "', ");
             string strComments = "//";
@@ -215,7 +215,7 @@ public partial class Admin_Tools_StyleEditor_StyleModify : InitPage, System.Web.
                 tempZhushi = tempZhushi.Replace(@"//", string.Empty);
                 strComments = @"//";
             }
-            string tempHeight = Will._759(strBaseMenuBackground, "'border-top: '", "', ", null, "\\");
+            string tempHeight = Will.ExtractBetweenScoped(strBaseMenuBackground, "'border-top: '", "', ", null, "\\");
             tempHeight = _Init._IsEmpty(tempHeight) ? string.Empty : tempHeight.ToLower().Trim();
             strBaseMenuColor = Replace(strBaseMenuColor, "'border-top: '" + tempHeight + "', ");
             string strHeightComments = "//";
@@ -229,7 +229,7 @@ public partial class Admin_Tools_StyleEditor_StyleModify : InitPage, System.Web.
                 tempHeight = tempHeight.Replace(@"//", string.Empty);
                 strHeightComments = @"//";
             }
-            string tempPx0 = Will._759(strBaseMenuBackground, "'px, from:'", "', ", null, "\\");
+            string tempPx0 = Will.ExtractBetweenScoped(strBaseMenuBackground, "'px, from:'", "', ", null, "\\");
             tempPx0 = _Init._IsEmpty(tempPx0) ? string.Empty : tempPx0.ToLower().Trim();
             strBaseMenuColor = Replace(strBaseMenuColor, "'px, from:'" + tempPx0 + "', ");
             string strPxComments = @"//";
@@ -271,15 +271,15 @@ public partial class Admin_Tools_StyleEditor_StyleModify : InitPage, System.Web.
             sbHtml.Append(_GetJsScript("var BasePxType = '" + strPxComments.ToLower() + "';"));
             sbHtml.Append("</div>\r\n");
             sbHtml.Append("</div>\r\n");
-            string cssColourUp = Will._759(strBaseMenuBackground, "'Color', '", "', ", null, "\\");
+            string cssColourUp = Will.ExtractBetweenScoped(strBaseMenuBackground, "'Color', '", "', ", null, "\\");
             cssColourUp = _Init._IsEmpty(cssColourUp) || cssColourUp.Trim().IndexOf("Left0_") != -1 ? string.Empty : cssColourUp.ToLower().Trim();
             strBaseMenuColor = Replace(strBaseMenuColor, "'Color', '" + cssColourUp + "', ");
             cssColourUp = cssColourUp.Replace("//", string.Empty).Replace("/*", string.Empty);
-            string cssColourDown = Will._759(strBaseMenuBackground, "'Background', '", "', ", null, "\\");
+            string cssColourDown = Will.ExtractBetweenScoped(strBaseMenuBackground, "'Background', '", "', ", null, "\\");
             cssColourDown = _Init._IsEmpty(cssColourDown) || cssColourDown.Trim().IndexOf("Left0_") != -1 ? string.Empty : cssColourDown.ToLower().Trim();
             strBaseMenuColor = Replace(strBaseMenuColor, "'Background', '" + cssColourDown + "', ");
             cssColourDown = cssColourDown.Replace("//", string.Empty).Replace("/*", string.Empty);
-            string cssColourHeight = Will._759(strBaseMenuBackground, "'Size', '", "', ", null, "\\");
+            string cssColourHeight = Will.ExtractBetweenScoped(strBaseMenuBackground, "'Size', '", "', ", null, "\\");
             cssColourHeight = _Init._IsEmpty(cssColourHeight) ? string.Empty : cssColourHeight.ToLower().Trim();
             strBaseMenuColor = Replace(strBaseMenuColor, "'Size', '" + cssColourHeight + "', ");
             string tempFromColor0Red = "/*";
@@ -311,19 +311,19 @@ public partial class Admin_Tools_StyleEditor_StyleModify : InitPage, System.Web.
             sbHtml.Append(_GetJsScript("var BaseSizeType = '" + tempFromColor0Red.ToLower() + "';"));
             sbHtml.Append("</div>\r\n");
             sbHtml.Append("</div>\r\n");
-            string tempFontFamily = Will._759(strBaseMenuBackground, "'FontFamily', '", "', ", null, "\\");
+            string tempFontFamily = Will.ExtractBetweenScoped(strBaseMenuBackground, "'FontFamily', '", "', ", null, "\\");
             tempFontFamily = _Init._IsEmpty(tempFontFamily) ? string.Empty : tempFontFamily.ToLower().Trim();
             strBaseMenuColor = Replace(strBaseMenuColor, "'FontFamily', '" + tempFontFamily + "', ");
-            string tempIndent = Will._759(strBaseMenuBackground, "'Indent', '", "', ", null, "\\");
+            string tempIndent = Will.ExtractBetweenScoped(strBaseMenuBackground, "'Indent', '", "', ", null, "\\");
             tempIndent = _Init._IsEmpty(tempIndent) ? string.Empty : tempIndent.ToLower().Trim();
             strBaseMenuColor = Replace(strBaseMenuColor, "'Indent', '" + tempIndent + "', ");
-            string tempWeight = Will._759(strBaseMenuBackground, "'Weight', '", "', ", null, "\\");
+            string tempWeight = Will.ExtractBetweenScoped(strBaseMenuBackground, "'Weight', '", "', ", null, "\\");
             tempWeight = _Init._IsEmpty(tempWeight) ? string.Empty : tempWeight.ToLower().Trim();
             strBaseMenuColor = Replace(strBaseMenuColor, "'Weight', '" + tempWeight + "', ");
-            string tempFontStyle = Will._759(strBaseMenuBackground, "'FontStyle', '", "', ", null, "\\");
+            string tempFontStyle = Will.ExtractBetweenScoped(strBaseMenuBackground, "'FontStyle', '", "', ", null, "\\");
             tempFontStyle = _Init._IsEmpty(tempFontStyle) ? string.Empty : tempFontStyle.ToLower().Trim();
             strBaseMenuColor = Replace(strBaseMenuColor, "'FontStyle', '" + tempFontStyle + "', ");
-            string tempDecoration = Will._759(strBaseMenuBackground, "'Decoration', '", "', ", null, "\\");
+            string tempDecoration = Will.ExtractBetweenScoped(strBaseMenuBackground, "'Decoration', '", "', ", null, "\\");
             tempDecoration = _Init._IsEmpty(tempDecoration) ? string.Empty : tempDecoration.ToLower().Trim();
             strBaseMenuColor = Replace(strBaseMenuColor, "'Decoration', '" + tempDecoration + "', ");
             sbHtml.Append("<div class=\"Table_Base\">\r\n");
@@ -417,7 +417,7 @@ public partial class Admin_Tools_StyleEditor_StyleModify : InitPage, System.Web.
             sbHtml.Append(_GetJsScript("var BaseDecoration = '" + tempDecoration + "';"));
             sbHtml.Append("</div>\r\n");
             sbHtml.Append("</div>\r\n");
-            string tempImage = Will._759(strBaseMenuBackground, "'Image', '", "', ", null, "\\");
+            string tempImage = Will.ExtractBetweenScoped(strBaseMenuBackground, "'Image', '", "', ", null, "\\");
             tempImage = _Init._IsEmpty(tempImage) ? string.Empty : tempImage.ToLower().Trim();
             strBaseMenuColor = Replace(strBaseMenuColor, "'Image', '" + tempImage + "', ");
             if (!_Init._IsEmpty(tempImage) && tempImage.Length > 6)
@@ -425,13 +425,13 @@ public partial class Admin_Tools_StyleEditor_StyleModify : InitPage, System.Web.
                 tempImage = tempImage.Substring(4, tempImage.Length - 4);
                 tempImage = tempImage.Substring(0, tempImage.Length - 1);
             }
-            string tempImageSize = Will._759(strBaseMenuBackground, "'ImageSize', '", "', ", null, "\\");
+            string tempImageSize = Will.ExtractBetweenScoped(strBaseMenuBackground, "'ImageSize', '", "', ", null, "\\");
             tempImageSize = _Init._IsEmpty(tempImageSize) ? string.Empty : tempImageSize.ToLower().Trim();
             strBaseMenuColor = Replace(strBaseMenuColor, "'ImageSize', '" + tempImageSize + "', ");
-            string tempImageRepeat = Will._759(strBaseMenuBackground, "'ImageRepeat', '", "', ", null, "\\");
+            string tempImageRepeat = Will.ExtractBetweenScoped(strBaseMenuBackground, "'ImageRepeat', '", "', ", null, "\\");
             tempImageRepeat = _Init._IsEmpty(tempImageRepeat) ? string.Empty : tempImageRepeat.ToLower().Trim();
             strBaseMenuColor = Replace(strBaseMenuColor, "'ImageRepeat', '" + tempImageRepeat + "', ");
-            string tempImagePosition = Will._759(strBaseMenuBackground, "'ImagePosition', '", "', ", null, "\\");
+            string tempImagePosition = Will.ExtractBetweenScoped(strBaseMenuBackground, "'ImagePosition', '", "', ", null, "\\");
             tempImagePosition = _Init._IsEmpty(tempImagePosition) ? string.Empty : tempImagePosition.ToLower().Trim();
             strBaseMenuColor = Replace(strBaseMenuColor, "'ImagePosition', '" + tempImagePosition + "', ");
             sbHtml.Append("<div class=\"Table_Base\">\r\n");
@@ -475,49 +475,49 @@ public partial class Admin_Tools_StyleEditor_StyleModify : InitPage, System.Web.
             }
             sbHtml.Append("</div>\r\n");
             sbHtml.Append("</div>\r\n");
-            string tempBorderTopStyle = Will._759(strBaseMenuBackground, "'BorderTopStyle', '", "', ", null, "\\");
+            string tempBorderTopStyle = Will.ExtractBetweenScoped(strBaseMenuBackground, "'BorderTopStyle', '", "', ", null, "\\");
             tempBorderTopStyle = _Init._IsEmpty(tempBorderTopStyle) ? string.Empty : tempBorderTopStyle.ToLower().Trim();
             strBaseMenuColor = Replace(strBaseMenuColor, "'BorderTopStyle', '" + tempBorderTopStyle + "', ");
-            string tempBorderTopWidth = Will._759(strBaseMenuBackground, "'BorderTopWidth', '", "', ", null, "\\");
+            string tempBorderTopWidth = Will.ExtractBetweenScoped(strBaseMenuBackground, "'BorderTopWidth', '", "', ", null, "\\");
             tempBorderTopWidth = _Init._IsEmpty(tempBorderTopWidth) ? string.Empty : tempBorderTopWidth.ToLower().Trim();
             strBaseMenuColor = Replace(strBaseMenuColor, "'BorderTopWidth', '" + tempBorderTopWidth + "', ");
-            string tempBorderTopColor = Will._759(strBaseMenuBackground, "'BorderTopColor', '", "', ", null, "\\");
+            string tempBorderTopColor = Will.ExtractBetweenScoped(strBaseMenuBackground, "'BorderTopColor', '", "', ", null, "\\");
             tempBorderTopColor = _Init._IsEmpty(tempBorderTopColor) ? string.Empty : tempBorderTopColor.ToLower().Trim();
             strBaseMenuColor = Replace(strBaseMenuColor, "'BorderTopColor', '" + tempBorderTopColor + "', ");
-            string tempBorderRightStyle = Will._759(strBaseMenuBackground, "'BorderRightStyle', '", "', ", null, "\\");
+            string tempBorderRightStyle = Will.ExtractBetweenScoped(strBaseMenuBackground, "'BorderRightStyle', '", "', ", null, "\\");
             tempBorderRightStyle = _Init._IsEmpty(tempBorderRightStyle) ? string.Empty : tempBorderRightStyle.ToLower().Trim();
             strBaseMenuColor = Replace(strBaseMenuColor, "'BorderRightStyle', '" + tempBorderRightStyle + "', ");
-            string tempBorderRightWidth = Will._759(strBaseMenuBackground, "'BorderRightWidth', '", "', ", null, "\\");
+            string tempBorderRightWidth = Will.ExtractBetweenScoped(strBaseMenuBackground, "'BorderRightWidth', '", "', ", null, "\\");
             tempBorderRightWidth = _Init._IsEmpty(tempBorderRightWidth) ? string.Empty : tempBorderRightWidth.ToLower().Trim();
             strBaseMenuColor = Replace(strBaseMenuColor, "'BorderRightWidth', '" + tempBorderRightWidth + "', ");
-            string tempBorderRightColor = Will._759(strBaseMenuBackground, "'BorderRightColor', '", "', ", null, "\\");
+            string tempBorderRightColor = Will.ExtractBetweenScoped(strBaseMenuBackground, "'BorderRightColor', '", "', ", null, "\\");
             tempBorderRightColor = _Init._IsEmpty(tempBorderRightColor) ? string.Empty : tempBorderRightColor.ToLower().Trim();
             strBaseMenuColor = Replace(strBaseMenuColor, "'BorderRightColor', '" + tempBorderRightColor + "', ");
-            string tempBorderBottomStyle = Will._759(strBaseMenuBackground, "'BorderBottomStyle', '", "', ", null, "\\");
+            string tempBorderBottomStyle = Will.ExtractBetweenScoped(strBaseMenuBackground, "'BorderBottomStyle', '", "', ", null, "\\");
             tempBorderBottomStyle = _Init._IsEmpty(tempBorderBottomStyle) ? string.Empty : tempBorderBottomStyle.ToLower().Trim();
             strBaseMenuColor = Replace(strBaseMenuColor, "'BorderBottomStyle', '" + tempBorderBottomStyle + "', ");
-            string tempBorderBottomWidth = Will._759(strBaseMenuBackground, "'BorderBottomWidth', '", "', ", null, "\\");
+            string tempBorderBottomWidth = Will.ExtractBetweenScoped(strBaseMenuBackground, "'BorderBottomWidth', '", "', ", null, "\\");
             tempBorderBottomWidth = _Init._IsEmpty(tempBorderBottomWidth) ? string.Empty : tempBorderBottomWidth.ToLower().Trim();
             strBaseMenuColor = Replace(strBaseMenuColor, "'BorderBottomWidth', '" + tempBorderBottomWidth + "', ");
-            string tempBorderBottomColor = Will._759(strBaseMenuBackground, "'BorderBottomColor', '", "', ", null, "\\");
+            string tempBorderBottomColor = Will.ExtractBetweenScoped(strBaseMenuBackground, "'BorderBottomColor', '", "', ", null, "\\");
             tempBorderBottomColor = _Init._IsEmpty(tempBorderBottomColor) ? string.Empty : tempBorderBottomColor.ToLower().Trim();
             strBaseMenuColor = Replace(strBaseMenuColor, "'BorderBottomColor', '" + tempBorderBottomColor + "', ");
-            string tempBorderLeftStyle = Will._759(strBaseMenuBackground, "'BorderLeftStyle', '", "', ", null, "\\");
+            string tempBorderLeftStyle = Will.ExtractBetweenScoped(strBaseMenuBackground, "'BorderLeftStyle', '", "', ", null, "\\");
             tempBorderLeftStyle = _Init._IsEmpty(tempBorderLeftStyle) ? string.Empty : tempBorderLeftStyle.ToLower().Trim();
             strBaseMenuColor = Replace(strBaseMenuColor, "'BorderLeftStyle', '" + tempBorderLeftStyle + "', ");
-            string tempBorderLeftWidth = Will._759(strBaseMenuBackground, "'BorderLeftWidth', '", "', ", null, "\\");
+            string tempBorderLeftWidth = Will.ExtractBetweenScoped(strBaseMenuBackground, "'BorderLeftWidth', '", "', ", null, "\\");
             tempBorderLeftWidth = _Init._IsEmpty(tempBorderLeftWidth) ? string.Empty : tempBorderLeftWidth.ToLower().Trim();
             strBaseMenuColor = Replace(strBaseMenuColor, "'BorderLeftWidth', '" + tempBorderLeftWidth + "', ");
-            string tempBorderLeftColor = Will._759(strBaseMenuBackground, "'BorderLeftColor', '", "', ", null, "\\");
+            string tempBorderLeftColor = Will.ExtractBetweenScoped(strBaseMenuBackground, "'BorderLeftColor', '", "', ", null, "\\");
             tempBorderLeftColor = _Init._IsEmpty(tempBorderLeftColor) ? string.Empty : tempBorderLeftColor.ToLower().Trim();
             strBaseMenuColor = Replace(strBaseMenuColor, "'BorderLeftColor', '" + tempBorderLeftColor + "', ");
-            string tempBorderStyle = Will._759(strBaseMenuBackground, "'BorderStyle', '", "', ", null, "\\");
+            string tempBorderStyle = Will.ExtractBetweenScoped(strBaseMenuBackground, "'BorderStyle', '", "', ", null, "\\");
             tempBorderStyle = _Init._IsEmpty(tempBorderStyle) ? string.Empty : tempBorderStyle.ToLower().Trim();
             strBaseMenuColor = Replace(strBaseMenuColor, "'BorderStyle', '" + tempBorderStyle + "', ");
-            string tempBorderWidth = Will._759(strBaseMenuBackground, "'BorderWidth', '", "', ", null, "\\");
+            string tempBorderWidth = Will.ExtractBetweenScoped(strBaseMenuBackground, "'BorderWidth', '", "', ", null, "\\");
             tempBorderWidth = _Init._IsEmpty(tempBorderWidth) ? string.Empty : tempBorderWidth.ToLower().Trim();
             strBaseMenuColor = Replace(strBaseMenuColor, "'BorderWidth', '" + tempBorderWidth + "', ");
-            string tempBorderColor = Will._759(strBaseMenuBackground, "'BorderColor', '", "', ", null, "\\");
+            string tempBorderColor = Will.ExtractBetweenScoped(strBaseMenuBackground, "'BorderColor', '", "', ", null, "\\");
             tempBorderColor = _Init._IsEmpty(tempBorderColor) ? string.Empty : tempBorderColor.ToLower().Trim();
             strBaseMenuColor = Replace(strBaseMenuColor, "'BorderColor', '" + tempBorderColor + "', ");
             sbHtml.Append("<div class=\"Table_Base\" id=\"BorderTop\">\r\n");
@@ -757,16 +757,16 @@ public partial class Admin_Tools_StyleEditor_StyleModify : InitPage, System.Web.
             sbHtml.Append("		<span>边框颜色</span>\r\n");
             sbHtml.Append("</div>\r\n");
             sbHtml.Append("</div>\r\n");
-            string tempPadding = Will._759(strBaseMenuBackground, "'Padding', '", "', ", null, "\\");
+            string tempPadding = Will.ExtractBetweenScoped(strBaseMenuBackground, "'Padding', '", "', ", null, "\\");
             tempPadding = _Init._IsEmpty(tempPadding) ? string.Empty : tempPadding.ToLower().Trim();
             strBaseMenuColor = Replace(strBaseMenuColor, "'Padding', '" + tempPadding + "', ");
-            string tempMargin = Will._759(strBaseMenuBackground, "'Margin', '", "', ", null, "\\");
+            string tempMargin = Will.ExtractBetweenScoped(strBaseMenuBackground, "'Margin', '", "', ", null, "\\");
             tempMargin = _Init._IsEmpty(tempMargin) ? string.Empty : tempMargin.ToLower().Trim();
             strBaseMenuColor = Replace(strBaseMenuColor, "'Margin', '" + tempMargin + "', ");
-            string tempLineHeight = Will._759(strBaseMenuBackground, "'LineHeight', '", "', ", null, "\\");
+            string tempLineHeight = Will.ExtractBetweenScoped(strBaseMenuBackground, "'LineHeight', '", "', ", null, "\\");
             tempLineHeight = _Init._IsEmpty(tempLineHeight) ? string.Empty : tempLineHeight.ToLower().Trim();
             strBaseMenuColor = Replace(strBaseMenuColor, "'LineHeight', '" + tempLineHeight + "', ");
-            string tempDisplay = Will._759(strBaseMenuBackground, "'Display', '", "', ", null, "\\");
+            string tempDisplay = Will.ExtractBetweenScoped(strBaseMenuBackground, "'Display', '", "', ", null, "\\");
             tempDisplay = _Init._IsEmpty(tempDisplay) ? string.Empty : tempDisplay.ToLower().Trim();
             strBaseMenuColor = Replace(strBaseMenuColor, "'Display', '" + tempDisplay + "', ");
             sbHtml.Append("<div class=\"Table_Base\">\r\n");
@@ -958,12 +958,12 @@ public partial class Admin_Tools_StyleEditor_StyleModify : InitPage, System.Web.
         string strResult = string.Empty;
         string strKey = "['" + strMe + pMe + a + "]";
 
-        int point = Will._329(FileCode, strKey, false);
+        int point = Will.FindIndex(FileCode, strKey, false);
         int iNum = point + strKey.Length;
         int iNum2 = 0;
         if (point != -1)
         {
-            iNum2 = Will._329(FileCode.Substring(point, FileCode.Length - point), ")', ", false) + point;
+            iNum2 = Will.FindIndex(FileCode.Substring(point, FileCode.Length - point), ")', ", false) + point;
         }
         if (point != -1)
         {

@@ -12,7 +12,7 @@ using Will;
 using System.IO;
 using System.Text;
 
-public partial class Admin_Disk_Observe : Will.InitPage
+public partial class Admin_Disk_Observe : InitPage
 {
 	//页面开始
 	public void Page_Load(object sender, EventArgs e)

@@ -13,7 +13,7 @@ using System.Text;
 using System.Collections.Generic;
 using Newtonsoft.Json;
 
-public partial class Admin_Disk_Center : Will.InitPage
+public partial class Admin_Disk_Center : InitPage
 {
 	//页面开始
 	public void Page_Load(object sender, EventArgs e)

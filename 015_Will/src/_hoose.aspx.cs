@@ -9,7 +9,7 @@ using Will;
 using System.Collections.Generic;
 using System.Text;
 
-public partial class Admin_Disk_Choose : Will.InitPage
+public partial class Admin_Disk_Choose : InitPage
 {
 	//页面开始
 	public void Page_Load(object sender, EventArgs e)

@@ -1,0 +1,49 @@
+using System.Net;
+using Xunit;
+
+[Collection("site")]
+public class EditorPageTests
+{
+    private readonly SiteFixture site;
+
+    public EditorPageTests(SiteFixture site)
+    {
+        this.site = site;
+    }
+
+    [Fact]
+    public void StyleEditor_WritesTheHeaderOfTheStyleItIsAskedFor()
+    {
+        Assert.StartsWith("(WillCode|menu|blue|skin)", site.Get("Admin/Tools/StyleEditor/StyleEditor.aspx?stylename=menu&styleskin=blue&sourceinto=view"));
+        Assert.StartsWith("(WillCode|skin_top|menu|blue|skin)", site.Get("Admin/Tools/StyleEditor/StyleEditor.aspx?stylename=menu&styleskin=blue&sourcefrom=skin_top&sourceinto=first"));
+        Assert.StartsWith("(WillCode|top|menu|blue|skin)", site.Get("Admin/Tools/StyleEditor/StyleEditor.aspx?stylename=menu&styleskin=blue&sourcefrom=menutop&sourceinto=first"));
+    }
+
+    [Fact]
+    public void StyleDo_RefusesWithoutTheRightToEditTheSite()
+    {
+        // It asks for Edit on System_WebPage_Manage, which InitPower does not register: nobody has it.
+        Assert.Equal("您无权更新网站样式.", site.Get("Admin/Tools/StyleEditor/Action/StyleDo.aspx"));
+    }
+
+    [Fact]
+    public void ViewAndHtmlEditors_CarryTheirActionIntoTheirScript()
+    {
+        Assert.Equal("<script src=\"/Admin/Tools/StyleEditor/StyleSet.js?v=5.6\"></script><script> _id('it\\u0027s');</script>",
+            site.Get("Admin/Tools/StyleEditor/StyleView.aspx?action=it%27s"));
+        string html = site.Get("Admin/Tools/wEditor/HtmlModify.aspx?action=open&fileName=a.htm");
+        Assert.Contains("PageJs.wFile.POS.filePath=\"a.htm\";", html);
+        Assert.Contains("_id('open');", html);
+    }
+
+    [Fact]
+    public void OtherEditors_Answer()
+    {
+        foreach (string page in new[] { "SqlEditor/SqlEditor", "SkinEditor/SkinEditor", "SkinEditor/SkinModify", "SkinEditor/Action/SkinDo", "StyleEditor/StyleModify", "PageChoose/PageChoose" })
+            Assert.Equal(HttpStatusCode.OK, site.Client.GetAsync("Admin/Tools/" + page + ".aspx").Result.StatusCode);
+        // A new statement starts as a key selection, ascending.
+        string sql = site.Get("Admin/Tools/SqlEditor/SqlEditor.aspx");
+        Assert.Contains("<option selected=\"selected\" value=\"selectkey\">", sql);
+        Assert.Contains("<option selected=\"selected\" value=\"asc\">", sql);
+    }
+}
