@@ -12,6 +12,11 @@ namespace Will
     {
         private string _imageRootPath = string.Empty;
 
+        /// <summary>The width and height of the picture that _ImageCompress wrote last.</summary>
+        public int TempImageWidth;
+
+        public int TempImageHeight;
+
         /// <summary>
         /// Put in front of both paths that _ImageCompress is given; empty when they are full paths.
         /// </summary>
@@ -21,19 +26,19 @@ namespace Will
             set { _imageRootPath = value ?? string.Empty; }
         }
 
-        public void _ImageCompress(string SourcePath, string TargetPath, int Width, int Height, int Quality, bool IsStretch)
+        public void _ImageCompress(string SourcePath, string TargetPath, int Width, int Height, int Quality, bool IsKeepRatio)
         {
-            _ImageCompress(SourcePath, TargetPath, Width, Height, Quality, IsStretch, string.Empty);
+            _ImageCompress(SourcePath, TargetPath, Width, Height, Quality, IsKeepRatio, string.Empty);
         }
 
         /// <summary>
-        /// Writes the source picture into TargetPath at no more than Width by Height: the picture
-        /// keeps its proportions unless IsStretch, and is never enlarged. A .jpg or .jpeg target
-        /// is saved as JPEG at the given quality (0 to 100); other targets keep the source's
-        /// format. The option is the caller's name for the settings it used, and changes nothing
-        /// here.
+        /// Writes the source picture into TargetPath at Width by Height, or, when IsKeepRatio, at
+        /// its own proportions within Width by Height and never enlarged; TempImageWidth and
+        /// TempImageHeight give the size made. A .jpg or .jpeg target is saved as JPEG at the given
+        /// quality (0 to 100); other targets keep the source's format. The option is the caller's
+        /// name for the settings it used, and changes nothing here.
         /// </summary>
-        public void _ImageCompress(string SourcePath, string TargetPath, int Width, int Height, int Quality, bool IsStretch, string Option)
+        public void _ImageCompress(string SourcePath, string TargetPath, int Width, int Height, int Quality, bool IsKeepRatio, string Option)
         {
             string source = LocalPath(SourcePath);
             string target = LocalPath(TargetPath);
@@ -41,7 +46,7 @@ namespace Will
             {
                 int w = picture.Width;
                 int h = picture.Height;
-                if (IsStretch)
+                if (!IsKeepRatio)
                 {
                     w = Width;
                     h = Height;
@@ -52,6 +57,8 @@ namespace Will
                     w = System.Math.Max(1, (int)(w * scale));
                     h = System.Math.Max(1, (int)(h * scale));
                 }
+                TempImageWidth = w;
+                TempImageHeight = h;
                 using (Bitmap small = new Bitmap(w, h))
                 {
                     using (Graphics g = Graphics.FromImage(small))

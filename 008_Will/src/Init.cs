@@ -25,6 +25,12 @@ namespace Will
 
         public string DownloadType { get { return "downloadtype"; } }
 
+        /// <summary>The name that the disk pages give their elements.</summary>
+        public string Page { get { return "Page"; } }
+
+        /// <summary>The system's own folder, that the file triggers are named under.</summary>
+        public string SysFolder { get { return "App_Data"; } }
+
         /// <summary>The query keys of a list's search and of an encoded address.</summary>
         public string[] RequestQuery { get { return new string[] { "searchkey" }; } }
 

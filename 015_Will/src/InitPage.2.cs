@@ -45,6 +45,18 @@ public partial class InitPage
         return false;
     }
 
+    /// <summary>Deletes a file of a folder of the site; false when it is not there.</summary>
+    public bool _FileDelete(string Folder, string FileName)
+    {
+        string path = _Init._GetFileLocalPath(Folder + "/" + FileName);
+        if (!System.IO.File.Exists(path))
+        {
+            return false;
+        }
+        System.IO.File.Delete(path);
+        return true;
+    }
+
     public string _GetPageHtmlHeadStart()
     {
         return "<!DOCTYPE html>\r\n<html>\r\n<head>\r\n<meta http-equiv=\"Content-Type\" content=\"text/html; charset=utf-8\" />\r\n";

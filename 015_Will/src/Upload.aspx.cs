@@ -253,7 +253,7 @@ public partial class Admin_Disk_Upload : InitPage
                 if (_UnZip == true)
                 {
                     ICache _ICache = new ICache();
-                    _ICache._UpdateTrigger(_Init.SysFolder + "/Data/File/Trigger.ini|" + _Path.ToLower());
+                    _ICache._UpdateTrigger((_Init.SysFolder + "/Data/File/Trigger.ini|" + _Path.ToLower()).Split('|'));
                     System.Threading.Thread.Sleep(10);
 
                     File.Delete(_FilePath);
@@ -272,7 +272,7 @@ public partial class Admin_Disk_Upload : InitPage
                 ICache _ICache = new ICache();
                 // The trigger entry carries the folder path so the cached listing and disk usage
                 // for it are rebuilt.
-                _ICache._UpdateTrigger(_Init.SysFolder + "/Data/File/Trigger.ini|" + _Path.ToLower());
+                _ICache._UpdateTrigger((_Init.SysFolder + "/Data/File/Trigger.ini|" + _Path.ToLower()).Split('|'));
                 System.Threading.Thread.Sleep(100);
 
                 if (__ImageCut.Checked == true)

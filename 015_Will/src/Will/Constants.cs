@@ -86,6 +86,18 @@ namespace Will
         public const string FieldKey = "Name";
     }
 
+    /// <summary>Numbered texts of the language table.</summary>
+    public static class InitCommon
+    {
+        public const int LanguageNo_756 = 756;
+    }
+
+    /// <summary>The member columns that the disk pages name folders by.</summary>
+    public static class DataBaseTable
+    {
+        public const string Passport = "passport";
+    }
+
     /// <summary>Settings of the set-up guide.</summary>
     public static class BaseConfig
     {

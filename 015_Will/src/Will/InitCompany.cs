@@ -57,6 +57,7 @@ namespace Will
             public string Logo;
             public string R301;
             public string DefaultPage;
+            public string WaterMack;
             public int CookieTimeOut;
             public int ImageCutSize;
             public int ImageCutWidth;

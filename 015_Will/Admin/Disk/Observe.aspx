@@ -1,0 +1,2 @@
+<%@ Page Language="C#" Inherits="Admin_Disk_Observe" %>
+<% PageInit(); %>

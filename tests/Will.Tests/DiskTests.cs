@@ -1,0 +1,105 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Http;
+using System.Text;
+using System.Text.RegularExpressions;
+using Xunit;
+
+[Collection("site")]
+public class DiskTests
+{
+    private readonly SiteFixture site;
+
+    public DiskTests(SiteFixture site)
+    {
+        this.site = site;
+    }
+
+    /// <summary>Posts one file through the upload page's form into the folder of the site's disk.</summary>
+    private string Upload(HttpClient client, string folder, string name, string text)
+    {
+        string page = client.GetStringAsync("Admin/Disk/Upload.aspx").Result;
+        MultipartFormDataContent form = new MultipartFormDataContent();
+        foreach (Match field in Regex.Matches(page, "<input type=\"hidden\" name=\"(__[A-Z]+)\" id=\"[^\"]+\" value=\"([^\"]*)\""))
+            form.Add(new StringContent(WebUtility.HtmlDecode(field.Groups[2].Value)), field.Groups[1].Value);
+        form.Add(new StringContent(folder), "UploadHidden");
+        form.Add(new StringContent("118123"), "Button1");
+        form.Add(new ByteArrayContent(Encoding.UTF8.GetBytes(text)), "FileUpload1", name);
+        return client.PostAsync("Admin/Disk/Upload.aspx", form).Result.Content.ReadAsStringAsync().Result;
+    }
+
+    [Fact]
+    public void Upload_PutsFilesIntoTheMembersOwnFolderAndRefusesOthers()
+    {
+        string share = Path.Combine(site.Root, "015_Will", "Disk");
+        try
+        {
+            // The members' folders of the disk exist before they upload: the one they upload into
+            // and the one whose size is their quota's.
+            foreach (string passport in new[] { "ann", "bob", "cid" })
+            {
+                Directory.CreateDirectory(Path.Combine(share, "share", "passport", passport));
+                Directory.CreateDirectory(Path.Combine(share, "share", passport));
+            }
+            using (HttpClient member = site.Visitor())
+            {
+                Assert.Contains("SignedIn=ann\n", member.GetStringAsync("SignInProbe.aspx?passport=ann&disk=1").Result);
+                Upload(member, "Disk/share/passport/ann", "first.txt", "one");
+                Upload(member, "Disk/share/passport/ann", "second.txt", "two");
+                string folder = Path.Combine(share, "share", "passport", "ann");
+                List<string> names = new List<string>();
+                foreach (string file in Directory.GetFiles(folder)) names.Add(Path.GetFileName(file));
+                names.Sort();
+                Assert.Equal(new[] { "first.txt", "second.txt" }, names);
+                Assert.Equal("two", File.ReadAllText(Path.Combine(folder, "second.txt")));
+
+                Assert.Contains("SysImportFiles", Upload(member, "Disk/share/passport/ann", "tool.exe", "x"));
+                Assert.Contains("已有文件的与之重名", Upload(member, "Disk/share/passport/ann", "first.txt", "again"));
+                Assert.Contains("没有权限进行之上操作", Upload(member, "Disk/share/passport/bob", "other.txt", "x"));
+                Assert.Equal("one", File.ReadAllText(Path.Combine(folder, "first.txt")));
+            }
+            using (HttpClient full = site.Visitor())
+            {
+                full.GetStringAsync("SignInProbe.aspx?passport=cid&disk=0").Wait();
+                Assert.Contains("您的磁盘空间已满", Upload(full, "Disk/share/passport/cid", "a.txt", "x"));
+            }
+        }
+        finally
+        {
+            if (Directory.Exists(share)) Directory.Delete(share, true);
+        }
+    }
+
+    [Fact]
+    public void Observe_ShowsAFileOfTheDisk()
+    {
+        string folder = Path.Combine(site.Root, "015_Will", "Disk", "view");
+        Directory.CreateDirectory(folder);
+        File.WriteAllText(Path.Combine(folder, "note.txt"), "hello");
+        try
+        {
+            string page = site.Get("Admin/Disk/Observe.aspx?_DiskParent=Disk/view&_DiskName=note.txt");
+            Assert.Contains("note.txt", page);
+        }
+        finally
+        {
+            Directory.Delete(Path.Combine(site.Root, "015_Will", "Disk"), true);
+        }
+    }
+
+    [Fact]
+    public void CenterAndShare_AnswerWithTheirSignInChecks()
+    {
+        using (HttpClient admin = site.Visitor())
+        {
+            site.SignIn(admin, "admin", "admin123");
+            foreach (HttpClient client in new[] { admin, site.Visitor() })
+            {
+                Assert.EndsWith("/Default.aspx", client.GetAsync("Admin/Disk/Center.aspx").Result.Headers.Location.OriginalString);
+                Assert.EndsWith("/Default.aspx", client.GetAsync("Admin/Disk/Share.aspx").Result.Headers.Location.OriginalString);
+            }
+            Assert.Equal(HttpStatusCode.OK, admin.GetAsync("Admin/Disk/Choose.aspx").Result.StatusCode);
+        }
+    }
+}
