@@ -265,6 +265,7 @@ namespace ASP
         }
         
         public void Page_Load(object sender, System.EventArgs e) {
+            Page_Load_Run();
         }
         
         private void Page_Load_Run() {

@@ -98,6 +98,14 @@ namespace Will
         public const string Passport = "passport";
     }
 
+    /// <summary>The columns of the feedback forms' field definitions (tblFeedbackDefine).</summary>
+    public static class _CHa_FeedBackDefine
+    {
+        public const string FieldKey = "ID";
+        public const string FieldTitle = "Title";
+        public const string FieldName = "Name";
+    }
+
     /// <summary>Settings of the set-up guide.</summary>
     public static class BaseConfig
     {

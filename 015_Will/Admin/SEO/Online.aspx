@@ -1,0 +1,1 @@
+<%@ Page Language="C#" Inherits="ASP.Admin_SEO_Online" %>
