@@ -237,3 +237,24 @@ CREATE TABLE productparatype (
   Name VARCHAR(50) NOT NULL DEFAULT '',
   sortnum INT NOT NULL DEFAULT 0
 );
+
+-- Online feedback, and the counter of feedback that the default reply has taken.
+CREATE TABLE feedback (
+  rid INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  Man VARCHAR(20) NOT NULL DEFAULT '',
+  ManName VARCHAR(100) NOT NULL DEFAULT '',
+  Company VARCHAR(300) NOT NULL DEFAULT '',
+  Email VARCHAR(50) NOT NULL DEFAULT '',
+  Tel VARCHAR(50) NOT NULL DEFAULT '',
+  Body TEXT,
+  FBID VARCHAR(20) NOT NULL DEFAULT '',
+  DataState INT NOT NULL DEFAULT 0,
+  Ip VARCHAR(25) NOT NULL DEFAULT '',
+  CreateDate DATETIME NULL
+);
+CREATE TABLE feedbackreply (
+  FBReplyID VARCHAR(20) NOT NULL PRIMARY KEY,
+  LastTime VARCHAR(30) NOT NULL DEFAULT '',
+  Total INT NOT NULL DEFAULT 0
+);
+INSERT INTO feedbackreply (FBReplyID) VALUES ('default');

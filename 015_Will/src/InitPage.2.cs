@@ -45,6 +45,18 @@ public partial class InitPage
         return false;
     }
 
+    /// <summary>Text as base 64, the same as the application's _GetBase64.</summary>
+    public string _GetBase64(string Text)
+    {
+        return ((global_asax)Context.ApplicationInstance)._GetBase64(Text);
+    }
+
+    /// <summary>Base-64 text decoded, the same as the application's _GetFromBase64.</summary>
+    public string _GetFromBase64(string Text)
+    {
+        return ((global_asax)Context.ApplicationInstance)._GetFromBase64(Text);
+    }
+
     /// <summary>Deletes a file of a folder of the site; false when it is not there.</summary>
     public bool _FileDelete(string Folder, string FileName)
     {

@@ -106,6 +106,13 @@ namespace Will
         public const string FieldName = "Name";
     }
 
+    /// <summary>The post field that names how the Ajax handlers answer, and its default kind.</summary>
+    public static class InitTitle
+    {
+        public const string ReParamType = "reparamtype";
+        public const string Type_HttpClient = "httpclient";
+    }
+
     /// <summary>Settings of the set-up guide.</summary>
     public static class BaseConfig
     {
