@@ -102,6 +102,12 @@ namespace Will
             public string UpdateSerSysInfo;
             public string ShareSerSysInfo;
             public string LogoImg;
+            public string FullName;
+            public string BaseVer;
+            public string VersionFalse;
+            public string UpdatePay;
+            public string HTMLFileFullPath;
+            public string En_VerificationMethods;
         }
         /// <summary>
         /// This returns a copy. Changes go through SetInfo, SetVer or SetServer.

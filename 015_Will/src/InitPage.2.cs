@@ -139,4 +139,68 @@ public partial class InitPage
     {
         return _GetJsScript("TextareaEditing(" + Element + ",'" + HiddenID + "','" + Width + "','" + Height + "'," + (IsReadOnly ? "true" : "false") + ");");
     }
+
+    // Hidden strings of the settings and update pages (their markup pieces, texts and the update
+    // service's user): each gives its own name as text and decodes nothing.
+    protected static string _AdminNoPassword { get { return "_AdminNoPassword"; } }
+    protected static string _HTMLHtmlBreak { get { return "_HTMLHtmlBreak"; } }
+    protected static string _HTMLInfoBlankFoot { get { return "_HTMLInfoBlankFoot"; } }
+    protected static string _HTMLInfoBlankHeadSmall { get { return "_HTMLInfoBlankHeadSmall"; } }
+    protected static string _HTMLInfoHeadPure { get { return "_HTMLInfoHeadPure"; } }
+    protected static string _HTMLInfoHeadPureTail { get { return "_HTMLInfoHeadPureTail"; } }
+    protected static string _HTMLInfoTableDataHead { get { return "_HTMLInfoTableDataHead"; } }
+    protected static string _HTMLInfoTableDataTail { get { return "_HTMLInfoTableDataTail"; } }
+    protected static string _HTMLInfoTableDataWidth { get { return "_HTMLInfoTableDataWidth"; } }
+    protected static string _HTMLInfoTableDataWidthBegin { get { return "_HTMLInfoTableDataWidthBegin"; } }
+    protected static string _HTMLInfoTableDataWidthEnd { get { return "_HTMLInfoTableDataWidthEnd"; } }
+    protected static string _HTMLInfoTableDataWidthTail { get { return "_HTMLInfoTableDataWidthTail"; } }
+    protected static string _HTMLInfoTableHead { get { return "_HTMLInfoTableHead"; } }
+    protected static string _HTMLInfoTableHeadTail { get { return "_HTMLInfoTableHeadTail"; } }
+    protected static string _HTMLLayoutSiteFoot { get { return "_HTMLLayoutSiteFoot"; } }
+    protected static string _HTMLLayoutSiteHead { get { return "_HTMLLayoutSiteHead"; } }
+    protected static string _HTMLScriptExcuteEnd { get { return "_HTMLScriptExcuteEnd"; } }
+    protected static string _HTMLScriptExcuteStart { get { return "_HTMLScriptExcuteStart"; } }
+    protected static string _JQueryGridPath { get { return "_JQueryGridPath"; } }
+    protected static string _LsAboveRepaceWebsiteOperateCenter { get { return "_LsAboveRepaceWebsiteOperateCenter"; } }
+    protected static string _LsBySystemSetting { get { return "_LsBySystemSetting"; } }
+    protected static string _LsCan { get { return "_LsCan"; } }
+    protected static string _LsClientOldVersionNotUpdateServer { get { return "_LsClientOldVersionNotUpdateServer"; } }
+    protected static string _LsComeToFive { get { return "_LsComeToFive"; } }
+    protected static string _LsCurrentSoftware { get { return "_LsCurrentSoftware"; } }
+    protected static string _LsDownLatestVersionHere { get { return "_LsDownLatestVersionHere"; } }
+    protected static string _LsFivePointThirtyNoNeedUpdate { get { return "_LsFivePointThirtyNoNeedUpdate"; } }
+    protected static string _LsForUpdate { get { return "_LsForUpdate"; } }
+    protected static string _LsForm { get { return "_LsForm"; } }
+    protected static string _LsGetTheLatestVersion { get { return "_LsGetTheLatestVersion"; } }
+    protected static string _LsIndividual { get { return "_LsIndividual"; } }
+    protected static string _LsIntervalFiveDetection { get { return "_LsIntervalFiveDetection"; } }
+    protected static string _LsLinkServerInfo { get { return "_LsLinkServerInfo"; } }
+    protected static string _LsLocalNoUpdated { get { return "_LsLocalNoUpdated"; } }
+    protected static string _LsLocalOffLineNoUpdated { get { return "_LsLocalOffLineNoUpdated"; } }
+    protected static string _LsLocker { get { return "_LsLocker"; } }
+    protected static string _LsManuallyReplacePackage { get { return "_LsManuallyReplacePackage"; } }
+    protected static string _LsMessageCenter { get { return "_LsMessageCenter"; } }
+    protected static string _LsNeedUpdate { get { return "_LsNeedUpdate"; } }
+    protected static string _LsNewVersionAlreadyReleased { get { return "_LsNewVersionAlreadyReleased"; } }
+    protected static string _LsNewedVersion { get { return "_LsNewedVersion"; } }
+    protected static string _LsNewestVersion { get { return "_LsNewestVersion"; } }
+    protected static string _LsNoNeedUpdate { get { return "_LsNoNeedUpdate"; } }
+    protected static string _LsNoNetSoftware { get { return "_LsNoNetSoftware"; } }
+    protected static string _LsNoPrivilegeToDo { get { return "_LsNoPrivilegeToDo"; } }
+    protected static string _LsNowVersion { get { return "_LsNowVersion"; } }
+    protected static string _LsServerSideCompared { get { return "_LsServerSideCompared"; } }
+    protected static string _LsSetting { get { return "_LsSetting"; } }
+    protected static string _LsStartLoad { get { return "_LsStartLoad"; } }
+    protected static string _LsSystemSettingFunction { get { return "_LsSystemSettingFunction"; } }
+    protected static string _LsSystemSoftwareUpdate { get { return "_LsSystemSoftwareUpdate"; } }
+    protected static string _LsTabBackAdmin { get { return "_LsTabBackAdmin"; } }
+    protected static string _LsTotal { get { return "_LsTotal"; } }
+    protected static string _LsUpdate { get { return "_LsUpdate"; } }
+    protected static string _LsVersionExtend { get { return "_LsVersionExtend"; } }
+    protected static string _LsYesterdayNewedVersion { get { return "_LsYesterdayNewedVersion"; } }
+    protected static string _LsYesterdayNewedVersionExtend { get { return "_LsYesterdayNewedVersionExtend"; } }
+    protected static string _PopWindowInsertHtml { get { return "_PopWindowInsertHtml"; } }
+    protected static string _Title { get { return "_Title"; } }
+    protected static string _UWName { get { return "_UWName"; } }
+    protected static string _UWPassword { get { return "_UWPassword"; } }
 }
