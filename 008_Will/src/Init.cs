@@ -25,6 +25,14 @@ namespace Will
 
         public string DownloadType { get { return "downloadtype"; } }
 
+        /// <summary>The company's script version, that the pages put behind their scripts' addresses.</summary>
+        public string Version { get { return InitCompany.Company.JsVersion; } }
+
+        public string Web_Version { get { return InitCompany.Company.JsVersion; } }
+
+        /// <summary>The site's virtual path.</summary>
+        public string Web_Relative_Path { get { return SysRelativePath; } }
+
         /// <summary>The name that the disk pages give their elements.</summary>
         public string Page { get { return "Page"; } }
 

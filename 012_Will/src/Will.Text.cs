@@ -833,6 +833,18 @@ namespace Will
             else return true;
         }
         #endregion
+        #region _GetMatch, _GetFirstWord
+        /// <summary>The first part of the text that the pattern matches; empty when none does.</summary>
+        public string _GetMatch(string HtmlCode, string Pattern)
+        {
+            return System.Text.RegularExpressions.Regex.Match(HtmlCode, Pattern).Value;
+        }
+        /// <summary>The text up to its first white space.</summary>
+        public string _GetFirstWord(string HtmlCode)
+        {
+            return System.Text.RegularExpressions.Regex.Match(HtmlCode, @"^\S*").Value;
+        }
+        #endregion
         #region SelfDef
         /// <summary>
         /// 如果字符串只有一位则在前面补0\n

@@ -847,15 +847,15 @@ public partial class Admin_Box_CBox : InitControl
             int Index = 0;
             for (int I = 0; I < oWillModule.Assemble.Length; I++)
             {
-                if (oWillModule.Assemble[I].FullName.ToLower().IndexOf(("Will." + CallBox.Substring(1) + SplitString.Comma).ToLower()) == 0)
+                if (oWillModule.Assemble[I].FullName.ToLower().IndexOf((CallBox.Substring(1) + SplitString.Comma).ToLower()) == 0)
                 {
                     Index = I;
                     break;
                 }
             }
-            Type BoxType = oWillModule.Assemble[Index].GetType("Will." + CallBox.Substring(1));
+            Type BoxType = oWillModule.Assemble[Index].GetType("UserBox." + CallBox.Substring(1));
             System.Reflection.MethodInfo BoxMethod = BoxType.GetMethod("Show");
-            object BoxObject = oWillModule.Assemble[Index].CreateInstance("Will." + CallBox.Substring(1));
+            object BoxObject = oWillModule.Assemble[Index].CreateInstance("UserBox." + CallBox.Substring(1));
             try
             {
                 WillHandler Handler = new WillHandler(HandlerFunction);

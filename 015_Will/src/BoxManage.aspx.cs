@@ -36,7 +36,7 @@ public partial class Admin_WebPage_BoxManage : InitPage
 
         //======================================================
         StringBuilder sbHtml = new StringBuilder();
-        CompanyInfo company = InitCompany.Company;
+        InitCompany.CompanyStruct company = InitCompany.Company;
         //======================================================
         sbHtml.Append(this._GetBoxInit());
         //head

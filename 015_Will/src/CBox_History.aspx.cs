@@ -490,7 +490,7 @@ public partial class Admin_Box_Action_CBox : InitPage
                 int iWidth = int.Parse(strWidth.Replace("px", string.Empty).Replace("%", string.Empty).Trim());
                 int iHeight = int.Parse(strHeight.Replace("px", string.Empty).Replace("%", string.Empty).Trim());
                 int iOldWidth = iWidth;
-                int iFrom = tx._IndexOf(arrCurrent[2], strInsertLast, false);
+                int iFrom = tx.FindIndex(arrCurrent[2], strInsertLast, false);
                 if (iFrom == -1)
                 {
                     re = ReturnFailure(string.Empty);
@@ -500,11 +500,11 @@ public partial class Admin_Box_Action_CBox : InitPage
                 }
                 if (strIsCmd == "1")
                 {
-                    iMark = iFrom > 0 ? tx._LastIndexOf(arrCurrent[2].Substring(0, iFrom), 0, "<!--") : 0;
+                    iMark = iFrom > 0 ? tx.FindTagStart(arrCurrent[2].Substring(0, iFrom), 0, "<!--") : 0;
                     if (strFindCase == "1")
                     {
-                        int iTarget = tx._IndexOf(arrCurrent[2], strRestore, false);
-                        int iTargetMark = iTarget > 0 ? tx._LastIndexOf(arrCurrent[2].Substring(0, iTarget), 0, "<!--") : 0;
+                        int iTarget = tx.FindIndex(arrCurrent[2], strRestore, false);
+                        int iTargetMark = iTarget > 0 ? tx.FindTagStart(arrCurrent[2].Substring(0, iTarget), 0, "<!--") : 0;
                         if (iMark == iTargetMark)
                         {
                             re = ReturnFailure(string.Empty);
@@ -515,7 +515,7 @@ public partial class Admin_Box_Action_CBox : InitPage
                     }
                     if (iMark != -1)
                     {
-                        int iEnd = iFrom < iLen ? tx._IndexOf(arrCurrent[2].Substring(iFrom, iLen - iFrom), 0, "<!--") + iFrom : iLen;
+                        int iEnd = iFrom < iLen ? tx.FindTagEnd(arrCurrent[2].Substring(iFrom, iLen - iFrom), 0, "<!--") + iFrom : iLen;
                         iFrom = iMark;
                         strBox = iFrom >= iEnd ? string.Empty : arrCurrent[2].Substring(iFrom, iEnd - iFrom);
                         arrCurrent[2] = (iFrom > 0 ? arrCurrent[2].Substring(0, iFrom) : string.Empty) + (iLen > iEnd ? arrCurrent[2].Substring(iEnd, iLen - iEnd) : string.Empty);
@@ -529,8 +529,8 @@ public partial class Admin_Box_Action_CBox : InitPage
                 {
                     strWidth = tx._GetMatch(arrCurrent[2].Substring(iFrom, iLen - iFrom), @"\d+(px|%)");
                     iWidth = int.Parse(strWidth.Replace("px", string.Empty).Replace("%", string.Empty).Trim());
-                    iFrom = iFrom > 0 ? tx._LastIndexOf(arrCurrent[2].Substring(0, iFrom), "<div cbox", true) : 0;
-                    int iBoxEnd = iFrom < iLen ? tx._IndexOf(arrCurrent[2].Substring(iFrom, iLen - iFrom), "</div cbox>", true) + 11 + iFrom : iLen;
+                    iFrom = iFrom > 0 ? tx.FindLastIndex(arrCurrent[2].Substring(0, iFrom), "<div cbox", true) : 0;
+                    int iBoxEnd = iFrom < iLen ? tx.FindIndex(arrCurrent[2].Substring(iFrom, iLen - iFrom), "</div cbox>", true) + 11 + iFrom : iLen;
                     strBox = iFrom >= iBoxEnd ? string.Empty : arrCurrent[2].Substring(iFrom, iBoxEnd - iFrom);
                     if (strIsCopy == "1")
                     {
@@ -548,7 +548,7 @@ public partial class Admin_Box_Action_CBox : InitPage
                 if (strIsCopy != "1")
                 {
                     iLen = arrCurrent[2].Length;
-                    iTo = tx._IndexOf(arrCurrent[2], strRestore, true);
+                    iTo = tx.FindIndex(arrCurrent[2], strRestore, true);
                     if (iTo == -1)
                     {
                         re = ReturnFailureByMessage(string.Empty);
@@ -579,7 +579,7 @@ public partial class Admin_Box_Action_CBox : InitPage
                     if (strIsCmd == "1")
                     {
                         iLen = arrCurrent[2].Length;
-                        string strBefore = tx._Format(iFrom <= 0 ? string.Empty : arrCurrent[2].Substring(0, iFrom), iWidth, false);
+                        string strBefore = tx.AdjustSpanValues(iFrom <= 0 ? string.Empty : arrCurrent[2].Substring(0, iFrom), iWidth, false);
                         strReturn.Append(strBefore);
                         strReturn.Append("@@text_1" + strBox + "@@text_1" + _RenewBoxIds(strBox, "ID=\"") + "@@text_1");
                         strReturn.Append(iFrom >= iLen ? string.Empty : arrCurrent[2].Substring(iFrom, iLen - iFrom));
@@ -587,9 +587,9 @@ public partial class Admin_Box_Action_CBox : InitPage
                     }
                     else
                     {
-                        iTo = tx._IndexOf(arrCurrent[2], strInsertLast, true);
-                        iToEnd = iTo < iLen ? tx._IndexOf(arrCurrent[2].Substring(iTo, iLen - iTo), strEnd, true) + 11 + iTo : iLen;
-                        string strBefore = tx._Format(iToEnd <= 0 ? string.Empty : arrCurrent[2].Substring(0, iToEnd), iWidth, false);
+                        iTo = tx.FindIndex(arrCurrent[2], strInsertLast, true);
+                        iToEnd = iTo < iLen ? tx.FindIndex(arrCurrent[2].Substring(iTo, iLen - iTo), strEnd, true) + 11 + iTo : iLen;
+                        string strBefore = tx.AdjustSpanValues(iToEnd <= 0 ? string.Empty : arrCurrent[2].Substring(0, iToEnd), iWidth, false);
                         strReturn.Append(strBefore);
                         strReturn.Append("@@text_1" + strBox + "@@text_1");
                         strReturn.Append(iToEnd >= iLen ? string.Empty : arrCurrent[2].Substring(iToEnd, iLen - iToEnd));
@@ -600,12 +600,12 @@ public partial class Admin_Box_Action_CBox : InitPage
                 {
                     if (strFindCase == "1")
                     {
-                        iToMark = iTo > 0 ? tx._LastIndexOf(arrCurrent[2].Substring(0, iTo), 0, strStart) : 0;
+                        iToMark = iTo > 0 ? tx.FindTagStart(arrCurrent[2].Substring(0, iTo), 0, strStart) : 0;
                         if (iToMark == -1)
                         {
                             strStart = "<div cbox";
                             strEnd = "</div cbox>";
-                            iTo = iTo > 0 ? tx._LastIndexOf(arrCurrent[2].Substring(0, iTo), strStart, true) : 0;
+                            iTo = iTo > 0 ? tx.FindLastIndex(arrCurrent[2].Substring(0, iTo), strStart, true) : 0;
                         }
                         else
                         {
@@ -614,9 +614,9 @@ public partial class Admin_Box_Action_CBox : InitPage
                     }
                     else
                     {
-                        iTo = iTo > 0 ? tx._LastIndexOf(arrCurrent[2].Substring(0, iTo), strStart, true) : 0;
+                        iTo = iTo > 0 ? tx.FindLastIndex(arrCurrent[2].Substring(0, iTo), strStart, true) : 0;
                     }
-                    string strBefore = tx._Format(iTo <= 0 ? string.Empty : arrCurrent[2].Substring(0, iTo), iWidth, false);
+                    string strBefore = tx.AdjustSpanValues(iTo <= 0 ? string.Empty : arrCurrent[2].Substring(0, iTo), iWidth, false);
                     strReturn.Append(strBefore);
                     strReturn.Append("@@text_1" + strBox + "@@text_1");
                     strReturn.Append(iTo >= iLen ? string.Empty : arrCurrent[2].Substring(iTo, iLen - iTo));
@@ -626,12 +626,12 @@ public partial class Admin_Box_Action_CBox : InitPage
                 {
                     if (strFindCase == "1")
                     {
-                        iToNext = iTo < iLen ? tx._IndexOf(arrCurrent[2].Substring(iTo, iLen - iTo), 0, strEnd) + iTo : iLen;
+                        iToNext = iTo < iLen ? tx.FindTagEnd(arrCurrent[2].Substring(iTo, iLen - iTo), 0, strEnd) + iTo : iLen;
                         if (iToNext == iTo - 1)
                         {
                             strStart = "<div cbox";
                             strEnd = "</div cbox>";
-                            iToEnd = iTo < iLen ? tx._IndexOf(arrCurrent[2].Substring(iTo, iLen - iTo), strEnd, true) + 11 + iTo : iLen;
+                            iToEnd = iTo < iLen ? tx.FindIndex(arrCurrent[2].Substring(iTo, iLen - iTo), strEnd, true) + 11 + iTo : iLen;
                         }
                         else
                         {
@@ -640,9 +640,9 @@ public partial class Admin_Box_Action_CBox : InitPage
                     }
                     else
                     {
-                        iToEnd = iTo < iLen ? tx._IndexOf(arrCurrent[2].Substring(iTo, iLen - iTo), strEnd, true) + 11 + iTo : iLen;
+                        iToEnd = iTo < iLen ? tx.FindIndex(arrCurrent[2].Substring(iTo, iLen - iTo), strEnd, true) + 11 + iTo : iLen;
                     }
-                    string strBefore = tx._Format(iToEnd <= 0 ? string.Empty : arrCurrent[2].Substring(0, iToEnd), iWidth, false);
+                    string strBefore = tx.AdjustSpanValues(iToEnd <= 0 ? string.Empty : arrCurrent[2].Substring(0, iToEnd), iWidth, false);
                     strReturn.Append(strBefore);
                     strReturn.Append("@@text_1" + strBox + "@@text_1");
                     strReturn.Append(iToEnd >= iLen ? string.Empty : arrCurrent[2].Substring(iToEnd, iLen - iToEnd));
@@ -652,17 +652,17 @@ public partial class Admin_Box_Action_CBox : InitPage
                 {
                     if (strFindCase == "1")
                     {
-                        iTo = iTo > 0 ? tx._LastIndexOf(arrCurrent[2].Substring(0, iTo), 0, "<!--") : 0;
-                        iToEnd = iTo < iLen ? tx._IndexOf(arrCurrent[2].Substring(iTo + 3, iLen - iTo - 3), 0, "<!--") + iTo + 3 : iLen;
+                        iTo = iTo > 0 ? tx.FindTagStart(arrCurrent[2].Substring(0, iTo), 0, "<!--") : 0;
+                        iToEnd = iTo < iLen ? tx.FindTagEnd(arrCurrent[2].Substring(iTo + 3, iLen - iTo - 3), 0, "<!--") + iTo + 3 : iLen;
                     }
                     else
                     {
-                        iTo = iTo > 0 ? tx._LastIndexOf(arrCurrent[2].Substring(0, iTo), "<div cbox", true) : 0;
-                        iToEnd = iTo < iLen ? tx._IndexOf(arrCurrent[2].Substring(iTo, iLen - iTo), "</div cbox>", true) + 11 + iTo : iLen;
+                        iTo = iTo > 0 ? tx.FindLastIndex(arrCurrent[2].Substring(0, iTo), "<div cbox", true) : 0;
+                        iToEnd = iTo < iLen ? tx.FindIndex(arrCurrent[2].Substring(iTo, iLen - iTo), "</div cbox>", true) + 11 + iTo : iLen;
                     }
                     if (strLocation == "left")
                     {
-                        string strBefore = tx._Format(iTo <= 0 ? string.Empty : arrCurrent[2].Substring(0, iTo), iWidth, false);
+                        string strBefore = tx.AdjustSpanValues(iTo <= 0 ? string.Empty : arrCurrent[2].Substring(0, iTo), iWidth, false);
                         strReturn.Append(strBefore);
                         strReturn.Append(string.Concat(new object[] { sRandomText, iOldWidth }));
                         strReturn.Append(strBox + "@@text_1");
@@ -671,7 +671,7 @@ public partial class Admin_Box_Action_CBox : InitPage
                     }
                     else if (strLocation == "right")
                     {
-                        string strBefore = tx._Format(iTo <= 0 ? string.Empty : arrCurrent[2].Substring(0, iTo), iWidth, false);
+                        string strBefore = tx.AdjustSpanValues(iTo <= 0 ? string.Empty : arrCurrent[2].Substring(0, iTo), iWidth, false);
                         strReturn.Append(strBefore);
                         strReturn.Append(string.Concat(new object[] { sRandomText, iOldWidth }));
                         strReturn.Append(iTo >= iToEnd ? string.Empty : arrCurrent[2].Substring(iTo, iToEnd - iTo));
@@ -680,7 +680,7 @@ public partial class Admin_Box_Action_CBox : InitPage
                     }
                     strResults.Append(strReturn.ToString());
                 }
-                string strWriteC = tx._Format(tx._Compact(strResults.ToString())).Replace("@@text_1", string.Empty).Replace("@@text_2", "@@text_1").Replace("@@text_3", "@@text_1");
+                string strWriteC = tx.NormalizeSpans(tx.RemoveEmptyTags(strResults.ToString())).Replace("@@text_1", string.Empty).Replace("@@text_2", "@@text_1").Replace("@@text_3", "@@text_1");
                 _InsertHistory(IsBackUp, ref arrHistory, strPage, arrCurrent[0].ToString(), arrCurrent[1].ToString(), strWriteC.ToString(), user.Passport);
                 if (strIsCopy == "1")
                 {
@@ -721,13 +721,13 @@ public partial class Admin_Box_Action_CBox : InitPage
                 int iFrom = 0;
                 int iEnd = 0;
                 int iMark = 0;
-                iFrom = tx._IndexOf(arrCurrent[2], strInsertLast, true);
+                iFrom = tx.FindIndex(arrCurrent[2], strInsertLast, true);
                 if (!_Init._IsEmpty(strWidth) && strIsCmd == "1")
                 {
-                    iMark = iFrom > 0 ? tx._LastIndexOf(arrCurrent[2].Substring(0, iFrom), 0, "<!--") : 0;
+                    iMark = iFrom > 0 ? tx.FindTagStart(arrCurrent[2].Substring(0, iFrom), 0, "<!--") : 0;
                     if (iMark != -1)
                     {
-                        iEnd = iFrom < iLen ? tx._IndexOf(arrCurrent[2].Substring(iFrom, iLen - iFrom), 0, "<!--") + 2 + iFrom : iLen;
+                        iEnd = iFrom < iLen ? tx.FindTagEnd(arrCurrent[2].Substring(iFrom, iLen - iFrom), 0, "<!--") + 2 + iFrom : iLen;
                         iLen = arrCurrent[2].Length;
                         iFrom = iMark;
                     }
@@ -738,26 +738,26 @@ public partial class Admin_Box_Action_CBox : InitPage
                 }
                 if (strIsCmd != "1")
                 {
-                    iFrom = iFrom > 0 ? tx._LastIndexOf(arrCurrent[2].Substring(0, iFrom), "<div cbox", true) : 0;
-                    iEnd = iFrom < iLen ? tx._IndexOf(arrCurrent[2].Substring(iFrom, iLen - iFrom), "</div cbox>", true) + 11 + iFrom : iLen;
+                    iFrom = iFrom > 0 ? tx.FindLastIndex(arrCurrent[2].Substring(0, iFrom), "<div cbox", true) : 0;
+                    iEnd = iFrom < iLen ? tx.FindIndex(arrCurrent[2].Substring(iFrom, iLen - iFrom), "</div cbox>", true) + 11 + iFrom : iLen;
                     iLen = arrCurrent[2].Length;
                 }
                 if (!_Init._IsEmpty(strWidth) && !_Init._IsEmpty(strHeight) && strIsCmd != "1")
                 {
                     string strBox = iEnd > iFrom ? arrCurrent[2].Substring(iFrom, iEnd - iFrom) : string.Empty;
                     int iBoxLen = strBox.Length;
-                    int iWidthStart = tx._IndexOf(strBox, "width=\"", true) + 7;
-                    int iWidthEnd = tx._IndexOf(strBox.Substring(iWidthStart, iBoxLen - iWidthStart), "\"", true) + iWidthStart;
-                    int iHeightStart = tx._IndexOf(strBox, "height=\"", true) + 8;
-                    int iHeightEnd = tx._IndexOf(strBox.Substring(iHeightStart, iBoxLen - iHeightStart), "\"", true) + iHeightStart;
+                    int iWidthStart = tx.FindIndex(strBox, "width=\"", true) + 7;
+                    int iWidthEnd = tx.FindIndex(strBox.Substring(iWidthStart, iBoxLen - iWidthStart), "\"", true) + iWidthStart;
+                    int iHeightStart = tx.FindIndex(strBox, "height=\"", true) + 8;
+                    int iHeightEnd = tx.FindIndex(strBox.Substring(iHeightStart, iBoxLen - iHeightStart), "\"", true) + iHeightStart;
                     strNewBox = string.Concat(new string[] { strBox.Substring(0, iWidthStart), strWidth, "px", strBox.Substring(iWidthEnd, iHeightStart - iWidthEnd), strHeight, "px", strBox.Substring(iHeightEnd, iBoxLen - iHeightEnd) });
                 }
                 else if (!_Init._IsEmpty(strWidth) && strIsCmd == "1")
                 {
                     string strBox = iEnd > iFrom ? arrCurrent[2].Substring(iFrom, iEnd - iFrom) : string.Empty;
                     int iBoxLen = strBox.Length;
-                    int iWidthStart = tx._IndexOf(strBox, "width:", true) + 6;
-                    int iWidthEnd = tx._IndexOf(strBox.Substring(iWidthStart, iBoxLen - iWidthStart), ";", true) + iWidthStart;
+                    int iWidthStart = tx.FindIndex(strBox, "width:", true) + 6;
+                    int iWidthEnd = tx.FindIndex(strBox.Substring(iWidthStart, iBoxLen - iWidthStart), ";", true) + iWidthStart;
                     strNewBox = strBox.Substring(0, iWidthStart) + strWidth + "px" + strBox.Substring(iWidthEnd, iBoxLen - iWidthEnd);
                 }
                 if (!_Init._IsEmpty(strWidth) && !_Init._IsEmpty(strHeight) || !_Init._IsEmpty(strWidth) && strIsCmd == "1")
@@ -774,7 +774,7 @@ public partial class Admin_Box_Action_CBox : InitPage
                 }
                 strResults.Append(strNewBox);
                 strResults.Append(iEnd >= iLen ? string.Empty : arrCurrent[2].Substring(iEnd, iLen - iEnd));
-                string strWriteC = tx._Format(tx._Compact(strResults.ToString())).Replace("@@text_1", string.Empty).Replace("@@text_2", "@@text_1").Replace("@@text_3", "@@text_1");
+                string strWriteC = tx.NormalizeSpans(tx.RemoveEmptyTags(strResults.ToString())).Replace("@@text_1", string.Empty).Replace("@@text_2", "@@text_1").Replace("@@text_3", "@@text_1");
                 _InsertHistory(IsBackUp, ref arrHistory, strPage, arrCurrent[0].ToString(), arrCurrent[1].ToString(), strWriteC.ToString(), user.Passport);
                 re = ReturnSuccess(string.Empty, @"cbox_resize", @"_cbox_", _GetCsCodeResult(strWriteC, strPage), string.Empty);
             }
@@ -786,11 +786,11 @@ public partial class Admin_Box_Action_CBox : InitPage
                 int iMark = 0;
                 if (strIsCmd == "1")
                 {
-                    iFrom = tx._IndexOf(arrCurrent[2], strInsertLast, true);
-                    iMark = iFrom > 0 ? tx._LastIndexOf(arrCurrent[2].Substring(0, iFrom), 0, "<!--") : 0;
+                    iFrom = tx.FindIndex(arrCurrent[2], strInsertLast, true);
+                    iMark = iFrom > 0 ? tx.FindTagStart(arrCurrent[2].Substring(0, iFrom), 0, "<!--") : 0;
                     if (iMark != -1)
                     {
-                        iEnd = iFrom < iLen ? tx._IndexOf(arrCurrent[2].Substring(iFrom, iLen - iFrom), 0, "<!--") + 2 + iFrom : iLen;
+                        iEnd = iFrom < iLen ? tx.FindTagEnd(arrCurrent[2].Substring(iFrom, iLen - iFrom), 0, "<!--") + 2 + iFrom : iLen;
                         iLen = arrCurrent[2].Length;
                         strResults.Append(iMark <= 0 ? string.Empty : arrCurrent[2].Substring(0, iMark));
                         strResults.Append(iEnd >= iLen ? string.Empty : arrCurrent[2].Substring(iEnd, iLen - iEnd));
@@ -805,15 +805,15 @@ public partial class Admin_Box_Action_CBox : InitPage
                 }
                 else
                 {
-                    iFrom = tx._IndexOf(arrCurrent[2], strInsertLast, true);
-                    iFrom = iFrom > 0 ? tx._LastIndexOf(arrCurrent[2].Substring(0, iFrom), "<div cbox", true) : 0;
-                    iEnd = iFrom < iLen ? tx._IndexOf(arrCurrent[2].Substring(iFrom, iLen - iFrom), "</div cbox>", true) + 11 + iFrom : iLen;
+                    iFrom = tx.FindIndex(arrCurrent[2], strInsertLast, true);
+                    iFrom = iFrom > 0 ? tx.FindLastIndex(arrCurrent[2].Substring(0, iFrom), "<div cbox", true) : 0;
+                    iEnd = iFrom < iLen ? tx.FindIndex(arrCurrent[2].Substring(iFrom, iLen - iFrom), "</div cbox>", true) + 11 + iFrom : iLen;
                     arrCurrent[2] = arrCurrent[2].Substring(0, iFrom) + (iEnd >= iLen ? string.Empty : arrCurrent[2].Substring(iEnd, iLen - iEnd));
                     iLen = arrCurrent[2].Length;
                     strResults.Append(iFrom <= 0 ? string.Empty : arrCurrent[2].Substring(0, iFrom));
                     strResults.Append(iFrom >= iLen ? string.Empty : arrCurrent[2].Substring(iFrom, iLen - iFrom));
                 }
-                string strWriteC = tx._Format(tx._Compact(strResults.ToString())).Replace("@@text_1", string.Empty).Replace("@@text_2", "@@text_1").Replace("@@text_3", "@@text_1");
+                string strWriteC = tx.NormalizeSpans(tx.RemoveEmptyTags(strResults.ToString())).Replace("@@text_1", string.Empty).Replace("@@text_2", "@@text_1").Replace("@@text_3", "@@text_1");
                 _InsertHistory(IsBackUp, ref arrHistory, strPage, arrCurrent[0].ToString(), arrCurrent[1].ToString(), strWriteC.ToString(), user.Passport);
                 re = ReturnSuccess(string.Empty, @"cbox_delete", @"_cbox_", _GetCsCodeResult(strWriteC, strPage), string.Empty);
             }
@@ -839,7 +839,7 @@ public partial class Admin_Box_Action_CBox : InitPage
                                 bool result = _Init._FileUpdate(@"Config/FrontBoxPara.ascx", strAddBody.Replace("@@text_1", string.Empty).Replace("@@text_2", "@@text_1").Replace("@@text_3", "@@text_1"), true, "utf-8");
                                 if (result)
                                 {
-                                    string strTmpBody = tx._Format(tx._Compact(arrCurrent[2].ToString())).Replace("@@text_1", string.Empty).Replace("@@text_2", "@@text_1").Replace("@@text_3", "@@text_1");
+                                    string strTmpBody = tx.NormalizeSpans(tx.RemoveEmptyTags(arrCurrent[2].ToString())).Replace("@@text_1", string.Empty).Replace("@@text_2", "@@text_1").Replace("@@text_3", "@@text_1");
                                     _UpdateFeedbackBody(strFeedbackID, strTmpBody, _GetCsCodeResult(strTmpBody, strPage).Replace(@"&lt;%*", @"<%*").Replace(@"@@noedit", @"@@edit"));
                                     cache._UpdateTrigger(new string[] { "CBox_$strCboxUpdate$" });
                                     re = ReturnSuccess(true, @"保存成功，切换中。", @"site_headfootbody_feedback");
@@ -966,7 +966,7 @@ public partial class Admin_Box_Action_CBox : InitPage
                         Response.Write(sRestJson);
                         return;
                     }
-                    iFrom = tx._IndexOf(arrCurrent[2], strInsertLast, false);
+                    iFrom = tx.FindIndex(arrCurrent[2], strInsertLast, false);
                     if (iFrom == -1)
                     {
                         re = ReturnFailure(string.Empty);
@@ -975,7 +975,7 @@ public partial class Admin_Box_Action_CBox : InitPage
                         return;
                     }
                     string[] arrOther = _GetWebHeadAndFootAndBody(strOtherPage);
-                    int iOther = tx._IndexOf(arrOther[2], "class=\"" + strBoxID + "\"", false);
+                    int iOther = tx.FindIndex(arrOther[2], "class=\"" + strBoxID + "\"", false);
                     if (iOther == -1)
                     {
                         re = ReturnFailure(string.Empty);
@@ -983,38 +983,38 @@ public partial class Admin_Box_Action_CBox : InitPage
                         Response.Write(sRestJson);
                         return;
                     }
-                    int iOtherMark = tx._LastIndexOf(arrOther[2].Substring(0, iOther), 0, "<!--");
-                    int iOtherStart = tx._LastIndexOf(arrOther[2].Substring(0, iOther), 0, "<div id=");
+                    int iOtherMark = tx.FindTagStart(arrOther[2].Substring(0, iOther), 0, "<!--");
+                    int iOtherStart = tx.FindTagStart(arrOther[2].Substring(0, iOther), 0, "<div id=");
                     int iOtherLen = arrOther[2].Length;
                     string strOtherBox = string.Empty;
                     if (iOtherMark < iOtherStart)
                     {
                         strFindCase = "0";
-                        int iOtherEnd = iOtherStart < iOtherLen ? tx._IndexOf(arrOther[2].Substring(iOtherStart, iOtherLen - iOtherStart), "</div cbox>", true) + 11 + iOtherStart : iOtherLen;
+                        int iOtherEnd = iOtherStart < iOtherLen ? tx.FindIndex(arrOther[2].Substring(iOtherStart, iOtherLen - iOtherStart), "</div cbox>", true) + 11 + iOtherStart : iOtherLen;
                         strOtherBox = iOtherStart >= iOtherEnd ? string.Empty : arrOther[2].Substring(iOtherStart, iOtherEnd - iOtherStart);
                     }
                     else
                     {
                         strFindCase = "1";
-                        int iOtherEnd = iOther < iOtherLen ? tx._IndexOf(arrOther[2].Substring(iOther, iOtherLen - iOther), 0, "<!--") + iOther : iOtherLen;
+                        int iOtherEnd = iOther < iOtherLen ? tx.FindTagEnd(arrOther[2].Substring(iOther, iOtherLen - iOther), 0, "<!--") + iOther : iOtherLen;
                         strOtherBox = iOtherMark >= iOtherEnd ? string.Empty : arrOther[2].Substring(iOtherMark, iOtherEnd - iOtherMark);
                     }
                     if (strIsCmd == "1")
                     {
-                        iEnd = iFrom < iLen ? tx._IndexOf(arrCurrent[2].Substring(iFrom, iLen - iFrom), 0, strEnd) + iFrom : iLen;
-                        iFrom = iFrom > 0 ? tx._LastIndexOf(arrCurrent[2].Substring(0, iFrom), 0, strStart) : 0;
+                        iEnd = iFrom < iLen ? tx.FindTagEnd(arrCurrent[2].Substring(iFrom, iLen - iFrom), 0, strEnd) + iFrom : iLen;
+                        iFrom = iFrom > 0 ? tx.FindTagStart(arrCurrent[2].Substring(0, iFrom), 0, strStart) : 0;
                     }
                     else
                     {
-                        iEnd = iFrom < iLen ? tx._IndexOf(arrCurrent[2].Substring(iFrom, iLen - iFrom), strEnd, true) + 11 + iFrom : iLen;
-                        iFrom = iFrom > 0 ? tx._LastIndexOf(arrCurrent[2].Substring(0, iFrom), strStart, true) : 0;
+                        iEnd = iFrom < iLen ? tx.FindIndex(arrCurrent[2].Substring(iFrom, iLen - iFrom), strEnd, true) + 11 + iFrom : iLen;
+                        iFrom = iFrom > 0 ? tx.FindLastIndex(arrCurrent[2].Substring(0, iFrom), strStart, true) : 0;
                     }
-                    string strBefore = tx._Format(iFrom <= 0 ? string.Empty : arrCurrent[2].Substring(0, iFrom), 5, false);
+                    string strBefore = tx.AdjustSpanValues(iFrom <= 0 ? string.Empty : arrCurrent[2].Substring(0, iFrom), 5, false);
                     strReturn.Append(strBefore);
                     strReturn.Append("@@text_1" + _RenewBoxIds(strOtherBox, "ID=\"") + "@@text_1");
                     strReturn.Append(iEnd >= iLen ? string.Empty : arrCurrent[2].Substring(iEnd, iLen - iEnd));
                     strResults.Append(strReturn.ToString());
-                    string strWriteC = tx._Format(tx._Compact(strResults.ToString())).Replace("@@text_1", string.Empty).Replace("@@text_2", "@@text_1").Replace("@@text_3", "@@text_1");
+                    string strWriteC = tx.NormalizeSpans(tx.RemoveEmptyTags(strResults.ToString())).Replace("@@text_1", string.Empty).Replace("@@text_2", "@@text_1").Replace("@@text_3", "@@text_1");
                     _InsertHistory(IsBackUp, ref arrHistory, strPage, arrCurrent[0].ToString(), arrCurrent[1].ToString(), strWriteC.ToString(), user.Passport);
                     re = ReturnSuccess(string.Empty, @"cbox_update", @"_cbox_", _GetCsCodeResult(strWriteC, strPage), string.Empty);
                 }
@@ -1028,7 +1028,7 @@ public partial class Admin_Box_Action_CBox : InitPage
                         int iFrom = 0;
                         int iEnd = 0;
                         string strCheck = string.Empty;
-                        iFrom = tx._IndexOf(arrCurrent[2], strInsertLast, false);
+                        iFrom = tx.FindIndex(arrCurrent[2], strInsertLast, false);
                         if (iFrom == -1)
                         {
                             re = ReturnFailure(string.Empty);
@@ -1047,25 +1047,25 @@ public partial class Admin_Box_Action_CBox : InitPage
                             {
                                 strStyle = _GetBackgroundStyle(strBackground.Replace("<", "{").Replace(">", "}").Replace("@@text_1", " "));
                             }
-                            iFrom = iFrom > 0 ? tx._IndexOf(arrCurrent[2].Substring(iFrom, iLen - iFrom), "style=\"", true) + 7 + iFrom : 0;
-                            iEnd = iFrom < iLen ? tx._IndexOf(arrCurrent[2].Substring(iFrom, iLen - iFrom), "\"", true) + iFrom : iLen;
+                            iFrom = iFrom > 0 ? tx.FindIndex(arrCurrent[2].Substring(iFrom, iLen - iFrom), "style=\"", true) + 7 + iFrom : 0;
+                            iEnd = iFrom < iLen ? tx.FindIndex(arrCurrent[2].Substring(iFrom, iLen - iFrom), "\"", true) + iFrom : iLen;
                             strBoxCode = iEnd > iFrom ? arrCurrent[2].Substring(iFrom, iEnd - iFrom) : string.Empty;
-                            int iStyle = tx._IndexOf(strBoxCode, "background:", true);
+                            int iStyle = tx.FindIndex(strBoxCode, "background:", true);
                             if (iStyle == -1)
                             {
                                 strNewStyle = strStyle + strBoxCode;
                             }
                             else
                             {
-                                int iStyleEnd = tx._IndexOf(strBoxCode.Substring(iStyle, strBoxCode.Length - iStyle), ";", true) + 1 + iStyle;
+                                int iStyleEnd = tx.FindIndex(strBoxCode.Substring(iStyle, strBoxCode.Length - iStyle), ";", true) + 1 + iStyle;
                                 strNewStyle = strBoxCode.Substring(0, iStyle) + strStyle + strBoxCode.Substring(iStyleEnd, strBoxCode.Length - iStyleEnd);
                             }
                             string strNewCode = arrCurrent[2].Substring(0, iFrom);
                             strNewCode += strNewStyle;
                             strNewCode += iEnd >= iLen ? string.Empty : arrCurrent[2].Substring(iEnd, iLen - iEnd);
                             iLen = strNewCode.Length;
-                            int iTagEnd = iFrom < iLen ? tx._IndexOf(strNewCode.Substring(iFrom, iLen - iFrom), "-->", true) + 3 + iFrom : iLen;
-                            int iClass = tx._IndexOf(strNewCode.Substring(iFrom, iTagEnd - iFrom), "class=\"", true);
+                            int iTagEnd = iFrom < iLen ? tx.FindIndex(strNewCode.Substring(iFrom, iLen - iFrom), "-->", true) + 3 + iFrom : iLen;
+                            int iClass = tx.FindIndex(strNewCode.Substring(iFrom, iTagEnd - iFrom), "class=\"", true);
                             if (iClass == -1 && _Init._IsEmpty(strClass))
                             {
                                 strResults.Append(strNewCode);
@@ -1079,7 +1079,7 @@ public partial class Admin_Box_Action_CBox : InitPage
                             else
                             {
                                 iClass = iFrom + iClass;
-                                iTagEnd = iClass < iTagEnd ? tx._IndexOf(strNewCode.Substring(iClass + 6, iTagEnd - iClass - 6), "\"", true) + 7 + iClass : iTagEnd;
+                                iTagEnd = iClass < iTagEnd ? tx.FindIndex(strNewCode.Substring(iClass + 6, iTagEnd - iClass - 6), "\"", true) + 7 + iClass : iTagEnd;
                                 strResults.Append(strNewCode.Substring(0, iClass - 1));
                                 strResults.Append(strClass);
                                 strResults.Append(iTagEnd >= iLen ? string.Empty : strNewCode.Substring(iTagEnd, iLen - iTagEnd));
@@ -1099,11 +1099,11 @@ public partial class Admin_Box_Action_CBox : InitPage
                                     break;
                                 }
                             }
-                            iFrom = iFrom > 0 ? tx._LastIndexOf(arrCurrent[2].Substring(0, iFrom), "<div cbox", true) : 0;
-                            int iBoxEnd = iFrom < iLen ? tx._IndexOf(arrCurrent[2].Substring(iFrom, iLen - iFrom), "</div cbox>", true) + 11 + iFrom : iLen;
+                            iFrom = iFrom > 0 ? tx.FindLastIndex(arrCurrent[2].Substring(0, iFrom), "<div cbox", true) : 0;
+                            int iBoxEnd = iFrom < iLen ? tx.FindIndex(arrCurrent[2].Substring(iFrom, iLen - iFrom), "</div cbox>", true) + 11 + iFrom : iLen;
                             strBoxCode = iFrom >= iBoxEnd ? string.Empty : arrCurrent[2].Substring(iFrom, iBoxEnd - iFrom);
-                            string strBoxWidth = tx._GetBetween(strBoxCode, "Width=\"", "\"");
-                            string strBoxHeight = tx._GetBetween(strBoxCode, "Height=\"", "\"");
+                            string strBoxWidth = tx.ExtractBetween(strBoxCode, "Width=\"", "\"");
+                            string strBoxHeight = tx.ExtractBetween(strBoxCode, "Height=\"", "\"");
                             iLen = arrCurrent[2].Length;
                             if (strCode == "pag")
                             {
@@ -1132,7 +1132,7 @@ public partial class Admin_Box_Action_CBox : InitPage
                                             return;
                                         }
                                     }
-                                    int iInclude = tx._IndexOf(arrCurrent[2], "&Page=" + strValue + "&", true);
+                                    int iInclude = tx.FindIndex(arrCurrent[2], "&Page=" + strValue + "&", true);
                                     if (iInclude != -1)
                                     {
                                         re = ReturnFailure(string.Empty);
@@ -1148,7 +1148,7 @@ public partial class Admin_Box_Action_CBox : InitPage
                                         return;
                                     }
                                     string[] arrOther = _GetWebHeadAndFootAndBody(strValue);
-                                    int iOtherInclude = tx._IndexOf(arrOther[2], "&Page=", true);
+                                    int iOtherInclude = tx.FindIndex(arrOther[2], "&Page=", true);
                                     if (iOtherInclude != -1)
                                     {
                                         re = ReturnFailure(string.Empty);
@@ -1227,7 +1227,7 @@ public partial class Admin_Box_Action_CBox : InitPage
                             strResults.Append(strTag);
                             strResults.Append(iBoxEnd >= iLen ? string.Empty : arrCurrent[2].Substring(iBoxEnd, iLen - iBoxEnd));
                         }
-                        string strWriteC = tx._Format(tx._Compact(strResults.ToString())).Replace("@@text_1", string.Empty).Replace("@@text_2", "@@text_1").Replace("@@text_3", "@@text_1");
+                        string strWriteC = tx.NormalizeSpans(tx.RemoveEmptyTags(strResults.ToString())).Replace("@@text_1", string.Empty).Replace("@@text_2", "@@text_1").Replace("@@text_3", "@@text_1");
                         _InsertHistory(IsBackUp, ref arrHistory, strPage, arrCurrent[0].ToString(), arrCurrent[1].ToString(), strWriteC.ToString(), user.Passport);
                         re = ReturnSuccess(strCheck, @"cbox_update", @"_cbox_", _GetCsCodeResult(strWriteC, strPage), string.Empty);
                     }
@@ -1245,17 +1245,17 @@ public partial class Admin_Box_Action_CBox : InitPage
                 //打开小盒子设置
                 if (strInsertLast.IndexOf(@"&lt;%*") != -1)
                 {
-                    int iFrom = tx._IndexOf(arrCurrent[2], strInsertLast, false);
-                    int iEnd = iFrom < iLen ? tx._IndexOf(arrCurrent[2].Substring(iFrom, iLen - iFrom), "-->", true) + 11 + iFrom : iLen;
+                    int iFrom = tx.FindIndex(arrCurrent[2], strInsertLast, false);
+                    int iEnd = iFrom < iLen ? tx.FindIndex(arrCurrent[2].Substring(iFrom, iLen - iFrom), "-->", true) + 11 + iFrom : iLen;
                     string strClass = string.Empty;
-                    strClass = tx._GetBetween(iFrom >= iEnd ? string.Empty : arrCurrent[2].Substring(iFrom, iEnd - iFrom), "class=\"", "\"");
-                    iFrom = iFrom > 0 ? tx._IndexOf(arrCurrent[2].Substring(iFrom, iLen - iFrom), "style=\"", true) + 7 + iFrom : 0;
-                    int iStyleEnd = iFrom < iLen ? tx._IndexOf(arrCurrent[2].Substring(iFrom, iLen - iFrom), "\"", true) + iFrom : iLen;
+                    strClass = tx.ExtractBetween(iFrom >= iEnd ? string.Empty : arrCurrent[2].Substring(iFrom, iEnd - iFrom), "class=\"", "\"");
+                    iFrom = iFrom > 0 ? tx.FindIndex(arrCurrent[2].Substring(iFrom, iLen - iFrom), "style=\"", true) + 7 + iFrom : 0;
+                    int iStyleEnd = iFrom < iLen ? tx.FindIndex(arrCurrent[2].Substring(iFrom, iLen - iFrom), "\"", true) + iFrom : iLen;
                     string strStyle = iStyleEnd > iFrom ? arrCurrent[2].Substring(iFrom, iStyleEnd - iFrom) : string.Empty;
                     string strBackground = string.Empty;
                     try
                     {
-                        strBackground = tx._GetBetween(strStyle, "background:url(", ");").ToLower();
+                        strBackground = tx.ExtractBetween(strStyle, "background:url(", ");").ToLower();
                     }
                     catch
                     {
@@ -1264,7 +1264,7 @@ public partial class Admin_Box_Action_CBox : InitPage
                     {
                         try
                         {
-                            strBackground = tx._GetBetween(strStyle, "background:", ";").ToLower();
+                            strBackground = tx.ExtractBetween(strStyle, "background:", ";").ToLower();
                         }
                         catch
                         {
@@ -1289,16 +1289,16 @@ public partial class Admin_Box_Action_CBox : InitPage
                     string strColor = string.Empty;
                     if (strInsertLast.ToLower().IndexOf("_new_") == -1)
                     {
-                        int iFrom = tx._IndexOf(arrCurrent[2], strInsertLast, false);
-                        iFrom = iFrom > 0 ? tx._LastIndexOf(arrCurrent[2].Substring(0, iFrom), "<div cbox", true) : 0;
-                        int iEnd = iFrom < iLen ? tx._IndexOf(arrCurrent[2].Substring(iFrom, iLen - iFrom), "</div cbox>", true) + 11 + iFrom : iLen;
+                        int iFrom = tx.FindIndex(arrCurrent[2], strInsertLast, false);
+                        iFrom = iFrom > 0 ? tx.FindLastIndex(arrCurrent[2].Substring(0, iFrom), "<div cbox", true) : 0;
+                        int iEnd = iFrom < iLen ? tx.FindIndex(arrCurrent[2].Substring(iFrom, iLen - iFrom), "</div cbox>", true) + 11 + iFrom : iLen;
                         string strBoxCode = iFrom >= iEnd ? string.Empty : arrCurrent[2].Substring(iFrom, iEnd - iFrom);
-                        strValues = tx._GetBetween(strBoxCode, "Para=\"", "\"");
-                        strClass = tx._GetBetween(strBoxCode, "class=\"", "\"");
-                        strTitle = tx._GetBetween(strBoxCode, "title=\"", "\"");
-                        strImage = tx._GetBetween(strBoxCode, "image=\"", "\"");
-                        strAlign = tx._GetBetween(strBoxCode, "align=\"", "\"");
-                        strColor = tx._GetBetween(strBoxCode, "color=\"", "\"");
+                        strValues = tx.ExtractBetween(strBoxCode, "Para=\"", "\"");
+                        strClass = tx.ExtractBetween(strBoxCode, "class=\"", "\"");
+                        strTitle = tx.ExtractBetween(strBoxCode, "title=\"", "\"");
+                        strImage = tx.ExtractBetween(strBoxCode, "image=\"", "\"");
+                        strAlign = tx.ExtractBetween(strBoxCode, "align=\"", "\"");
+                        strColor = tx.ExtractBetween(strBoxCode, "color=\"", "\"");
                     }
                     if (strCode == "pag")
                     {
@@ -1382,11 +1382,11 @@ public partial class Admin_Box_Action_CBox : InitPage
                 ArrayList arrFiles = new ArrayList();
                 while (iFind != -1)
                 {
-                    iFind = tx._IndexOf(strContent, IsImage ? "/" + strPath + "/" : "/" + strPath, false);
+                    iFind = tx.FindIndex(strContent, IsImage ? "/" + strPath + "/" : "/" + strPath, false);
                     if (iFind != -1)
                     {
-                        int iLineEnd = tx._IndexOf(strContent.Substring(iFind + strPath.Length + 1, strContent.Length - iFind - strPath.Length - 1), "\r\n", false);
-                        int iSub = tx._IndexOf(strContent.Substring(iFind + strPath.Length + 1, strContent.Length - iFind - strPath.Length - 1), "/", false);
+                        int iLineEnd = tx.FindIndex(strContent.Substring(iFind + strPath.Length + 1, strContent.Length - iFind - strPath.Length - 1), "\r\n", false);
+                        int iSub = tx.FindIndex(strContent.Substring(iFind + strPath.Length + 1, strContent.Length - iFind - strPath.Length - 1), "/", false);
                         if (iSub == -1 || iSub == 0 || iSub >= iLineEnd)
                         {
                             arrFiles.Add(strContent.Substring(iFind + strPath.Length + 1, iLineEnd));
@@ -1589,7 +1589,7 @@ public partial class Admin_Box_Action_CBox : InitPage
                 }
                 if (arrCurrent[2].IndexOf("@@noedit") != -1)
                 {
-                    iTo = tx._IndexOf(arrCurrent[2], strRestore, true);
+                    iTo = tx.FindIndex(arrCurrent[2], strRestore, true);
                     if (iTo == -1)
                     {
                         re = ReturnFailure(string.Empty);
@@ -1628,7 +1628,7 @@ public partial class Admin_Box_Action_CBox : InitPage
                                 return;
                             }
                         }
-                        int iInclude = tx._IndexOf(arrCurrent[2], "&Page=" + strValue + "&", true);
+                        int iInclude = tx.FindIndex(arrCurrent[2], "&Page=" + strValue + "&", true);
                         if (iInclude != -1)
                         {
                             re = ReturnFailure(string.Empty);
@@ -1644,7 +1644,7 @@ public partial class Admin_Box_Action_CBox : InitPage
                             return;
                         }
                         string[] arrOther = _GetWebHeadAndFootAndBody(strValue);
-                        int iOtherInclude = tx._IndexOf(arrOther[2], "&Page=", true);
+                        int iOtherInclude = tx.FindIndex(arrOther[2], "&Page=", true);
                         if (iOtherInclude != -1)
                         {
                             re = ReturnFailure(string.Empty);
@@ -1724,12 +1724,12 @@ public partial class Admin_Box_Action_CBox : InitPage
                 {
                     if (strFindCase == "1")
                     {
-                        iToMark = iTo > 0 ? tx._LastIndexOf(arrCurrent[2].Substring(0, iTo), 0, strStart) : 0;
+                        iToMark = iTo > 0 ? tx.FindTagStart(arrCurrent[2].Substring(0, iTo), 0, strStart) : 0;
                         if (iToMark == -1)
                         {
                             strStart = "<div cbox";
                             strEnd = "</div cbox>";
-                            iTo = iTo > 0 ? tx._LastIndexOf(arrCurrent[2].Substring(0, iTo), strStart, true) : 0;
+                            iTo = iTo > 0 ? tx.FindLastIndex(arrCurrent[2].Substring(0, iTo), strStart, true) : 0;
                         }
                         else
                         {
@@ -1738,9 +1738,9 @@ public partial class Admin_Box_Action_CBox : InitPage
                     }
                     else
                     {
-                        iTo = iTo > 0 ? tx._LastIndexOf(arrCurrent[2].Substring(0, iTo), strStart, true) : 0;
+                        iTo = iTo > 0 ? tx.FindLastIndex(arrCurrent[2].Substring(0, iTo), strStart, true) : 0;
                     }
-                    string strBefore = tx._Format(iTo <= 0 ? string.Empty : arrCurrent[2].Substring(0, iTo), iWidth, false);
+                    string strBefore = tx.AdjustSpanValues(iTo <= 0 ? string.Empty : arrCurrent[2].Substring(0, iTo), iWidth, false);
                     strResults.Append(strBefore);
                     strResults.Append("@@text_1" + strTag + "@@text_1");
                     strResults.Append(iTo >= iLen ? string.Empty : arrCurrent[2].Substring(iTo, iLen - iTo));
@@ -1749,12 +1749,12 @@ public partial class Admin_Box_Action_CBox : InitPage
                 {
                     if (strFindCase == "1")
                     {
-                        iToMark = iTo < iLen ? tx._IndexOf(arrCurrent[2].Substring(iTo, iLen - iTo), 0, strEnd) + iTo : iLen;
+                        iToMark = iTo < iLen ? tx.FindTagEnd(arrCurrent[2].Substring(iTo, iLen - iTo), 0, strEnd) + iTo : iLen;
                         if (iToMark == iTo - 1)
                         {
                             strStart = "<div cbox";
                             strEnd = "</div cbox>";
-                            iTo = iTo < iLen ? tx._IndexOf(arrCurrent[2].Substring(iTo, iLen - iTo), strEnd, true) + 11 + iTo : iLen;
+                            iTo = iTo < iLen ? tx.FindIndex(arrCurrent[2].Substring(iTo, iLen - iTo), strEnd, true) + 11 + iTo : iLen;
                         }
                         else
                         {
@@ -1763,9 +1763,9 @@ public partial class Admin_Box_Action_CBox : InitPage
                     }
                     else
                     {
-                        iTo = iTo < iLen ? tx._IndexOf(arrCurrent[2].Substring(iTo, iLen - iTo), strEnd, true) + 11 + iTo : iLen;
+                        iTo = iTo < iLen ? tx.FindIndex(arrCurrent[2].Substring(iTo, iLen - iTo), strEnd, true) + 11 + iTo : iLen;
                     }
-                    string strBefore = tx._Format(iTo <= 0 ? string.Empty : arrCurrent[2].Substring(0, iTo), iWidth, false);
+                    string strBefore = tx.AdjustSpanValues(iTo <= 0 ? string.Empty : arrCurrent[2].Substring(0, iTo), iWidth, false);
                     strResults.Append(strBefore);
                     strResults.Append("@@text_1" + strTag + "@@text_1");
                     strResults.Append(iTo >= iLen ? string.Empty : arrCurrent[2].Substring(iTo, iLen - iTo));
@@ -1774,17 +1774,17 @@ public partial class Admin_Box_Action_CBox : InitPage
                 {
                     if (strFindCase == "1")
                     {
-                        iTo = iTo > 0 ? tx._LastIndexOf(arrCurrent[2].Substring(0, iTo), 0, "<!--") : 0;
-                        iToEnd = iTo < iLen ? tx._IndexOf(arrCurrent[2].Substring(iTo + 3, iLen - iTo - 3), 0, "<!--") + iTo + 3 : iLen;
+                        iTo = iTo > 0 ? tx.FindTagStart(arrCurrent[2].Substring(0, iTo), 0, "<!--") : 0;
+                        iToEnd = iTo < iLen ? tx.FindTagEnd(arrCurrent[2].Substring(iTo + 3, iLen - iTo - 3), 0, "<!--") + iTo + 3 : iLen;
                     }
                     else
                     {
-                        iTo = iTo > 0 ? tx._LastIndexOf(arrCurrent[2].Substring(0, iTo), "<div cbox", true) : 0;
-                        iToEnd = iTo < iLen ? tx._IndexOf(arrCurrent[2].Substring(iTo, iLen - iTo), "</div cbox>", true) + 11 + iTo : iLen;
+                        iTo = iTo > 0 ? tx.FindLastIndex(arrCurrent[2].Substring(0, iTo), "<div cbox", true) : 0;
+                        iToEnd = iTo < iLen ? tx.FindIndex(arrCurrent[2].Substring(iTo, iLen - iTo), "</div cbox>", true) + 11 + iTo : iLen;
                     }
                     if (strLocation == "left")
                     {
-                        string strBefore = tx._Format(iTo <= 0 ? string.Empty : arrCurrent[2].Substring(0, iTo), iWidth, false);
+                        string strBefore = tx.AdjustSpanValues(iTo <= 0 ? string.Empty : arrCurrent[2].Substring(0, iTo), iWidth, false);
                         strReturn.Append(strBefore);
                         strReturn.Append(string.Concat(new object[] { sRandomText, iOldWidth }));
                         strReturn.Append(strTag + "@@text_1");
@@ -1793,7 +1793,7 @@ public partial class Admin_Box_Action_CBox : InitPage
                     }
                     else if (strLocation == "right")
                     {
-                        string strBefore = tx._Format(iTo <= 0 ? string.Empty : arrCurrent[2].Substring(0, iTo), iWidth, false);
+                        string strBefore = tx.AdjustSpanValues(iTo <= 0 ? string.Empty : arrCurrent[2].Substring(0, iTo), iWidth, false);
                         strReturn.Append(strBefore);
                         strReturn.Append(string.Concat(new object[] { sRandomText, iOldWidth }));
                         strReturn.Append(iTo >= iToEnd ? string.Empty : arrCurrent[2].Substring(iTo, iToEnd - iTo));
@@ -1802,7 +1802,7 @@ public partial class Admin_Box_Action_CBox : InitPage
                     }
                     strResults.Append(strReturn.ToString());
                 }
-                string strWriteC = tx._Format(tx._Compact(strResults.ToString())).Replace("@@text_1", string.Empty).Replace("@@text_2", "@@text_1").Replace("@@text_3", "@@text_1");
+                string strWriteC = tx.NormalizeSpans(tx.RemoveEmptyTags(strResults.ToString())).Replace("@@text_1", string.Empty).Replace("@@text_2", "@@text_1").Replace("@@text_3", "@@text_1");
                 _InsertHistory(IsBackUp, ref arrHistory, strPage, arrCurrent[0].ToString(), arrCurrent[1].ToString(), strWriteC.ToString(), user.Passport);
                 re = ReturnSuccess(strCheck, @"cbox_update", @"_cbox_", _GetCsCodeResult(strWriteC, strPage), string.Empty);
             }
@@ -1880,7 +1880,7 @@ public partial class Admin_Box_Action_CBox : InitPage
     private string _RenewBoxIds(string strCode, string strMark)
     {
         Text tx = new Text();
-        int iFind = tx._IndexOf(strCode, strMark, true);
+        int iFind = tx.FindIndex(strCode, strMark, true);
         if (iFind != -1)
         {
             string strWord = tx._GetFirstWord(strCode.Substring(iFind, strCode.Length - iFind));
@@ -1927,7 +1927,7 @@ public partial class Admin_Box_Action_CBox : InitPage
             paraStruct[i].IsEnable = arrParaDefine[7].ToLower() == "enable";
             paraStruct[i].IsVisible = arrParaDefine[8].ToLower() == "visible";
             paraStruct[i].IsMust = arrParaDefine[9].ToLower() == "must";
-            string strValue = strValues == null ? string.Empty : Server.UrlDecode(Server.HtmlDecode(tx._GetBetween(strValues, arrParaDefine[1] + "=", "&", "&")));
+            string strValue = strValues == null ? string.Empty : Server.UrlDecode(Server.HtmlDecode(tx.ExtractBetweenExcluding(strValues, arrParaDefine[1] + "=", "&", "&")));
             bool IsCallDefault = false;
             if (_Init._IsEmpty(strValue) && !_Init._IsEmpty(arrParaDefine[11]))
             {

@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using System.Web;
 using Will;
 
 /// <summary>
@@ -9,6 +10,117 @@ using Will;
 /// </summary>
 public partial class InitPage
 {
+    /// <summary>The site-structure pages' files, titles and cache keys.</summary>
+    public static class Site_Default
+    {
+        /// <summary>The feedback form's page, that Post writes.</summary>
+        public const string FeedBack = "App_Data/FeedBack.htm";
+        public const string FeedBackHistory = "FeedBackHistory";
+        public const string IconSession = "IconSession";
+        public const string Js_Fun = "WebPage/Fun";
+        public const string Feedback_Management = "Feedback_Management";
+        public const string WebPage_Management = "WebPage_Management";
+    }
+
+    /// <summary>The page's foot without a processing time.</summary>
+    public string _GetPageFoot()
+    {
+        return _GetPageFoot(string.Empty);
+    }
+
+    /// <summary>The main menu of this page.</summary>
+    public string _GetMainMenu()
+    {
+        return _GetMainMenu(_GetPageRelativePath());
+    }
+
+    /// <summary>A file of the site by its path from the site's root.</summary>
+    public string _GetPageRoot(string Path)
+    {
+        return _Init.SysRelativePath + Path;
+    }
+
+    /// <summary>The page's main title: the company's page title.</summary>
+    public string _GetMainTitle()
+    {
+        return "<div class=\"main-title\">" + HttpUtility.HtmlEncode(InitCompany.Company.PageTitle) + "</div>\r\n";
+    }
+
+    /// <summary>The title of the menu of the page at PagePath.</summary>
+    public string _GetMenuTitle(string PagePath)
+    {
+        return "<div class=\"menu-title\">" + _GetMainMenu(PagePath) + "</div>\r\n";
+    }
+
+    /// <summary>A menu's opening with its title, linked unless IsNoLink.</summary>
+    public string _GetDivMenu_Begin(string Title, bool IsOpen)
+    {
+        return "<div class=\"menu" + (IsOpen ? " open" : string.Empty) + "\"><a href=\"javascript:void(0);\">" + Title + "</a>\r\n";
+    }
+
+    public string _GetDivMenu_Begin_NoLink(string Title, bool IsOpen)
+    {
+        return "<div class=\"menu" + (IsOpen ? " open" : string.Empty) + "\"><span>" + Title + "</span>\r\n";
+    }
+
+    /// <summary>A content title with its icon of the given size.</summary>
+    public string _GetContentTop_Icon(int Size, string Icon, string Title)
+    {
+        return "<div class=\"content-top\"><img src=\"" + _GetSkinUrl("/" + Icon) + "\" width=\"" + Size + "\" height=\"" + Size + "\" alt=\"\" />" + Title + "</div>\r\n";
+    }
+
+    /// <summary>The content columns: Part 0 opens one, any other part closes it.</summary>
+    public string _GetContentLeft(int Part)
+    {
+        return Part == 0 ? "<div class=\"content-left\">\r\n" : "</div>\r\n";
+    }
+
+    public string _GetContentRight()
+    {
+        return _GetContentRight(1);
+    }
+
+    public string _GetContentRight(int Part)
+    {
+        return Part == 0 ? "<div class=\"content-right\">\r\n" : "</div>\r\n";
+    }
+
+    public string _GetContentMiddle(int Part, bool IsWide)
+    {
+        return Part == 0 ? "<div class=\"content-middle" + (IsWide ? " wide" : string.Empty) + "\">\r\n" : "</div>\r\n";
+    }
+
+    public string _GetMainHead()
+    {
+        return "<div class=\"main-head\">" + _GetMainMenu() + "</div>\r\n";
+    }
+
+    public string _GetMainBottom()
+    {
+        return "<div class=\"main-bottom\"></div>\r\n";
+    }
+
+    public string _GetDivMain_Begin()
+    {
+        return "<div class=\"main\">\r\n";
+    }
+
+    public string _GetDivLeft_Begin()
+    {
+        return "<div class=\"left\">\r\n";
+    }
+
+    public string _GetDivLeft_End()
+    {
+        return "</div>\r\n";
+    }
+
+    /// <summary>The boxes' scripts and the call that starts them.</summary>
+    public string _GetBoxInit()
+    {
+        return _GetJsScriptCall("Box/Box") + _GetJsScriptCall("Box_Init();");
+    }
+
     /// <summary>The frame of a page with a numbered title: the same as of the number's text.</summary>
     public string _GetPageInit(int Title)
     {

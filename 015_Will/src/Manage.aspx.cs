@@ -36,7 +36,7 @@ public partial class Admin_WebPage_FeedBackManage : InitPage
 
         //======================================================
         StringBuilder sbHtml = new StringBuilder();
-        CompanyInfo company = InitCompany.Company;
+        InitCompany.CompanyStruct company = InitCompany.Company;
         //----------
         string key = _Init._IsEmpty(Request.QueryString.Get("key")) ? "feedback" : Request.QueryString.Get("key");
         string webPath = _Init._IsEmpty(Request.QueryString.Get("dir")) ? "__" : Request.QueryString.Get("dir");

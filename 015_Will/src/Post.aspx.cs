@@ -37,7 +37,7 @@ public partial class Admin_WebPage_FeedBackCreate : InitPage
 
         //======================================================
         StringBuilder sbHtml = new StringBuilder();
-        CompanyInfo company = InitCompany.Company;
+        InitCompany.CompanyStruct company = InitCompany.Company;
         //======================================================
         sbHtml.Append(this._GetBoxInit());
         //head

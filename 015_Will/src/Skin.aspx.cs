@@ -9,7 +9,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Web.Profile;
 using Will;
-using Will.Content;
 
 public partial class Admin_WebPage_Skin : InitPage
 {
@@ -26,7 +25,7 @@ public partial class Admin_WebPage_Skin : InitPage
 		User.UserStruct wUser = _User._GetUser(_Init.SysDomain,_GetCookieID());//从Cookie中取得用户数据
 		// Response.Redirect(string) ends the response, so a user without system browse rights
 		// never reaches the page body.
-		bool Allow = _IsAllow(ref wUser, wUser.Team, wUser.Role, _InitPower.PowerType.System.ToString(), OperationType.Browse);
+		bool Allow = _IsAllow(ref wUser, wUser.Team, wUser.Role, InitPower.PowerType.System.ToString(), OperationType.Browse);
 		if (!Allow)
 		{
 			Response.Redirect(_Init._GetFileRelativeUrl("Will_SysMsg.aspx"));

@@ -7,7 +7,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.Profile;
 using Will;
-using Will.Content;
 
 public partial class Admin_WebPage_WebDir : InitPage
 {
@@ -21,7 +20,7 @@ public partial class Admin_WebPage_WebDir : InitPage
 	{
 		User.UserStruct wUser = _User._GetUser(_Init.SysDomain,_GetCookieID());//从Cookie中取得用户数据
 		// If the check fails, the redirect ends the request before any menu markup is built.
-		bool Allow = _IsAllow(ref wUser, wUser.Team, wUser.Role, _InitPower.PowerType.System.ToString(), OperationType.Browse);
+		bool Allow = _IsAllow(ref wUser, wUser.Team, wUser.Role, InitPower.PowerType.System.ToString(), OperationType.Browse);
 		if (!Allow)
 		{
 			Response.Redirect(_Init.SysRelativePath + "Will_SysMsg.aspx");

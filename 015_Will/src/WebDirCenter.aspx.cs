@@ -8,7 +8,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.Profile;
 using Will;
-using Will.Content;
 
 public partial class Admin_WebPage_WebDirCenter : InitPage
 {
@@ -21,7 +20,7 @@ public partial class Admin_WebPage_WebDirCenter : InitPage
 	void Page_Load_Run()
 	{
 		User.UserStruct wUser = _User._GetUser(_Init.SysDomain,_GetCookieID());//从Cookie中取得用户数据
-		bool Allow = _IsAllow(ref wUser, wUser.Team, wUser.Role, _InitPower.PowerType.System.ToString(), OperationType.Browse);
+		bool Allow = _IsAllow(ref wUser, wUser.Team, wUser.Role, InitPower.PowerType.System.ToString(), OperationType.Browse);
 		// A missing or empty _wType becomes String.Empty, so the filter below never sees null.
 		string wType = _Init._IsEmpty(Request.QueryString.Get("_wType"))?String.Empty:Request.QueryString.Get("_wType");
 		// wType is written straight into page script as Rel_state, so only letters, digits and '_'
@@ -37,7 +36,7 @@ public partial class Admin_WebPage_WebDirCenter : InitPage
 		sb.Append("<div class=\"config-right\">");
 		// Changing storage locations needs a second right, the global config right, on top of the
 		// general system right checked above.
-		Boolean wAllow = _IsAllow(ref wUser, wUser.Team, wUser.Role, _InitPower.PowerType.System_Config_Global.ToString(), OperationType.Browse);
+		Boolean wAllow = _IsAllow(ref wUser, wUser.Team, wUser.Role, InitPower.PowerType.System_Config_Global.ToString(), OperationType.Browse);
 		if (!wAllow)
 		{
 			sb.Append("<div class=\"Error\">"); 

@@ -71,6 +71,7 @@ namespace Will
     public static class Language
     {
         public const string En = "en";
+        public const string Blank = "";
     }
 
     /// <summary>The page that a visitor without the right is sent to.</summary>

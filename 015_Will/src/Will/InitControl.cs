@@ -4,7 +4,7 @@ using System.Collections;
 /// Base of the site's user controls: helper objects of their own, and the request, script, skin
 /// and sign-in helpers of the InitPage that holds the control.
 /// </summary>
-public class InitControl : System.Web.UI.UserControl
+public partial class InitControl : System.Web.UI.UserControl
 {
     protected Will.Init _Init = new Will.Init();
     protected Will.Con _Con = new Will.Con();

@@ -1,0 +1,2 @@
+<%@ Control Language="C#" Inherits="Admin_Box_CBox" %>
+<% Show(); %>
