@@ -12,11 +12,6 @@ public class AccountTests
         this.site = site;
     }
 
-    private static string Location(HttpResponseMessage response)
-    {
-        Assert.Equal(HttpStatusCode.Redirect, response.StatusCode);
-        return response.Headers.Location.OriginalString;
-    }
 
     [Fact]
     public void SignInAndOut_TheSeededAdministrator()
@@ -26,11 +21,11 @@ public class AccountTests
             HttpResponseMessage signIn = site.SignIn(admin, "admin", "admin123");
             // The company's Step is not the finished one, so the sign-in sends on to the guide
             // (a hidden address).
-            Assert.EndsWith("-781022619", Location(signIn));
+            Assert.EndsWith("-781022619", SiteFixture.Location(signIn));
             Assert.Contains("Passport=admin\n", admin.GetStringAsync("UserProbe.aspx").Result);
 
             HttpResponseMessage leave = admin.GetAsync("Admin/Tools/Login/Leave.aspx").Result;
-            Assert.EndsWith("/Tools/Login/Regist.aspx", Location(leave));
+            Assert.EndsWith("/Tools/Login/Regist.aspx", SiteFixture.Location(leave));
             Assert.Contains("Passport=\n", admin.GetStringAsync("UserProbe.aspx").Result);
         }
     }
@@ -54,8 +49,8 @@ public class AccountTests
         // The next page is put behind the site's path, so "/example.com/" would leave the site.
         using (HttpClient visitor = site.Visitor())
         {
-            Assert.EndsWith("/Admin/Config/Email.aspx", Location(visitor.GetAsync("Admin/Tools/Login/Leave.aspx?NextPageReturn=1&NextPageUrl=Admin/Config/Email.aspx").Result));
-            Assert.EndsWith("/Tools/Login/Regist.aspx", Location(visitor.GetAsync("Admin/Tools/Login/Leave.aspx?NextPageReturn=1&NextPageUrl=/example.com/").Result));
+            Assert.EndsWith("/Admin/Config/Email.aspx", SiteFixture.Location(visitor.GetAsync("Admin/Tools/Login/Leave.aspx?NextPageReturn=1&NextPageUrl=Admin/Config/Email.aspx").Result));
+            Assert.EndsWith("/Tools/Login/Regist.aspx", SiteFixture.Location(visitor.GetAsync("Admin/Tools/Login/Leave.aspx?NextPageReturn=1&NextPageUrl=/example.com/").Result));
         }
     }
 
@@ -88,8 +83,8 @@ public class AccountTests
             foreach (HttpClient client in new[] { admin, visitor })
             {
                 foreach (string page in new[] { "Password", "Personal", "Safe", "Face", "Email" })
-                    Assert.EndsWith("/Info/NoRigths.aspx", Location(client.GetAsync("Admin/Config/" + page + ".aspx").Result));
-                Assert.EndsWith("/-781007788", Location(client.GetAsync("Admin/Tools/restart.aspx").Result));
+                    Assert.EndsWith("/Info/NoRigths.aspx", SiteFixture.Location(client.GetAsync("Admin/Config/" + page + ".aspx").Result));
+                Assert.EndsWith("/-781007788", SiteFixture.Location(client.GetAsync("Admin/Tools/restart.aspx").Result));
             }
             Assert.Equal("", visitor.GetStringAsync("Admin/Register.aspx").Result);
             Assert.Equal("", visitor.GetStringAsync("Admin/Tools/pwdupdate.aspx").Result);

@@ -14,11 +14,6 @@ public class ContentTests
         this.site = site;
     }
 
-    private static string Location(HttpResponseMessage response)
-    {
-        Assert.Equal(HttpStatusCode.Redirect, response.StatusCode);
-        return response.Headers.Location.OriginalString;
-    }
 
     [Fact]
     public void Lists_AnswerWithTheirSignInChecks()
@@ -29,10 +24,10 @@ public class ContentTests
             site.SignIn(admin, "admin", "admin123");
             foreach (HttpClient client in new[] { admin, visitor })
             {
-                Assert.EndsWith("/-781007788", Location(client.GetAsync("Admin/Info/Article.aspx").Result));
-                Assert.EndsWith("/-781007788", Location(client.GetAsync("Admin/Info/ArticleCenter.aspx").Result));
-                Assert.EndsWith("/Power.aspx", Location(client.GetAsync("Admin/Info/Product.aspx").Result));
-                Assert.EndsWith("/Info/NoRigths.aspx", Location(client.GetAsync("Admin/Info/ProductCenter.aspx").Result));
+                Assert.EndsWith("/-781007788", SiteFixture.Location(client.GetAsync("Admin/Info/Article.aspx").Result));
+                Assert.EndsWith("/-781007788", SiteFixture.Location(client.GetAsync("Admin/Info/ArticleCenter.aspx").Result));
+                Assert.EndsWith("/Power.aspx", SiteFixture.Location(client.GetAsync("Admin/Info/Product.aspx").Result));
+                Assert.EndsWith("/Info/NoRigths.aspx", SiteFixture.Location(client.GetAsync("Admin/Info/ProductCenter.aspx").Result));
             }
         }
     }

@@ -13,11 +13,6 @@ public class ShellAndGuideTests
         this.site = site;
     }
 
-    private static string Location(HttpResponseMessage response)
-    {
-        Assert.Equal(HttpStatusCode.Redirect, response.StatusCode);
-        return WebUtility.UrlDecode(response.Headers.Location.OriginalString);
-    }
 
     private HttpClient Administrator()
     {
@@ -45,10 +40,10 @@ public class ShellAndGuideTests
             {
                 // The administrator holds no rights that the start could load (the teams' columns
                 // are hidden strings), so both meet the same checks.
-                Assert.EndsWith("/-781007788", Location(client.GetAsync("Admin/Admin.aspx").Result));
-                Assert.Contains("/Admin/NotFound.aspx?Remend=", Location(client.GetAsync("Admin/Member/index.aspx").Result));
-                Assert.EndsWith("/Admin/LostSystem.aspx", Location(client.GetAsync("Admin/Guide/Console.aspx").Result));
-                Assert.EndsWith("/Will_SysMsg.aspx", Location(client.GetAsync("Admin/Wrong.aspx").Result));
+                Assert.EndsWith("/-781007788", SiteFixture.Location(client.GetAsync("Admin/Admin.aspx").Result));
+                Assert.Contains("/Admin/NotFound.aspx?Remend=", SiteFixture.Location(client.GetAsync("Admin/Member/index.aspx").Result));
+                Assert.EndsWith("/Admin/LostSystem.aspx", SiteFixture.Location(client.GetAsync("Admin/Guide/Console.aspx").Result));
+                Assert.EndsWith("/Will_SysMsg.aspx", SiteFixture.Location(client.GetAsync("Admin/Wrong.aspx").Result));
             }
             Assert.Equal("参见 9939 ", visitor.GetStringAsync("Admin/Tools/index.aspx").Result);
         }
@@ -107,12 +102,12 @@ public class ShellAndGuideTests
         using (HttpClient visitor = site.Visitor())
         {
             // The seed's company stands at step 141, the guide's last.
-            Assert.EndsWith("/Admin/Guide/Finish.aspx", Location(visitor.GetAsync("Admin/Guide/index.aspx").Result));
-            Assert.EndsWith("/un_powered.htm", Location(admin.GetAsync("Admin/Guide/index.aspx").Result));
+            Assert.EndsWith("/Admin/Guide/Finish.aspx", SiteFixture.Location(visitor.GetAsync("Admin/Guide/index.aspx").Result));
+            Assert.EndsWith("/un_powered.htm", SiteFixture.Location(admin.GetAsync("Admin/Guide/index.aspx").Result));
             Assert.Equal(HttpStatusCode.OK, visitor.GetAsync("Admin/Guide/Step1.aspx").Result.StatusCode);
-            Assert.EndsWith("/Admin/Guide/index.aspx", Location(admin.GetAsync("Admin/Guide/Step1.aspx").Result));
-            Assert.EndsWith("/Admin/Guide/User/Login.aspx", Location(visitor.GetAsync("Admin/Guide/Step2.aspx").Result));
-            Assert.EndsWith("/Admin/Authority", Location(admin.GetAsync("Admin/Guide/Step2.aspx").Result));
+            Assert.EndsWith("/Admin/Guide/index.aspx", SiteFixture.Location(admin.GetAsync("Admin/Guide/Step1.aspx").Result));
+            Assert.EndsWith("/Admin/Guide/User/Login.aspx", SiteFixture.Location(visitor.GetAsync("Admin/Guide/Step2.aspx").Result));
+            Assert.EndsWith("/Admin/Authority", SiteFixture.Location(admin.GetAsync("Admin/Guide/Step2.aspx").Result));
             // Its last step reads the company's columns from _GetCompany, whose given SQL selects
             // only [Name] of tblTInternet, where a new site has no row: the page stops there.
             Assert.Equal(HttpStatusCode.InternalServerError, visitor.GetAsync("Admin/Guide/Finish.aspx").Result.StatusCode);

@@ -35,6 +35,13 @@ public class SiteFixture : IDisposable
         Will.Con con = new Will.Con { UserDB = DB, UserDBType = "mysql", SysDB = DB, SysDBType = "mysql" };
     }
 
+    /// <summary>Where a redirect sends the visitor (decoded).</summary>
+    public static string Location(HttpResponseMessage Response)
+    {
+        Assert.Equal(HttpStatusCode.Redirect, Response.StatusCode);
+        return WebUtility.UrlDecode(Response.Headers.Location.OriginalString);
+    }
+
     public string Get(string path)
     {
         return Client.GetStringAsync(path).Result;
