@@ -57,7 +57,7 @@ namespace Will
         /// </summary>
         public static IDataParameter OleParam(string Name, OleDbType Type, int Size, object Value)
         {
-            DbParameter parameter = NewParameter(_userDBType);
+            DbParameter parameter = Factory(_userDBType).CreateParameter();
             parameter.ParameterName = Name;
             parameter.DbType = ToDbType(Type);
             parameter.Size = Size;
@@ -81,25 +81,10 @@ namespace Will
         /// </summary>
         public DataSet _ExecuteDataset(DBSource Source, string Sql, IDataParameter[] Parameters)
         {
-            DataSet result = new DataSet();
-            string type = TypeOf(Source);
-            try
+            DataSet result = Fill(Source, Sql, Parameters, 0, 0);
+            if (TypeOf(Source) == "mysql")
             {
-                using (DbConnection connection = NewConnection(type, ConnectionOf(Source)))
-                using (DbCommand command = NewCommand(connection, Sql, Parameters))
-                {
-                    DbDataAdapter adapter = NewAdapter(type);
-                    adapter.SelectCommand = command;
-                    adapter.Fill(result);
-                }
-                if (type == "mysql")
-                {
-                    NameExpressions(result);
-                }
-            }
-            catch (DbException)
-            {
-                return new DataSet();
+                NameExpressions(result);
             }
             return result;
         }
@@ -158,16 +143,31 @@ namespace Will
             {
                 sql += " ORDER BY " + PrimaryKey + (Ascending ? " ASC" : " DESC");
             }
+            return Fill(Source, sql, Parameters, Math.Max(0, (PageIndex - 1) * PageSize), Math.Max(1, PageSize));
+        }
+
+        /// <summary>
+        /// The rows of the query from row Start on (all of them when Count is 0), as table "Table";
+        /// a DataSet with no table when the database refuses the query.
+        /// </summary>
+        private static DataSet Fill(DBSource Source, string Sql, IDataParameter[] Parameters, int Start, int Count)
+        {
             DataSet result = new DataSet();
-            string type = TypeOf(Source);
             try
             {
-                using (DbConnection connection = NewConnection(type, ConnectionOf(Source)))
-                using (DbCommand command = NewCommand(connection, sql, Parameters))
+                using (DbConnection connection = NewConnection(Source))
+                using (DbCommand command = NewCommand(connection, Sql, Parameters))
                 {
-                    DbDataAdapter adapter = NewAdapter(type);
+                    DbDataAdapter adapter = Factory(TypeOf(Source)).CreateDataAdapter();
                     adapter.SelectCommand = command;
-                    adapter.Fill(result, Math.Max(0, (PageIndex - 1) * PageSize), Math.Max(1, PageSize), "Table");
+                    if (Count == 0)
+                    {
+                        adapter.Fill(result);
+                    }
+                    else
+                    {
+                        adapter.Fill(result, Start, Count, "Table");
+                    }
                 }
             }
             catch (DbException)
@@ -230,7 +230,7 @@ namespace Will
         {
             try
             {
-                using (DbConnection connection = NewConnection(TypeOf(Source), ConnectionOf(Source)))
+                using (DbConnection connection = NewConnection(Source))
                 {
                     connection.Open();
                     using (DbTransaction transaction = connection.BeginTransaction())
@@ -274,43 +274,24 @@ namespace Will
             return IsSys(Source) ? _sysDB : _userDB;
         }
 
-        private static DbConnection NewConnection(string Type, string ConnectionString)
+        private static DbProviderFactory Factory(string Type)
         {
             switch (Type)
             {
                 case "mysql":
-                    return new MySqlConnection(ConnectionString);
+                    return MySqlConnectorFactory.Instance;
                 case "mssql":
-                    return new SqlConnection(ConnectionString);
+                    return SqlClientFactory.Instance;
                 default:
-                    return new OleDbConnection(ConnectionString);
+                    return OleDbFactory.Instance;
             }
         }
 
-        private static DbDataAdapter NewAdapter(string Type)
+        private static DbConnection NewConnection(DBSource Source)
         {
-            switch (Type)
-            {
-                case "mysql":
-                    return new MySqlDataAdapter();
-                case "mssql":
-                    return new SqlDataAdapter();
-                default:
-                    return new OleDbDataAdapter();
-            }
-        }
-
-        private static DbParameter NewParameter(string Type)
-        {
-            switch (Type)
-            {
-                case "mysql":
-                    return new MySqlParameter();
-                case "mssql":
-                    return new SqlParameter();
-                default:
-                    return new OleDbParameter();
-            }
+            DbConnection connection = Factory(TypeOf(Source)).CreateConnection();
+            connection.ConnectionString = ConnectionOf(Source);
+            return connection;
         }
 
         private static DbCommand NewCommand(DbConnection Connection, string Sql, IDataParameter[] Parameters)
