@@ -37,7 +37,7 @@ namespace Will {
 			public long Lifetime;
 			public long HitCount;
 			public CachePriority Priority;
-			public long Size;
+			public double Size;
 			public string[] Triggers;
 		}
 		private struct PriorityEntry { // Element Type
@@ -112,7 +112,7 @@ namespace Will {
 			ct.Lifetime = TimeSpan;
 			ct.HitCount = 0;
 			ct.Priority = Priority;
-			ct.Size = (long)p;
+			ct.Size = p;
 			ct.Triggers = Trigger;
 
 			// If we have trigger
@@ -484,8 +484,8 @@ namespace Will {
 				ct.Value = (object)Value;
 			}
 
-			long p_temp = ct.Size;
-			ct.Size = (long)p;
+			double p_temp = ct.Size;
+			ct.Size = p;
 
 			lock ( m_Hashtable ) {
 				m_Hashtable[Key] = ct;

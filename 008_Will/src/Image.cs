@@ -33,7 +33,8 @@ namespace Will
 
         /// <summary>
         /// Writes the source picture into TargetPath at Width by Height, or, when IsKeepRatio, at
-        /// its own proportions within Width by Height and never enlarged; TempImageWidth and
+        /// its own proportions no wider than Width and never enlarged (the callers then pass no
+        /// real height: the upload passes 1); TempImageWidth and
         /// TempImageHeight give the size made. A .jpg or .jpeg target is saved as JPEG at the given
         /// quality (0 to 100); other targets keep the source's format. The option is the caller's
         /// name for the settings it used, and changes nothing here.
@@ -51,9 +52,9 @@ namespace Will
                     w = Width;
                     h = Height;
                 }
-                else if (w > Width || h > Height)
+                else if (w > Width)
                 {
-                    double scale = System.Math.Min((double)Width / w, (double)Height / h);
+                    double scale = (double)Width / w;
                     w = System.Math.Max(1, (int)(w * scale));
                     h = System.Math.Max(1, (int)(h * scale));
                 }

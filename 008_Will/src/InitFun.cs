@@ -852,7 +852,7 @@ namespace Will {
                 for (int iDi = 0; iDi < dLength; iDi++) {
                     // GetDirectories is called again on every pass; the order is assumed to match
                     // the count taken above.
-                    DirectoryInfo fj = new DirectoryInfo(SysRootPath + DirectoryPath + "/" + d.GetDirectories().GetValue(iDi));
+                    DirectoryInfo fj = new DirectoryInfo(SysRootPath + DirectoryPath + "/" + d.GetDirectories()[iDi].Name);
                     newRow = tableCut.NewRow();
                     newRow[0] = fj.Name;
                     newRow[1] = -1;
@@ -877,7 +877,7 @@ namespace Will {
 
 
             for (int iD = dLength; iD < total; iD++) {
-                FileInfo fi = new FileInfo(SysRootPath + DirectoryPath + "/" + d.GetFiles().GetValue(iD - dLength));
+                FileInfo fi = new FileInfo(SysRootPath + DirectoryPath + "/" + d.GetFiles()[iD - dLength].Name);
                 string fileKind = string.Empty;
 
                 try {

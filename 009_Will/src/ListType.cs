@@ -7,7 +7,9 @@ namespace Will
     {
         Common,
         Image,
-        Lay,
-        List
+        // The kinds that the Ajax handler names: its laid-out icons are pictures, its list rows
+        // common rows.
+        Lay = Image,
+        List = Common
     }
 }

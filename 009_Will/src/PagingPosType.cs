@@ -9,6 +9,7 @@ namespace Will
         /// None means no page navigation is shown, neither above nor below.
         /// </summary>
         None,
-        Default
+        // An unset position: the bar above the list.
+        Default = Up
     }
 }

@@ -7,8 +7,8 @@ namespace Will
     {
         Long,
         Short,
-        Number,
         // The numbered paging that List draws: the same kind as Long.
+        Number = Long,
         Normal = Long
     }
 }

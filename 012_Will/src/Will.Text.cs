@@ -278,8 +278,8 @@ namespace Will
         }
         private int FindTagStartImpl(string html, int depth, string tagName)
         {
-            int closeIndex = FindLastIndexImpl(html, "</" + tagName, false);
-            int openIndex = FindLastIndexImpl(html, "<" + tagName + ">", false);
+            int closeIndex = FindLastIndexImpl(html, "<" + tagName + ">", false);
+            int openIndex = FindLastIndexImpl(html, "</" + tagName, false);
             int position = 0;
             if (closeIndex != -1 && openIndex != -1)
             {
@@ -318,8 +318,8 @@ namespace Will
         private int FindTagEndImpl(string html, int depth, string tagName)
         {
             int length = html.Length;
-            int closeIndex = FindIndexImpl(html, "</" + tagName, false);
-            int openIndex = FindIndexImpl(html, "<" + tagName + ">", false);
+            int closeIndex = FindIndexImpl(html, "<" + tagName + ">", false);
+            int openIndex = FindIndexImpl(html, "</" + tagName, false);
             int position = 0;
             if (closeIndex != -1 && openIndex != -1)
             {

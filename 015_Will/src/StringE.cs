@@ -1,6 +1,7 @@
 /// <summary>
 /// Hidden-string accessors of the Ajax handlers and other pages: each property gives its own
-/// name as text and decodes nothing.
+/// name as text and decodes nothing; in lower case (upper case) where the code compares it with
+/// lowered (uppered) text.
 /// </summary>
 internal static class StringE
 {
@@ -9,7 +10,7 @@ internal static class StringE
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_10 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_10"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_100 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_100"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_101 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_101"; } }
-    internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_102 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_102"; } }
+    internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_102 { get { return "website1_evtetia_admin_action_ajaxget_aspx_cs_102"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_103 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_103"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_104 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_104"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_105 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_105"; } }
@@ -17,7 +18,7 @@ internal static class StringE
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_107 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_107"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_108 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_108"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_109 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_109"; } }
-    internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_11 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_11"; } }
+    internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_11 { get { return "website1_evtetia_admin_action_ajaxget_aspx_cs_11"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_110 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_110"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_111 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_111"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_112 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_112"; } }
@@ -41,14 +42,14 @@ internal static class StringE
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_133 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_133"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_135 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_135"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_138 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_138"; } }
-    internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_139 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_139"; } }
+    internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_139 { get { return "website1_evtetia_admin_action_ajaxget_aspx_cs_139"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_14 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_14"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_140 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_140"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_141 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_141"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_142 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_142"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_143 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_143"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_144 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_144"; } }
-    internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_145 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_145"; } }
+    internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_145 { get { return "website1_evtetia_admin_action_ajaxget_aspx_cs_145"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_146 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_146"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_147 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_147"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_148 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_148"; } }
@@ -60,7 +61,7 @@ internal static class StringE
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_154 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_154"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_155 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_155"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_157 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_157"; } }
-    internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_159 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_159"; } }
+    internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_159 { get { return "website1_evtetia_admin_action_ajaxget_aspx_cs_159"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_16 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_16"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_160 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_160"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_161 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_161"; } }
@@ -77,13 +78,13 @@ internal static class StringE
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_172 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_172"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_173 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_173"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_174 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_174"; } }
-    internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_175 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_175"; } }
+    internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_175 { get { return "website1_evtetia_admin_action_ajaxget_aspx_cs_175"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_176 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_176"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_177 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_177"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_178 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_178"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_18 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_18"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_180 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_180"; } }
-    internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_181 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_181"; } }
+    internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_181 { get { return "website1_evtetia_admin_action_ajaxget_aspx_cs_181"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_182 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_182"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_183 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_183"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_184 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_184"; } }
@@ -96,7 +97,7 @@ internal static class StringE
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_190 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_190"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_191 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_191"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_192 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_192"; } }
-    internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_193 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_193"; } }
+    internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_193 { get { return "website1_evtetia_admin_action_ajaxget_aspx_cs_193"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_194 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_194"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_195 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_195"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_196 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_196"; } }
@@ -104,20 +105,20 @@ internal static class StringE
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_198 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_198"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_199 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_199"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_2 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_2"; } }
-    internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_20 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_20"; } }
+    internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_20 { get { return "WEBSITE1_EVTETIA_ADMIN_ACTION_AJAXGET_ASPX_CS_20"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_200 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_200"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_201 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_201"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_202 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_202"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_203 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_203"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_204 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_204"; } }
-    internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_205 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_205"; } }
+    internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_205 { get { return "website1_evtetia_admin_action_ajaxget_aspx_cs_205"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_206 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_206"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_207 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_207"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_208 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_208"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_21 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_21"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_212 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_212"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_213 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_213"; } }
-    internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_214 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_214"; } }
+    internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_214 { get { return "website1_evtetia_admin_action_ajaxget_aspx_cs_214"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_215 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_215"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_216 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_216"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_217 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_217"; } }
@@ -131,7 +132,7 @@ internal static class StringE
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_235 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_235"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_236 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_236"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_237 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_237"; } }
-    internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_238 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_238"; } }
+    internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_238 { get { return "website1_evtetia_admin_action_ajaxget_aspx_cs_238"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_239 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_239"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_240 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_240"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_241 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_241"; } }
@@ -198,7 +199,7 @@ internal static class StringE
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_297 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_297"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_298 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_298"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_299 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_299"; } }
-    internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_3 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_3"; } }
+    internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_3 { get { return "website1_evtetia_admin_action_ajaxget_aspx_cs_3"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_30 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_30"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_300 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_300"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_301 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_301"; } }
@@ -280,16 +281,16 @@ internal static class StringE
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_59 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_59"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_6 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_6"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_60 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_60"; } }
-    internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_61 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_61"; } }
+    internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_61 { get { return "website1_evtetia_admin_action_ajaxget_aspx_cs_61"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_62 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_62"; } }
-    internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_63 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_63"; } }
+    internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_63 { get { return "website1_evtetia_admin_action_ajaxget_aspx_cs_63"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_64 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_64"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_65 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_65"; } }
-    internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_66 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_66"; } }
+    internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_66 { get { return "website1_evtetia_admin_action_ajaxget_aspx_cs_66"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_67 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_67"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_68 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_68"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_69 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_69"; } }
-    internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_7 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_7"; } }
+    internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_7 { get { return "website1_evtetia_admin_action_ajaxget_aspx_cs_7"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_70 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_70"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_71 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_71"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_72 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_72"; } }
@@ -298,7 +299,7 @@ internal static class StringE
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_75 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_75"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_78 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_78"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_79 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_79"; } }
-    internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_8 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_8"; } }
+    internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_8 { get { return "website1_evtetia_admin_action_ajaxget_aspx_cs_8"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_80 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_80"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_81 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_81"; } }
     internal static string WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_83 { get { return "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_83"; } }

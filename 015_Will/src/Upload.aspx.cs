@@ -214,7 +214,7 @@ public partial class Admin_Disk_Upload : InitPage
 
                         // The image is disposed straight after reading its width because the file
                         // is then deleted and replaced.
-                        System.Drawing.Image _ImgSrc = System.Drawing.Image.FromFile(Server.UrlDecode(_Str.ToString()));
+                        System.Drawing.Image _ImgSrc = System.Drawing.Image.FromFile(Server.UrlDecode(_Str.ToString()).Replace('\\', Path.DirectorySeparatorChar));
                         int _ImageWidth = _ImgSrc.Width;
                         _ImgSrc.Dispose();
 
@@ -286,7 +286,7 @@ public partial class Admin_Disk_Upload : InitPage
                 {
                     string _SmallFile = _Init._GetFileLocalPath(_Path + System.Configuration.ConfigurationManager.AppSettings["SysDirectorySplitSymbol"] + "_" + _Init._GetFileFullName(FileUpload1.PostedFile.FileName));
 
-                    System.Drawing.Image _ImgSrc = System.Drawing.Image.FromFile(Server.UrlDecode(_FilePath));
+                    System.Drawing.Image _ImgSrc = System.Drawing.Image.FromFile(Server.UrlDecode(_FilePath).Replace('\\', Path.DirectorySeparatorChar));
                     int _ImageWidth = _ImgSrc.Width;
                     _ImgSrc.Dispose();
 

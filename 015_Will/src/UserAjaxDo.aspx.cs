@@ -221,7 +221,7 @@ public partial class Admin_Action_UserAjaxDo : InitPage { ///<summary>
                 {
                     // Marking the user here, only after the insert succeeded, means a failed
                     // insert still lets the user try again.
-                    base._User._UpdateUser(base._Init.SysDomain,base._GetCookieID(), "IsOnlineFeedback", "true");
+                    base._User._UpdateUser(base._Init.SysDomain,base._GetCookieID(), "IsOnlineFeedback", "yes");
                     if (reParamType.ToLower() == InitTitle.Type_HttpClient)
                     {
                         reParas = this._GetReParas(true, "user.aspx?action=inputdone",

@@ -65,7 +65,7 @@ public partial class Admin_Disk_Observe : InitPage
 			Will.Image m_Image = new Will.Image();
 			m_Image._ImageCompress(m_UseImageRootPath, m_UploadImageRootPath, 450, 320, 70, true, "jpg");
 
-			string m_WriteImageRelativePath = _Init.SysRelativePath + m_UploadImageRootPath.ToLower().Replace(_Init.SysRootPath.ToLower(), string.Empty);
+			string m_WriteImageRelativePath = _Init.SysRelativePath + (m_UploadImageRootPath.StartsWith(_Init.SysRootPath, StringComparison.OrdinalIgnoreCase) ? m_UploadImageRootPath.Substring(_Init.SysRootPath.Length) : m_UploadImageRootPath);
 			m_WriteImageRelativePath = m_WriteImageRelativePath.Replace("\\", "/");
 			m_PageBuilder.Append("<div class='Image' style='width: " + m_Image.TempImageWidth + "px; height: " + m_Image.TempImageHeight + "px;'>");
 

@@ -1036,20 +1036,20 @@ public class global_asax : System.Web.HttpApplication
                                             string ARC2 = Text.ExtractBetween(ARC, "{*filedtype*}", "&");
                                             string ARC3 = Text.ExtractBetween(ARC, "{*filedselect*}", "&");
                                             string ARC4 = Text.ExtractBetween(ARC, "{*filedselect2*}", "&");
-                                            sb.Append("<br /><strong>" + Init._TurnStrNoHtml(Server.HtmlDecode(Server.UrlDecode(ARC1))) + "</strong>：");
+                                            sb.Append("<br /><strong>" + Init._TurnStrNoHtml(HttpUtility.HtmlDecode(HttpUtility.UrlDecode(ARC1))) + "</strong>：");
 
-                                            if (Server.HtmlDecode(Server.UrlDecode(ARC2)) == "select" ||
-                                                Server.HtmlDecode(Server.UrlDecode(ARC2)) == "radio")
+                                            if (HttpUtility.HtmlDecode(HttpUtility.UrlDecode(ARC2)) == "select" ||
+                                                HttpUtility.HtmlDecode(HttpUtility.UrlDecode(ARC2)) == "radio")
                                             {
-                                                if (Server.HtmlDecode(Server.UrlDecode(ARC2)) == "select")
+                                                if (HttpUtility.HtmlDecode(HttpUtility.UrlDecode(ARC2)) == "select")
                                                 {
                                                     sb.Append(HttpUtility.HtmlEncode(FValues[c]));
                                                 }
-                                                else if (Server.HtmlDecode(Server.UrlDecode(ARC2)) == "radio")
+                                                else if (HttpUtility.HtmlDecode(HttpUtility.UrlDecode(ARC2)) == "radio")
                                                 {
                                                     if (!Init._IsEmpty(ARC3))
                                                     {
-                                                        string[] ArcFValues = Server.HtmlDecode(Server.UrlDecode(ARC3)).Replace("`!Will****!`", "|").Split(',');
+                                                        string[] ArcFValues = HttpUtility.HtmlDecode(HttpUtility.UrlDecode(ARC3)).Replace("`!Will****!`", "|").Split(',');
                                                         if (Init._IsEmpty(FValues[c]))
                                                         {
                                                             sb.Append(string.Empty);
@@ -1066,11 +1066,11 @@ public class global_asax : System.Web.HttpApplication
                                                 }
                                                 c++;
                                             }
-                                            else if (Server.HtmlDecode(Server.UrlDecode(ARC2)) == "checkbox")
+                                            else if (HttpUtility.HtmlDecode(HttpUtility.UrlDecode(ARC2)) == "checkbox")
                                             {
                                                 if (!Init._IsEmpty(ARC4))
                                                 {
-                                                    string[] ArcFValues = Server.HtmlDecode(Server.UrlDecode(ARC4)).Replace("`!Will****!`", "|").Split(',');
+                                                    string[] ArcFValues = HttpUtility.HtmlDecode(HttpUtility.UrlDecode(ARC4)).Replace("`!Will****!`", "|").Split(',');
                                                     string[] AllSelect = FTypes[ccc].Split(';');
                                                     foreach (string S1 in AllSelect)
                                                     {
@@ -1115,7 +1115,7 @@ public class global_asax : System.Web.HttpApplication
                     string MailBody = "您有 " + AllEmailNum + " 封信件";
                     string Domain = Init.SysDomain;
 
-                    _SendEmail(MailTo, MailBody, Domain, "<tt id=ttt>" + CompanyName + "</tt>" +
+                    _SendEmail(MailTo, Domain, MailBody, "<tt id=ttt>" + CompanyName + "</tt>" +
                         "<tt id=tt> 新内容：" + Dataset.Tables[0].Rows[0]["Expr1000"] + "</tt>" +
                         "<tt id=tt> 新信件：" + Dataset.Tables[0].Rows[1]["Expr1000"] + "</tt>" +
                         sb.ToString() + "<table width=96% align=center><tr><td height=21 align=right><tt id=ttt>" +
@@ -1287,7 +1287,7 @@ public class global_asax : System.Web.HttpApplication
         {
             byte[] s = Convert.FromBase64String(text);
             string s2 = Encoding.UTF8.GetString(s);
-            return Server.UrlDecode(s2);
+            return HttpUtility.UrlDecode(s2);
         }
         catch
         {

@@ -17,13 +17,23 @@ public class AjaxTests
 
     private JObject Post(string handler, Dictionary<string, string> form)
     {
-        HttpResponseMessage response = site.Visitor().PostAsync("Admin/Action/" + handler + ".aspx", new FormUrlEncodedContent(form)).Result;
+        return Post(site.Visitor(), handler, form);
+    }
+
+    private static JObject Post(HttpClient visitor, string handler, Dictionary<string, string> form)
+    {
+        HttpResponseMessage response = visitor.PostAsync("Admin/Action/" + handler + ".aspx", new FormUrlEncodedContent(form)).Result;
         return JObject.Parse(response.Content.ReadAsStringAsync().Result);
     }
 
     private JObject Feedback(string email, string company, string title)
     {
-        return Post("UserAjaxDo", new Dictionary<string, string> {
+        return Feedback(site.Visitor(), email, company, title);
+    }
+
+    private static JObject Feedback(HttpClient guest, string email, string company, string title)
+    {
+        return Post(guest, "UserAjaxDo", new Dictionary<string, string> {
             { "_ReWordPage", "feedback" },
             { "_ReWordKeyValue", "action,email,company,title,content,mobile,author" },
             { "action", "input" }, { "email", email }, { "company", company }, { "title", title },
@@ -42,9 +52,12 @@ public class AjaxTests
             Assert.Contains("邮件地址不合法", (string)bad["Message"]);
             Assert.Contains("发送的内容过长", (string)Feedback("ann@mail.com", new string('x', 301), "Ann")["Message"]);
 
-            JObject good = Feedback("ann@mail.com", "ACME", "Ann");
+            HttpClient guest = site.Visitor();
+            JObject good = Feedback(guest, "ann@mail.com", "ACME", "Ann");
             Assert.Equal("1", (string)good["Result"]);
             Assert.Equal("user.aspx?action=inputdone", (string)good["Object"]);
+            // The same guest's second post is refused: one feedback a guest.
+            Assert.Contains("在线问答已被许可", (string)Feedback(guest, "ann@mail.com", "ACME", "Ann")["Message"]);
             DataTable rows = con._ExecuteDataset(DBSource.Local, "select Man, Email from feedback").Tables[0];
             Assert.Equal(1, rows.Rows.Count);
             Assert.Equal("Ann", rows.Rows[0]["Man"]);
@@ -70,15 +83,28 @@ public class AjaxTests
     }
 
     [Fact]
-    public void AjaxGet_AnswersEveryControllerWithAnEmptyResult()
+    public void AjaxPop_ModuleAddPopOffersTheRememberedPassport()
     {
-        // Its controllers' names are hidden strings with capitals, while it lowercases the posted
-        // one, so no controller is ever chosen.
-        foreach (string controller in new[] { "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_7", "anything" })
-        {
-            JObject answer = Post("AjaxGet", new Dictionary<string, string> { { "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_6", controller } });
-            Assert.Equal(JTokenType.Null, answer["Result"].Type);
-        }
-        Assert.Equal("", site.Visitor().PostAsync("Admin/Action/UserCometDo.aspx", new StringContent("")).Result.Content.ReadAsStringAsync().Result);
+        HttpClient member = site.Visitor();
+        member.GetStringAsync("SignInProbe.aspx?passport=ann-pop&disk=0").Wait();
+        // The pop's ID is a hidden string: its accessor gives the key.
+        Assert.Contains("ann-pop", (string)Post(member, "AjaxPop", new Dictionary<string, string> { { "-781002836", "-780673221" } })["HTMLCode"]);
+        Assert.DoesNotContain("ann-pop", (string)Post("AjaxPop", new Dictionary<string, string> { { "-781002836", "-780673221" } })["HTMLCode"]);
+    }
+
+    [Fact]
+    public void AjaxGet_ChoosesThePostedControllerAndChecksTheMembersFolder()
+    {
+        // The controllers' names and the request's fields are hidden strings: their accessors
+        // give their keys. The disk's controller refuses a folder that is not the member's own.
+        HttpClient member = site.Visitor();
+        member.GetStringAsync("SignInProbe.aspx?passport=ann&disk=0").Wait();
+        JObject refused = Post(member, "AjaxGet", new Dictionary<string, string> {
+            { "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_6", "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_7" },
+            { "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_10", "Disk/website1_evtetia_admin_action_ajaxget_aspx_cs_8bob" } });
+        Assert.Equal("WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_9", (string)refused["Result"]);
+        Assert.StartsWith("WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_100<img", (string)refused["Text"]);
+        JObject unknown = Post(member, "AjaxGet", new Dictionary<string, string> { { "WebSite1_EvteTia_Admin_Action_AjaxGet_aspx_cs_6", "anything" } });
+        Assert.Equal(JTokenType.Null, unknown["Result"].Type);
     }
 }

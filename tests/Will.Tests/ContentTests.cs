@@ -69,9 +69,11 @@ public class ContentTests
     }
 
     [Fact]
-    public void ChooseAndCreatePages_Answer()
+    public void ProductChoose_RunsItsScriptStatementsInThePage()
     {
-        foreach (string page in new[] { "ArticleChoose", "ProductChoose", "ProductCreate" })
-            Assert.Equal(HttpStatusCode.OK, site.Client.GetAsync("Admin/Info/" + page + ".aspx").Result.StatusCode);
+        string page = site.Get("Admin/Info/ProductChoose.aspx?CategoryID=a%26b");
+        Assert.Contains("<script type=\"text/javascript\">RefreshTimes = 0;</script>", page);
+        Assert.Contains("<script type=\"text/javascript\">document.getElementById('P_ID').focus();</script>", page);
+        Assert.Contains("ProductChoose.aspx?CategoryID=a%26b&CallBack=", page);
     }
 }

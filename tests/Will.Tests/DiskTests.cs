@@ -19,13 +19,30 @@ public class DiskTests
     /// <summary>Posts one file through the upload page's form into the folder of the site's disk.</summary>
     private string Upload(HttpClient client, string folder, string name, string text)
     {
+        return Upload(client, folder, name, Encoding.UTF8.GetBytes(text), false);
+    }
+
+    /// <summary>A picture of the given width, as PNG bytes.</summary>
+    private static byte[] Png(int Width)
+    {
+        using (System.Drawing.Bitmap picture = new System.Drawing.Bitmap(Width, 10))
+        using (MemoryStream png = new MemoryStream())
+        {
+            picture.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+            return png.ToArray();
+        }
+    }
+
+    private string Upload(HttpClient client, string folder, string name, byte[] content, bool shrink)
+    {
         string page = client.GetStringAsync("Admin/Disk/Upload.aspx").Result;
         MultipartFormDataContent form = new MultipartFormDataContent();
         foreach (Match field in Regex.Matches(page, "<input type=\"hidden\" name=\"(__[A-Z]+)\" id=\"[^\"]+\" value=\"([^\"]*)\""))
             form.Add(new StringContent(WebUtility.HtmlDecode(field.Groups[2].Value)), field.Groups[1].Value);
         form.Add(new StringContent(folder), "UploadHidden");
         form.Add(new StringContent("118123"), "Button1");
-        form.Add(new ByteArrayContent(Encoding.UTF8.GetBytes(text)), "FileUpload1", name);
+        if (shrink) form.Add(new StringContent("on"), "__ImageAuto");
+        form.Add(new ByteArrayContent(content), "FileUpload1", name);
         return client.PostAsync("Admin/Disk/Upload.aspx", form).Result.Content.ReadAsStringAsync().Result;
     }
 
@@ -58,6 +75,11 @@ public class DiskTests
                 Assert.Contains("已有文件的与之重名", Upload(member, "Disk/share/passport/ann", "first.txt", "again"));
                 Assert.Contains("没有权限进行之上操作", Upload(member, "Disk/share/passport/bob", "other.txt", "x"));
                 Assert.Equal("one", File.ReadAllText(Path.Combine(folder, "first.txt")));
+
+                // A picture wider than the company's ImageCutWidth (600) is shrunk to that width.
+                Upload(member, "Disk/share/passport/ann", "wide.png", Png(800), true);
+                using (System.Drawing.Image wide = System.Drawing.Image.FromFile(Path.Combine(folder, "wide.png")))
+                    Assert.Equal(600, wide.Width);
             }
             using (HttpClient full = site.Visitor())
             {
@@ -72,19 +94,25 @@ public class DiskTests
     }
 
     [Fact]
-    public void Observe_ShowsAFileOfTheDisk()
+    public void Observe_ShowsAFileOfTheDiskAndAPreviewOfAPicture()
     {
         string folder = Path.Combine(site.Root, "015_Will", "Disk", "view");
         Directory.CreateDirectory(folder);
         File.WriteAllText(Path.Combine(folder, "note.txt"), "hello");
+        File.WriteAllBytes(Path.Combine(folder, "Photo.png"), Png(900));
         try
         {
             string page = site.Get("Admin/Disk/Observe.aspx?_DiskParent=Disk/view&_DiskName=note.txt");
             Assert.Contains("note.txt", page);
+            page = site.Get("Admin/Disk/Observe.aspx?_DiskParent=Disk/view&_DiskName=Photo.png");
+            string preview = WebUtility.HtmlDecode(Regex.Match(page, "id='_ObserveImage' src='([^']+)'").Groups[1].Value);
+            Assert.EndsWith("/Upload/Admin/Photo.png", preview);
+            Assert.Equal(HttpStatusCode.OK, site.Client.GetAsync(preview).Result.StatusCode);
         }
         finally
         {
             Directory.Delete(Path.Combine(site.Root, "015_Will", "Disk"), true);
+            if (Directory.Exists(Path.Combine(site.Root, "015_Will", "Upload"))) Directory.Delete(Path.Combine(site.Root, "015_Will", "Upload"), true);
         }
     }
 

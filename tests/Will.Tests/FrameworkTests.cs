@@ -147,6 +147,28 @@ public class ICacheTests
     }
 
     [Fact]
+    public void AddAndClear_GiveBackTheWholeSizeOfAnEntry()
+    {
+        ICache cache = new ICache();
+        double max = cache.MaxLength;
+        try
+        {
+            cache.MaxLength = 2;
+            for (int i = 0; i < 7; i++)
+            {
+                Assert.True(cache._AddCache("c-size", new string('x', 300), 60, CachePriority.Common, 0, null));
+                Assert.True(cache._ClearCache("c-size"));
+            }
+            Assert.True(cache._AddCache("c-size", new string('x', 300), 60, CachePriority.Common, 0, null));
+        }
+        finally
+        {
+            cache.MaxLength = max;
+            cache._ClearCache("c-size");
+        }
+    }
+
+    [Fact]
     public void AddCache_RefusesWhatCanNeverFitAndKeepsNeverRemoveEntries()
     {
         ICache cache = new ICache();

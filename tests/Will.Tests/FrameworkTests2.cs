@@ -107,6 +107,30 @@ public class InitTests
     }
 
     [Fact]
+    public void GetFileSource_ListsAFoldersSubfoldersAndFiles()
+    {
+        string saved = init.SysRootPath;
+        string dir = Path.Combine(Path.GetTempPath(), "will-disk-" + Guid.NewGuid().ToString("N")) + "/";
+        Directory.CreateDirectory(dir + "box/sub");
+        File.WriteAllText(dir + "box/note.txt", "hello");
+        try
+        {
+            init.SysRootPath = dir;
+            DataTable rows = init._GetFileSource("box", null, null).Tables[0];
+            Assert.Equal(new object[] { "sub", "note.txt" }, Array.ConvertAll(rows.Select(), r => r["Name"]));
+            Assert.Equal("D", rows.Rows[0]["Attr"]);
+            Assert.StartsWith(DateTime.Now.Year + "Will", (string)rows.Rows[0]["DateTime"]);
+            Assert.Equal(1, rows.Rows[1]["Size"]);
+            Assert.Equal("txt", rows.Rows[1]["Ext"]);
+        }
+        finally
+        {
+            init.SysRootPath = saved;
+            Directory.Delete(dir, true);
+        }
+    }
+
+    [Fact]
     public void ZipAndUnZip_RoundTripAFileUnderTheSiteRoot()
     {
         string saved = init.SysRootPath;
@@ -174,6 +198,23 @@ public class ListTests
         Assert.Contains("LPageIndex=4", html);
         Assert.DoesNotContain("LPageIndex=2", html);
         Assert.DoesNotContain("LPageIndex=5", html);
+    }
+
+    [Fact]
+    public void GetList_DrawsTheKindsThatTheAjaxHandlerNames()
+    {
+        foreach (ListType kind in new[] { ListType.Lay, ListType.List })
+        {
+            List list = NewList(3);
+            list.ListType = kind;
+            list.DataCount = 35;
+            list.PagingType = PagingType.Number;
+            list.PagingPosType = PagingPosType.Default;
+            string html = list._GetList();
+            Assert.Contains("L_Tr_2", html);
+            Assert.Contains("LPageIndex=4", html);
+            Assert.Contains("<div id='page_L'", html);
+        }
     }
 
     [Fact]

@@ -63,6 +63,15 @@ public class TextTests
     }
 
     [Fact]
+    public void FindTag_FindsTheEnclosingTagsOverNestedOnes()
+    {
+        Assert.Equal(6, text.FindTagEnd("a</td>b", 0, "td"));
+        Assert.Equal(16, text.FindTagEnd("1<td>2</td></td>3", 0, "td"));
+        Assert.Equal(0, text.FindTagStart("<td>x<td>y</td>z", 0, "td"));
+        Assert.Equal(-1, text.FindTagEnd("no tags", 0, "td"));
+    }
+
+    [Fact]
     public void GetAttributeValue_ReadsQuotedAndBareValues()
     {
         Assert.Equal("a b", text.GetAttributeValue("class = \"a b\" id=x"));

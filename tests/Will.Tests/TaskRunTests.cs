@@ -49,6 +49,19 @@ public class TaskRunTests : IDisposable
         return Encoding.UTF8.GetString(Convert.FromBase64String(base64.ToString()));
     }
 
+    /// <summary>The subject of the one message that the server printed: its quoted-printable words decoded.</summary>
+    private static string Subject(string Mail)
+    {
+        string word = System.Text.RegularExpressions.Regex.Match(Mail, "Subject: =\\?utf-8\\?Q\\?([^?]*)\\?=", System.Text.RegularExpressions.RegexOptions.IgnoreCase).Groups[1].Value;
+        System.Collections.Generic.List<byte> bytes = new System.Collections.Generic.List<byte>();
+        for (int i = 0; i < word.Length; i++)
+        {
+            if (word[i] == '=') { bytes.Add(Convert.ToByte(word.Substring(i + 1, 2), 16)); i += 2; }
+            else bytes.Add((byte)(word[i] == '_' ? ' ' : word[i]));
+        }
+        return Encoding.UTF8.GetString(bytes.ToArray());
+    }
+
     private int NewEntries()
     {
         return Convert.ToInt32(con._ExecuteDataset(DBSource.Local, "select count(*) from CacheID Where Type in('New','Mod')").Tables[0].Rows[0][0]);
@@ -57,11 +70,15 @@ public class TaskRunTests : IDisposable
     [Fact]
     public void TaskRun_MailsTheNewEntriesInOneNoticeAndClearsThem()
     {
+        Assert.True(con._ExecuteNonQuery(DBSource.Local, new[] { "DELETE FROM CacheID", "DELETE FROM [Cache]", "DELETE FROM SendMail" }));
         Assert.True(con._ExecuteNonQuery(DBSource.Local, new[] {
             "INSERT INTO CacheID (Type, CID, Name, Content) VALUES ('New', 'n-1', 'Ann', 'first entry')",
             "INSERT INTO CacheID (Type, CID, Name, Content) VALUES ('Mod', 'm-2', 'Bob', 'second entry')",
             "INSERT INTO [Cache] (Dir, Flag, Type) VALUES ('/contact/', 1, 'Download')",
-            "INSERT INTO SendMail (Dir, Value) VALUES ('/contact/', 'a letter')" }));
+            // The contact form's definition: one text field whose name is URL-encoded, and a
+            // letter whose value of it is base-64 text of the URL-encoded value.
+            "INSERT INTO [Cache] (Dir, Flag, Type, PageNow, Collect) VALUES ('/contact/', 0, 'Download', 'Contact', '&ee=||form||{*filedname*}Your%20name&{*filedtype*}text&{*filedselect*}&ss:')",
+            "INSERT INTO SendMail (Dir, Collect, Value) VALUES ('/contact/', '" + Convert.ToBase64String(Encoding.UTF8.GetBytes("Ann%20Lee")) + "', 'a letter')" }));
         Assert.Contains("Ran\n", site.Get("TaskProbe.aspx?mail=owner@example.com"));
         Thread.Sleep(500);
         string mail = Received();
@@ -70,9 +87,13 @@ public class TaskRunTests : IDisposable
         string body = Body(mail);
         Assert.Contains("n-1", body);
         Assert.Contains("m-2", body);
+        Assert.Contains("Your name</strong>：Ann Lee", body);
+        Assert.StartsWith("您有 3 封信件 - ", Subject(mail));
+        Assert.EndsWith(" 发往『127.0.0.1:8080』", Subject(mail));
         Assert.Equal(0, NewEntries());
         Assert.Equal(0, con._ExecuteDataset(DBSource.Local, "select * from SendMail").Tables[0].Rows.Count);
         Assert.Equal(0, con._ExecuteDataset(DBSource.Local, "select * from [Cache] where Flag=1").Tables[0].Rows.Count);
+        con._ExecuteNonQuery(DBSource.Local, "DELETE FROM [Cache]");
     }
 
     [Fact]

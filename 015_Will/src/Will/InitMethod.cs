@@ -16,6 +16,9 @@ namespace Will
         private const string CookieIDName = "WillCookieID";
         private const string TempCookieName = "WillTemp";
         private const string LongCookieName = "WillLong";
+        // The keys of the remembered passport: the sign-in page reads "username", the module
+        // pop a hidden string.
+        private static readonly string[] PassportKeys = { "username", c.av(-781135831) };
 
         /// <summary>
         /// Suffix of the language tables ("cht" for the traditional-Chinese ones, empty for the
@@ -103,7 +106,7 @@ namespace Will
         }
 
         /// <summary>
-        /// A call of the site's scripts: a function call runs as code; a name is the script file
+        /// A call of the site's scripts: a statement (a call, an assignment) runs as code; a name is the script file
         /// Admin/JavaScript/{name}.js, with the company's script version when IsVersioned.
         /// </summary>
         public string _GetJsScriptCall(string Name)
@@ -113,7 +116,7 @@ namespace Will
 
         public string _GetJsScriptCall(string Name, bool IsVersioned)
         {
-            if (Name != null && Name.IndexOf('(') != -1)
+            if (Name != null && Name.IndexOfAny(new char[] { '(', ';', '=' }) != -1)
             {
                 return _GetJsScript(Name);
             }
@@ -201,15 +204,18 @@ namespace Will
         }
 
         /// <summary>
-        /// The values of the lasting sign-in cookie; "username", the passport it remembers, is
-        /// always there (empty when nobody is remembered).
+        /// The values of the lasting sign-in cookie; the passport it remembers is always there
+        /// under each of its keys (empty when nobody is remembered).
         /// </summary>
         public Hashtable _GetLongCookie()
         {
             Hashtable values = CookieValues(LongCookieName);
-            if (values["username"] == null)
+            foreach (string key in PassportKeys)
             {
-                values["username"] = string.Empty;
+                if (values[key] == null)
+                {
+                    values[key] = string.Empty;
+                }
             }
             return values;
         }
@@ -234,7 +240,10 @@ namespace Will
             SetCookie(CookieIDName, id, DateTime.MinValue);
             _SetTempCookie(id, PassKey);
             HttpCookie cookie = new HttpCookie(LongCookieName);
-            cookie.Values["username"] = Passport;
+            foreach (string key in PassportKeys)
+            {
+                cookie.Values[key] = Passport;
+            }
             cookie.Path = _Init.SysRelativePath;
             int days = InitCompany.Company.CookieTimeOut;
             if (days > 0)

@@ -1,5 +1,5 @@
 <%@ Page Language="C#" %>
-<%-- Test helper, copied into the site root while the site tests run: one run of the start's timer job with the FeedbackEmail that the query names. --%>
+<%-- Test helper, copied into the site root while the site tests run: one run of the start's timer job with the FeedbackEmail that the query names, on a new global_asax in a thread of its own, outside any request, as the start's timer runs it. --%>
 <%
     Will.InitCompany.CompanyStruct saved = Will.InitCompany.Company;
     Will.InitCompany.CompanyStruct company = saved;
@@ -7,7 +7,9 @@
     Will.InitCompany.SetCompany(company);
     try
     {
-        ((global_asax)Context.ApplicationInstance).TaskRun(null, null);
+        System.Threading.Thread timer = new System.Threading.Thread(() => new global_asax().TaskRun(null, null));
+        timer.Start();
+        timer.Join();
     }
     finally
     {
