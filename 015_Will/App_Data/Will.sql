@@ -94,9 +94,9 @@ CREATE TABLE WillHead (
 -- Seed: the company row (no registration or licence value: SevNum, RegisterCode and the like
 -- stay empty) and the counter's row.
 INSERT INTO Company (Flag, Name, EName, Domain, Language, Language2, Admin, Step, Step2, Title, SkinPath, JsVersion,
-  CookieTimeOut, ImageCutSize, ImageCutWidth, ImageQuality, MasterEmail, MasterName)
+  CookieTimeOut, ImageCutSize, ImageCutWidth, ImageQuality, MasterEmail, MasterName, FeedbackEmail)
 VALUES (1, 'Demo Company', 'Demo Company', '127.0.0.1:8080', 'Chinese', 'Chinese', 'admin', '141', 'Draft', 'Demo Site', 'Default', 'js2009040101',
-  30, 200, 600, 90, 'admin@localhost', 'Administrator');
+  30, 200, 600, 90, 'admin@localhost', 'Administrator', 'admin@localhost');
 INSERT INTO WillHead (Online, LastTime) VALUES (0, '');
 
 -- New and changed content that the timer mails to the company's FeedbackEmail, then clears.
@@ -165,13 +165,15 @@ CREATE TABLE tblTeamInfo (
 );
 
 -- The member look-up that the sign-in runs by name. It answers with the columns that the sign-in
--- reads; three of their names are hidden strings, whose accessor gives the key.
+-- reads; three of their names are hidden strings, whose accessor gives the key. The sign-in hands
+-- the member's name, team, role, face, e-mail, sex and city to the session by position, from
+-- m_pwd, m_name, m_image, m_country, m_area, m_team and `-781132201`: each holds that value.
 DELIMITER //
 CREATE PROCEDURE Will_Cms_WebUserInitData_FindUser(IN uS_Passport1 VARCHAR(20))
 BEGIN
-  SELECT userpassport AS `-781019569`, userpwd AS `-781132602`, userrole AS `-781132201`,
-    CASE WHEN isclose = 1 THEN '0' ELSE '1' END AS m_enable, userrole AS m_role, userpwd AS m_pwd,
-    userfullname AS m_name, faceimg AS m_image, country AS m_country, area AS m_area, userteam AS m_team,
+  SELECT userpassport AS `-781019569`, userpwd AS `-781132602`, area AS `-781132201`,
+    CASE WHEN isclose = 1 THEN '0' ELSE '1' END AS m_enable, userrole AS m_role, userfullname AS m_pwd,
+    userteam AS m_name, userrole AS m_image, faceimg AS m_country, email AS m_area, sex AS m_team,
     userlastdate AS m_logintime, createdate AS m_registertime, isroot AS m_isroot
   FROM _sys_user WHERE userpassport = uS_Passport1;
 END //
@@ -212,7 +214,8 @@ CREATE TABLE tblArticle (
   createtime DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
 );
 
--- Products, as the product editor reads them; six of its columns are named by hidden strings.
+-- Products, as the product editor reads them; most of its columns are named by hidden strings.
+-- Each parameter of productparacolumn adds a column `-781062263` + the parameter's ID.
 CREATE TABLE tblProduct (
   id VARCHAR(6) NOT NULL PRIMARY KEY,
   Language VARCHAR(10) NOT NULL DEFAULT 'cn',
@@ -223,14 +226,35 @@ CREATE TABLE tblProduct (
   `-780720091` VARCHAR(255) NOT NULL DEFAULT '',
   `-780790211` VARCHAR(255) NOT NULL DEFAULT '',
   `-780769198` VARCHAR(50) NOT NULL DEFAULT '',
-  `-780768765` VARCHAR(50) NOT NULL DEFAULT ''
+  `-780768765` VARCHAR(50) NOT NULL DEFAULT '',
+  `-780771327` VARCHAR(255) NOT NULL DEFAULT '',
+  `-780957468` VARCHAR(255) NOT NULL DEFAULT '',
+  `-780770803` VARCHAR(255) NOT NULL DEFAULT '',
+  `-781008335` DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
+  `-780988551` VARCHAR(255) NOT NULL DEFAULT '',
+  `-780790706` VARCHAR(255) NOT NULL DEFAULT '',
+  `-780988567` VARCHAR(255) NOT NULL DEFAULT '',
+  `-780754571` VARCHAR(50) NOT NULL DEFAULT '',
+  `-780787932` VARCHAR(255) NOT NULL DEFAULT '',
+  `-780765482` VARCHAR(255) NOT NULL DEFAULT '',
+  `-780765692` VARCHAR(255) NOT NULL DEFAULT '',
+  `-780765613` VARCHAR(255) NOT NULL DEFAULT '',
+  `-780718696` VARCHAR(10) NOT NULL DEFAULT '0',
+  `-781160061` LONGBLOB NOT NULL DEFAULT ''
 );
 
 -- The products' parameter columns and parameter kinds, in their sort order.
 CREATE TABLE productparacolumn (
   ID VARCHAR(6) NOT NULL PRIMARY KEY,
   Name VARCHAR(50) NOT NULL DEFAULT '',
-  sortnum INT NOT NULL DEFAULT 0
+  sortnum INT NOT NULL DEFAULT 0,
+  `-781059532` VARCHAR(20) NOT NULL DEFAULT '',
+  `-780765203` VARCHAR(255) NOT NULL DEFAULT '',
+  `-781005362` VARCHAR(50) NOT NULL DEFAULT '',
+  `-780765189` VARCHAR(50) NOT NULL DEFAULT '',
+  `-780988567` VARCHAR(255) NOT NULL DEFAULT '',
+  `-780719933` VARCHAR(10) NOT NULL DEFAULT '0',
+  `-780918916` VARCHAR(255) NOT NULL DEFAULT ''
 );
 CREATE TABLE productparatype (
   ID VARCHAR(6) NOT NULL PRIMARY KEY,
@@ -257,4 +281,17 @@ CREATE TABLE feedbackreply (
   LastTime VARCHAR(30) NOT NULL DEFAULT '',
   Total INT NOT NULL DEFAULT 0
 );
-INSERT INTO feedbackreply (FBReplyID) VALUES ('default');
+INSERT INTO feedbackreply (FBReplyID) VALUES ('default'), ('answer');
+
+-- The answers to the feedback forms, one a form code (FID).
+CREATE TABLE feedbackanswer (
+  ID VARCHAR(6) NOT NULL PRIMARY KEY,
+  FID VARCHAR(6) NOT NULL DEFAULT '',
+  Name VARCHAR(225) NOT NULL DEFAULT '',
+  Email VARCHAR(225) NOT NULL DEFAULT '',
+  Body TEXT,
+  WOrder INT NOT NULL DEFAULT 0,
+  DOrder INT NOT NULL DEFAULT 0,
+  Ip VARCHAR(25) NOT NULL DEFAULT '',
+  CreateDate DATETIME NULL
+);

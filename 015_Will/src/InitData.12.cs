@@ -12,9 +12,11 @@ public partial class InitData : InitMethod
     /// <summary>The suffix that product parameter keys carry ("5_1" with state "1").</summary>
     private string state = string.Empty;
 
-    private string[] ex = new string[] { "YOUR_ADMIN_SALT" };
+    // The salts of the service numbers that InitData.2 computes. Their values are not in the code:
+    // empty, so that no number computed here passes the start's check.
+    private string[] ex = new string[] { string.Empty };
 
-    private string[] ey = new string[] { "YOUR_LICENSE_KEY" };
+    private string[] ey = new string[] { string.Empty };
 
     /// <summary>
     /// The system tables' upgrade to version Ver. No version that _BuildTable lists changes them.

@@ -897,7 +897,7 @@ public class global_asax : System.Web.HttpApplication
 
                         Mode.CBox.Add(new string[8] { 
                 Pop.ID.ToString(), 
-                "@" + Pop.Name, 
+                "+" + Pop.Name, 
                 Pop.Title, 
                 Pop.Info, 
                 Pop.Icon, 

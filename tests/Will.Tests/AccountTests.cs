@@ -22,7 +22,7 @@ public class AccountTests
             // The company's Step is not the finished one, so the sign-in sends on to the guide
             // (a hidden address).
             Assert.EndsWith("-781022619", SiteFixture.Location(signIn));
-            Assert.Contains("Passport=admin\n", admin.GetStringAsync("UserProbe.aspx").Result);
+            Assert.Contains("Passport=admin\nName=Administrator|Team=Administrators|Role=0|Email=admin@localhost\n", admin.GetStringAsync("UserProbe.aspx").Result);
 
             HttpResponseMessage leave = admin.GetAsync("Admin/Tools/Login/Leave.aspx").Result;
             Assert.EndsWith("/Tools/Login/Regist.aspx", SiteFixture.Location(leave));

@@ -70,6 +70,32 @@ public class AjaxTests
     }
 
     [Fact]
+    public void UserAjaxDo_StoresAnAnswerToAFeedbackFormOnceACode()
+    {
+        Con con = new Con();
+        con._ExecuteNonQuery(DBSource.Local, "delete from feedbackanswer");
+        HttpClient guest = site.Visitor();
+        Dictionary<string, string> answer = new Dictionary<string, string> {
+            { "_ReWordPage", "feedback" }, { "_ReWordKeyValue", "action,dynamicid,infCtl,infTyp,infIte,answer1,answer2" },
+            { "action", "feedback" }, { "dynamicid", "abc123" }, { "infCtl", "answer1,answer2" }, { "infTyp", "1,0" },
+            { "infIte", "str,eml" }, { "answer1", "42" }, { "answer2", "ann@mail.com" } };
+        try
+        {
+            Assert.Equal("1", (string)Post(guest, "UserAjaxDo", answer)["Result"]);
+            Assert.Contains("您已效验了该问答", (string)Post(guest, "UserAjaxDo", answer)["Message"]);
+            DataTable rows = con._ExecuteDataset(DBSource.Local, "select FID, Name, Body from feedbackanswer").Tables[0];
+            Assert.Equal(1, rows.Rows.Count);
+            Assert.Equal("abc123", rows.Rows[0]["FID"]);
+            Assert.Equal("42", rows.Rows[0]["Name"]);
+            Assert.Equal("ann%40mail.com", System.Text.Encoding.UTF8.GetString(System.Convert.FromBase64String((string)rows.Rows[0]["Body"])));
+        }
+        finally
+        {
+            con._ExecuteNonQuery(DBSource.Local, "delete from feedbackanswer");
+        }
+    }
+
+    [Fact]
     public void AjaxPop_BuildsThePopThatIsAskedFor()
     {
         // The pops' IDs are hidden strings: their accessor gives the key.

@@ -69,6 +69,28 @@ public class ContentTests
     }
 
     [Fact]
+    public void ProductCreate_ShowsAProductAndTheParametersOfItsForm()
+    {
+        // The columns are named by hidden strings (their accessor gives the key); each parameter
+        // of productparacolumn has its own column in tblProduct.
+        Assert.True(con._ExecuteNonQuery(DBSource.Local, new[] {
+            "INSERT INTO productparacolumn (ID, Name, `-781059532`, `-781005362`, `-780918916`) VALUES ('c1', 'Weight', 'w1', 'Weight', '5kg')",
+            "ALTER TABLE tblProduct ADD `-781062263w1` VARCHAR(255) NOT NULL DEFAULT ''",
+            "INSERT INTO tblProduct (id, `-780765444`, `-781062263w1`) VALUES ('p1', 'ACME', '7kg')" }));
+        try
+        {
+            Assert.Contains("5kg", site.Get("Admin/Info/ProductCreate.aspx"));
+            string page = site.Get("Admin/Info/ProductCreate.aspx?ProductID=p1");
+            Assert.Contains("ACME", page);
+            Assert.Contains("7kg", page);
+        }
+        finally
+        {
+            con._ExecuteNonQuery(DBSource.Local, new[] { "DELETE FROM tblProduct", "DELETE FROM productparacolumn", "ALTER TABLE tblProduct DROP `-781062263w1`" });
+        }
+    }
+
+    [Fact]
     public void ProductChoose_RunsItsScriptStatementsInThePage()
     {
         string page = site.Get("Admin/Info/ProductChoose.aspx?CategoryID=a%26b");

@@ -37,10 +37,11 @@ public class EditorPageTests
     }
 
     [Fact]
-    public void OtherEditors_Answer()
+    public void SkinStyleAndSqlEditors_ReadTheirSettings()
     {
-        foreach (string page in new[] { "SqlEditor/SqlEditor", "SkinEditor/SkinEditor", "SkinEditor/SkinModify", "SkinEditor/Action/SkinDo", "StyleEditor/StyleModify", "PageChoose/PageChoose" })
-            Assert.Equal(HttpStatusCode.OK, site.Client.GetAsync("Admin/Tools/" + page + ".aspx").Result.StatusCode);
+        // A new site's skin and style settings hold no skin or style yet.
+        Assert.Contains("“skins/blue”配置样式不存在！", site.Get("Admin/Tools/SkinEditor/SkinModify.aspx?postvalue=blue&postvalue2=skins/"));
+        Assert.Contains("风格专辑中\"albumred\"分类风格还没有添加！", site.Get("Admin/Tools/StyleEditor/StyleModify.aspx?Me=red&File=album"));
         // A new statement starts as a key selection, ascending.
         string sql = site.Get("Admin/Tools/SqlEditor/SqlEditor.aspx");
         Assert.Contains("<option selected=\"selected\" value=\"selectkey\">", sql);

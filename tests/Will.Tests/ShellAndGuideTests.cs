@@ -50,10 +50,13 @@ public class ShellAndGuideTests
     }
 
     [Fact]
-    public void ErrorPages_ShowWhereTheVisitorCameFrom()
+    public void ErrorPages_ShowWhereTheVisitorCameFromAndTakeTheSitesErrors()
     {
         Assert.Contains("来源:Tom &amp; Jerry", site.Get("Admin/NotFound.aspx?Remend=Tom%20%26%20Jerry"));
         Assert.Contains("<title>118727>>", site.Get("Admin/GenericErrorPage.aspx"));
+        HttpClient visitor = site.Visitor();
+        Assert.Contains("/Admin/GenericErrorPage.aspx?aspxerrorpath=/ErrorProbe.aspx", SiteFixture.Location(visitor.GetAsync("ErrorProbe.aspx").Result));
+        Assert.Contains("/Admin/NotFound.aspx?aspxerrorpath=/Admin/none.aspx", SiteFixture.Location(visitor.GetAsync("Admin/none.aspx").Result));
     }
 
     [Fact]
@@ -104,13 +107,13 @@ public class ShellAndGuideTests
             // The seed's company stands at step 141, the guide's last.
             Assert.EndsWith("/Admin/Guide/Finish.aspx", SiteFixture.Location(visitor.GetAsync("Admin/Guide/index.aspx").Result));
             Assert.EndsWith("/un_powered.htm", SiteFixture.Location(admin.GetAsync("Admin/Guide/index.aspx").Result));
-            Assert.Equal(HttpStatusCode.OK, visitor.GetAsync("Admin/Guide/Step1.aspx").Result.StatusCode);
+            // The set-up form carries every field that its class reads.
+            string step1 = visitor.GetStringAsync("Admin/Guide/Step1.aspx").Result;
+            foreach (string field in new[] { "passport", "email", "pwd", "pwdag", "pagetitle", "Checkbox1", "pagedescription", "pagekeywords", "footinformation", "companylogo", "totalspacesize", "imagecutsize", "imagecutwidth", "passtxt", "lanorder", "AgreeRule", "ButtonD" })
+                Assert.Contains("name=\"" + field + "\"", step1);
             Assert.EndsWith("/Admin/Guide/index.aspx", SiteFixture.Location(admin.GetAsync("Admin/Guide/Step1.aspx").Result));
             Assert.EndsWith("/Admin/Guide/User/Login.aspx", SiteFixture.Location(visitor.GetAsync("Admin/Guide/Step2.aspx").Result));
             Assert.EndsWith("/Admin/Authority", SiteFixture.Location(admin.GetAsync("Admin/Guide/Step2.aspx").Result));
-            // Its last step reads the company's columns from _GetCompany, whose given SQL selects
-            // only [Name] of tblTInternet, where a new site has no row: the page stops there.
-            Assert.Equal(HttpStatusCode.InternalServerError, visitor.GetAsync("Admin/Guide/Finish.aspx").Result.StatusCode);
         }
     }
 }

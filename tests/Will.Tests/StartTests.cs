@@ -17,7 +17,7 @@ public class StartTests
     {
         string probe = site.Get("StartProbe.aspx");
         Assert.Contains("Company=Demo Company\n", probe);
-        Assert.Contains("UserBox=501@Demo\n", probe);
+        Assert.Contains("UserBox=501+Demo\n", probe);
         Assert.Contains("Assemble=Demo\n", probe);
         Assert.Contains("CBox=25\n", probe);
     }

@@ -1,3 +1,4 @@
+using System.Net;
 using System.Net.Http;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -37,12 +38,12 @@ public class StructureTests
     }
 
     [Fact]
-    public void BoxControl_HandsAUserBoxToItsLoadedPlugin()
+    public void BoxControl_HandsAUserBoxWithItsParametersToItsLoadedPlugin()
     {
-        // "+Demo" is the user box of the loaded Demo.dll (class UserBox.Demo): its Show runs, and fails on the
-        // hidden parameters that the control's table does not hold, which the control reports.
-        Assert.Contains("ModuleError:Exception has been thrown by the target of an invocation.", site.Get("BoxProbe.aspx?box=%2BDemo"));
-        // Any other name is a system box, whose renderers this code does not hold.
-        Assert.DoesNotContain("ModuleError", site.Get("BoxProbe.aspx?box=cbnavigate2"));
+        // "+Demo" is the user box that the start registered from the loaded Demo.dll (class
+        // UserBox.Demo). The control fills the box's parameters from its style by the registry's
+        // field list, which the probe gives in the form that the control parses.
+        string page = site.Get("BoxProbe.aspx?box=%2BDemo&style=" + WebUtility.UrlEncode("BoxStyle=red;DemoText=hello;") + "&fields=" + WebUtility.UrlEncode("0;BoxStyle|0;DemoText"));
+        Assert.Contains("<div class=\"red\">hello</div>", page);
     }
 }

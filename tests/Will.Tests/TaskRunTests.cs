@@ -79,11 +79,12 @@ public class TaskRunTests : IDisposable
             // letter whose value of it is base-64 text of the URL-encoded value.
             "INSERT INTO [Cache] (Dir, Flag, Type, PageNow, Collect) VALUES ('/contact/', 0, 'Download', 'Contact', '&ee=||form||{*filedname*}Your%20name&{*filedtype*}text&{*filedselect*}&ss:')",
             "INSERT INTO SendMail (Dir, Collect, Value) VALUES ('/contact/', '" + Convert.ToBase64String(Encoding.UTF8.GetBytes("Ann%20Lee")) + "', 'a letter')" }));
-        Assert.Contains("Ran\n", site.Get("TaskProbe.aspx?mail=owner@example.com"));
+        // The seed's company mails its notices to the seeded administrator.
+        Assert.Contains("Ran\n", site.Get("TaskProbe.aspx"));
         Thread.Sleep(500);
         string mail = Received();
         Assert.Equal(1, mail.Split(new[] { "---------- MESSAGE FOLLOWS ----------" }, StringSplitOptions.None).Length - 1);
-        Assert.Contains("owner@example.com", mail);
+        Assert.Contains("admin@localhost", mail);
         string body = Body(mail);
         Assert.Contains("n-1", body);
         Assert.Contains("m-2", body);

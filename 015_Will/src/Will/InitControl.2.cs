@@ -60,7 +60,8 @@ public partial class InitControl
         public const string BoxKeyword = "BoxKeyword";
         public const string BoxLoopType = "BoxLoopType";
         public const string BoxPage = "BoxPage";
-        public const string BoxPowerType = "BoxPowerType";
+        // The plug-ins read whether the visitor may edit the site under this name.
+        public const string BoxPowerType = "WILLIsWebEdit";
         public const string BoxQuoteFullName = "BoxQuoteFullName";
         public const string BoxRandomCache = "BoxRandomCache";
         public const string BoxRemark = "BoxRemark";

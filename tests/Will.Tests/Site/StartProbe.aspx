@@ -9,7 +9,7 @@
     Response.Write("CBox=" + (boxes == null ? "null" : boxes.Count.ToString()) + "\n");
     if (boxes != null)
         foreach (string[] box in boxes)
-            if (box[1].StartsWith("@")) Response.Write("UserBox=" + box[0] + box[1] + "\n");
+            if (box[1].StartsWith("+")) Response.Write("UserBox=" + box[0] + box[1] + "\n");
     System.Reflection.Assembly[] plugins = new Will.Module().Assemble;
     if (plugins != null)
         foreach (System.Reflection.Assembly plugin in plugins)

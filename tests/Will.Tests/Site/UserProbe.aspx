@@ -3,4 +3,5 @@
 <%
     Will.User.UserStruct user = _User._GetUser(_Init.SysDomain, _GetCookieID());
     Response.Write("Passport=" + user.Passport + "\n");
+    Response.Write("Name=" + user.Name + "|Team=" + user.Team + "|Role=" + user.Role + "|Email=" + user.Email + "\n");
 %>
