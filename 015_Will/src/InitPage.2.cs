@@ -52,7 +52,7 @@ public partial class InitPage
         return "<div class=\"menu-title\">" + _GetMainMenu(PagePath) + "</div>\r\n";
     }
 
-    /// <summary>A menu's opening with its title, linked unless IsNoLink.</summary>
+    /// <summary>A menu's opening with its title, marked open when IsOpen.</summary>
     public string _GetDivMenu_Begin(string Title, bool IsOpen)
     {
         return "<div class=\"menu" + (IsOpen ? " open" : string.Empty) + "\"><a href=\"javascript:void(0);\">" + Title + "</a>\r\n";

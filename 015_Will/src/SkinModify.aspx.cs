@@ -105,12 +105,12 @@ public partial class Admin_Tools_SkinEditor_SkinModify : InitPage
             int EndSubPos = 0;          //截取结束位置
 
             // Start of the base block: match position plus the directory and name lengths plus 2.
-            // For "skins/" and "blue" that is the match index + 6 + 4 + 2. _329 is used as a
+            // For "skins/" and "blue" that is the match index + 6 + 4 + 2. Text.FindIndex is the
             // position finder here, and the offset assumes the returned index is where the marker
             // text starts.
             StartSubPos = mTextFun.FindIndex(ModifyFileValue, @"/*path*/" + DirNameValue + PostNameValue + @"/*/path*/", true) + DirNameValue.Length + PostNameValue.Length + 2;
             // LenIn equals -1 only when the whole offset cancels out. That happens when the
-            // directory part is empty and _329 returned -1. Otherwise the block is cut out even
+            // directory part is empty and FindIndex returned -1. Otherwise the block is cut out even
             // when the marker was not found.
             int LenIn = StartSubPos - (PostNameValue.Length + 2);
             if (LenIn != -1)

@@ -27,7 +27,7 @@ public partial class Admin_Tools_StyleEditor_Action_StyleDo : InitPage
         WillCode = WillCode.Replace("|", string.Empty).Replace("]", string.Empty);
         WillCode = WillCode.Replace("''", @"\'");
 
-        // Every rule below uses _CutNum counts on the cleaned text; an empty string passes all of
+        // Every rule below uses CountAnyOccurrences counts on the cleaned text; an empty string passes all of
         // them and yields an empty result.
         Text t = new Text();
 

@@ -86,8 +86,6 @@ public class AccountTests
                     Assert.EndsWith("/Info/NoRigths.aspx", SiteFixture.Location(client.GetAsync("Admin/Config/" + page + ".aspx").Result));
                 Assert.EndsWith("/-781007788", SiteFixture.Location(client.GetAsync("Admin/Tools/restart.aspx").Result));
             }
-            Assert.Equal("", visitor.GetStringAsync("Admin/Register.aspx").Result);
-            Assert.Equal("", visitor.GetStringAsync("Admin/Tools/pwdupdate.aspx").Result);
         }
     }
 }

@@ -127,7 +127,10 @@ public class DiskTests
                 Assert.EndsWith("/Default.aspx", client.GetAsync("Admin/Disk/Center.aspx").Result.Headers.Location.OriginalString);
                 Assert.EndsWith("/Default.aspx", client.GetAsync("Admin/Disk/Share.aspx").Result.Headers.Location.OriginalString);
             }
-            Assert.Equal(HttpStatusCode.OK, admin.GetAsync("Admin/Disk/Choose.aspx").Result.StatusCode);
+            // The chooser calls back only a script name, and carries its kind into its script.
+            Assert.Contains("var Callback = parent.Pick;", admin.GetStringAsync("Admin/Disk/Choose.aspx?_Callback=parent.Pick&_Type=it%27s").Result);
+            Assert.Contains("Disk_OnChoose('it\\u0027s', '', '')", admin.GetStringAsync("Admin/Disk/Choose.aspx?_Type=it%27s").Result);
+            Assert.Contains("var Callback = null;", admin.GetStringAsync("Admin/Disk/Choose.aspx?_Callback=alert(1)").Result);
         }
     }
 }

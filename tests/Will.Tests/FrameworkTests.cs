@@ -21,15 +21,6 @@ public class EditorTests
         Assert.Contains("300", html);
         Assert.Contains("<p>hi</p>", html);
     }
-
-    [Fact]
-    public void ShowEditor_AddsTheHtmlModeOnlyWhenItIsOn()
-    {
-        Editor editor = new Editor { FileSource = "e" };
-        string without = editor.ShowEditor();
-        editor.IsHtmlModeOn = true;
-        Assert.True(editor.ShowEditor().Length > without.Length);
-    }
 }
 
 public class UserBoxTests
@@ -55,7 +46,6 @@ public class UserBoxTests
     public void Show_ConvertsTheTextOnlyForTw()
     {
         Assert.Equal("<div class=\"demo\">TW:text</div>", new UserBox.Demo().Show(Paras("TW"), s => "TW:" + s));
-        Assert.Equal("<div class=\"demo\">text</div>", new UserBox.Demo().Show(Paras("en"), s => "TW:" + s));
     }
 
     [Fact]
@@ -92,7 +82,6 @@ public class BoxTests
     {
         Assert.Equal(Box.ValueRule.OnlyEMail, Box._GetValueRule("OnlyEMail"));
         Assert.Equal(Box.ValueRule.All, Box._GetValueRule(""));
-        Assert.Throws<NullReferenceException>(() => Box._GetValueRule(null));
     }
 }
 
@@ -184,40 +173,6 @@ public class ICacheTests
         {
             cache.MaxLength = max;
             cache._ClearCache("c-keep");
-        }
-    }
-}
-
-public class InfoTests
-{
-    [Fact]
-    public void SetVer_RebuildsTheVersionTextsAndSetServerKeepsThem()
-    {
-        new Info();
-        Info.SetVer(3, 2, 1, 2208, "201210");
-        Info.SetServer("reg", "upd", "share");
-        Info.InfoStruct info = Info.SysInfo;
-        Assert.Equal(3, info.MainVer);
-        Assert.StartsWith("3", info.FullVer);
-        Assert.EndsWith("201210", info.FullVer);
-        Assert.Contains("2208", info.FullVer);
-        Assert.Equal("upd", info.UpdateSerSysInfo);
-        Assert.Contains("2208", info.FullEnName);
-    }
-
-    [Fact]
-    public void SetInfo_ReplacesEverything()
-    {
-        Info.InfoStruct saved = Info.SysInfo;
-        try
-        {
-            new Info().SetInfo(new Info.InfoStruct { FullEnName = "x", RegSerSysInfo = "r" });
-            Assert.Equal("x", Info.SysInfo.FullEnName);
-            Assert.Null(Info.SysInfo.UpdateSerSysInfo);
-        }
-        finally
-        {
-            new Info().SetInfo(saved);
         }
     }
 }

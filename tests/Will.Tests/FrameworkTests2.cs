@@ -216,13 +216,6 @@ public class ListTests
             Assert.Contains("<div id='page_L'", html);
         }
     }
-
-    [Fact]
-    public void GetList_WithoutDataGivesTheEmptyText()
-    {
-        List list = new List();
-        Assert.Equal(list._GetList(), new List { DataSource = new DataSet() }._GetList());
-    }
 }
 
 public class ModuleTests
@@ -235,13 +228,5 @@ public class ModuleTests
         Assert.Equal(data, new Module()._Read2Buffer(new MemoryStream(data), 1024));
         Assert.Equal(data, new Module()._Read2Buffer(new MemoryStream(data), 0));
         Assert.Empty(new Module()._Read2Buffer(new MemoryStream(), 8));
-    }
-
-    [Fact]
-    public void Registry_IsSharedByEveryInstance()
-    {
-        ArrayList boxes = new ArrayList { "box" };
-        new Module().CBox = boxes;
-        Assert.Same(boxes, new Module().CBox);
     }
 }

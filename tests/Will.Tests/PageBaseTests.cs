@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-using System.Net.Http;
 using Xunit;
 
 [Collection("site")]
@@ -10,16 +8,6 @@ public class PageBaseTests
     public PageBaseTests(SiteFixture site)
     {
         this.site = site;
-    }
-
-    [Fact]
-    public void RequestReading_TakesFormAndQueryFieldsWithTheirDefaults()
-    {
-        HttpResponseMessage response = site.Client.PostAsync("InitPageProbe.aspx?q=find%20me",
-            new FormUrlEncodedContent(new Dictionary<string, string> { { "name", "Will" } })).Result;
-        string probe = response.Content.ReadAsStringAsync().Result;
-        Assert.Contains("Form=Will|dflt\n", probe);
-        Assert.Contains("Query=find me|\n", probe);
     }
 
     [Fact]

@@ -3,16 +3,15 @@ using System.Collections;
 using System.Data;
 using System.Data.Common;
 using System.Data.OleDb;
-using System.Data.SqlClient;
 using MySqlConnector;
 
 namespace Will
 {
     /// <summary>
     /// The DB layer. The site's database (UserDB) and the system database (SysDB) each have a
-    /// connection string and a type: "mysql" goes through MySqlConnector, "mssql" through SqlClient,
-    /// and the Access types (mdb, accdb, diymdblp) through OleDb. The settings are static: the start
-    /// sets them once and every later instance reads them.
+    /// connection string and a type; the site runs the code's "mysql" type, through MySqlConnector
+    /// (the code's other types keep their branches, but no provider of theirs is built here). The
+    /// settings are static: the start sets them once and every later instance reads them.
     /// </summary>
     public class Con
     {
@@ -274,17 +273,10 @@ namespace Will
             return IsSys(Source) ? _sysDB : _userDB;
         }
 
+        /// <summary>The provider of the site's databases: MySqlConnector, for the code's mysql type.</summary>
         private static DbProviderFactory Factory(string Type)
         {
-            switch (Type)
-            {
-                case "mysql":
-                    return MySqlConnectorFactory.Instance;
-                case "mssql":
-                    return SqlClientFactory.Instance;
-                default:
-                    return OleDbFactory.Instance;
-            }
+            return MySqlConnectorFactory.Instance;
         }
 
         private static DbConnection NewConnection(DBSource Source)

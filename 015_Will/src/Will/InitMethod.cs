@@ -21,8 +21,8 @@ namespace Will
         private static readonly string[] PassportKeys = { "username", c.av(-781135831) };
 
         /// <summary>
-        /// Suffix of the language tables ("cht" for the traditional-Chinese ones, empty for the
-        /// others); the data methods switch it as they go.
+        /// A mark that the data methods join to table names, empty or the mark of another copy of
+        /// a table ("cht", "0", …, each method its own); they switch it as they go.
         /// </summary>
         protected string ev = string.Empty;
 
@@ -153,11 +153,10 @@ namespace Will
             return PinyinConverter._GetCha(Name ?? string.Empty);
         }
 
-        /// <summary>The host that the request came to, with its port unless that is 80.</summary>
+        /// <summary>The host that the request came to, with its port: the application's _GetDomainAndPort.</summary>
         public string _GetDomainAndPort()
         {
-            Uri url = Request.Url;
-            return url.IsDefaultPort ? url.Host.ToLower() : url.Host.ToLower() + ":" + url.Port;
+            return ((global_asax)Context.ApplicationInstance)._GetDomainAndPort();
         }
 
         public string _GetIp()

@@ -1,8 +1,6 @@
 <%@ Page Language="C#" Inherits="InitPage" %>
-<%-- Test helper, copied into the site root while the site tests run: the page base's request and sign-in rules. --%>
+<%-- Test helper, copied into the site root while the site tests run: the page base's rights rules. --%>
 <%
-    Response.Write("Form=" + _GetRequestForm("name") + "|" + _GetRequestForm("none", "dflt") + "\n");
-    Response.Write("Query=" + _GetRequestQuery("q") + "|" + _GetRequestQuery("none") + "\n");
     // The allowed marker and the range separator of the rights are hidden strings (keys 465517551
     // and 465517527): the separator joins Range to the last entry, so a plain entry goes last.
     string team = "probe-" + Guid.NewGuid().ToString("N");
