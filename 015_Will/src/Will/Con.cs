@@ -56,7 +56,7 @@ namespace Will
         /// </summary>
         public static IDataParameter OleParam(string Name, OleDbType Type, int Size, object Value)
         {
-            DbParameter parameter = Factory(_userDBType).CreateParameter();
+            DbParameter parameter = MySqlConnectorFactory.Instance.CreateParameter();
             parameter.ParameterName = Name;
             parameter.DbType = ToDbType(Type);
             parameter.Size = Size;
@@ -157,7 +157,7 @@ namespace Will
                 using (DbConnection connection = NewConnection(Source))
                 using (DbCommand command = NewCommand(connection, Sql, Parameters))
                 {
-                    DbDataAdapter adapter = Factory(TypeOf(Source)).CreateDataAdapter();
+                    DbDataAdapter adapter = MySqlConnectorFactory.Instance.CreateDataAdapter();
                     adapter.SelectCommand = command;
                     if (Count == 0)
                     {
@@ -273,15 +273,9 @@ namespace Will
             return IsSys(Source) ? _sysDB : _userDB;
         }
 
-        /// <summary>The provider of the site's databases: MySqlConnector, for the code's mysql type.</summary>
-        private static DbProviderFactory Factory(string Type)
-        {
-            return MySqlConnectorFactory.Instance;
-        }
-
         private static DbConnection NewConnection(DBSource Source)
         {
-            DbConnection connection = Factory(TypeOf(Source)).CreateConnection();
+            DbConnection connection = MySqlConnectorFactory.Instance.CreateConnection();
             connection.ConnectionString = ConnectionOf(Source);
             return connection;
         }
