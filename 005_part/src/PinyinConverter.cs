@@ -406,9 +406,9 @@ public static class PinyinConverter{
         _table.Add(-10260, "Zui");
         _table.Add(-10256, "Zun");
         _table.Add(-10254, "Zuo");
-        // This key is the upper bound of the span checked in conversion, not a syllable. A code of
-        // exactly -10247 returns "~", while -10254 to -10248 still map to "Zuo".
-        _table.Add(-10247, "~");
+        // This key is the upper bound of the span checked in conversion. Its code is the last
+        // level-one character, so it maps to "Zuo" like -10254 to -10248.
+        _table.Add(-10247, "Zuo");
     }
 
     public static string _GetCha(string chineseChars) {
@@ -423,9 +423,9 @@ public static class PinyinConverter{
             // Worked number for the formula below: lead byte 176 and trail byte 161 give
             // 176*256+161-65536 = -20319, the first key in the table.
             i = ZW[j];
-            // A byte above 160 is taken as the lead byte of a two-byte character, and the byte
+            // A byte above 128 is taken as the lead byte of a two-byte character, and the byte
             // after it is consumed as its pair.
-            if (i > 160) {
+            if (i > 128 && j + 1 < ZW.Length) {
                 //双字节(中文)
                 i = i*256 + ((int)ZW[j + 1]) - 65536;
                 // Skips the trail byte so it is not read again as a character of its own.
@@ -452,7 +452,7 @@ public static class PinyinConverter{
         System.Text.StringBuilder sb = new System.Text.StringBuilder(chineseChars.Length * 4);
         for (int j = 0; j < ZW.Length; j++) {
             i = ZW[j];
-            if (i > 160) {
+            if (i > 128 && j + 1 < ZW.Length) {
                 //双字节(中文)
                 i = i * 256 + ((int)ZW[j + 1]) - 65536;
                 j++;

@@ -91,6 +91,8 @@ public class PinyinConverterTests
     public void GetCha_SpellsChineseAndKeepsOtherCharacters()
     {
         Assert.Equal("ZhongGuo-1", PinyinConverter._GetCha("中国-1"));
+        // The last character of the table's span.
+        Assert.Equal("Zuo", PinyinConverter._GetCha("座"));
     }
 
     [Fact]
