@@ -121,8 +121,8 @@ namespace Will {
 				foreach ( string s in Trigger ) {
 					// Trigger keys are lower-cased "key/trigger" pairs; the value is the trigger
 					// name so _UpdateTrigger can find all keys sharing it.
-					if ( !m_Trigger.ContainsKey(Key.ToLower() + "/" + s.ToLower()) ) {
-						lock ( m_Trigger ) {
+					lock ( m_Trigger ) {
+						if ( !m_Trigger.ContainsKey(Key.ToLower() + "/" + s.ToLower()) ) {
 							m_Trigger.Add(Key.ToLower() + "/" + s.ToLower(), s.ToLower());
 						}
 					}
@@ -130,8 +130,11 @@ namespace Will {
 			}
 
 			lock ( m_Hashtable ) {
-				m_Hashtable.Add(Key, ct);
-				p_TotalContentsSize += p;
+				if ( m_Hashtable.Contains(Key) ) {
+					p_TotalContentsSize -= ( (CacheEntry)m_Hashtable[Key] ).Size;
+				}
+				m_Hashtable[Key] = ct;
+				p_TotalContentsSize += ct.Size;
 			}
 
 			// Writes the tables back so other instances reading HttpRuntime.Cache see the change.
@@ -476,6 +479,10 @@ namespace Will {
 				return false;
 			}
 
+			if ( !m_Hashtable.Contains(Key) ) {
+				return false;
+			}
+
 			CacheEntry ct = (CacheEntry)m_Hashtable[Key];
 
 			if ( m_SwichRef == true ) {
@@ -491,7 +498,7 @@ namespace Will {
 				m_Hashtable[Key] = ct;
 				// Replaces the old size with the new one; the item keeps its age, hits and
 				// triggers.
-				p_TotalContentsSize = p_TotalContentsSize - p_temp + p;
+				p_TotalContentsSize = p_TotalContentsSize - p_temp + ct.Size;
 			}
 
 			Cache.Insert("Will.ICache", m_Hashtable);
