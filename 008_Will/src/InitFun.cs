@@ -72,16 +72,16 @@ namespace Will {
         /// <returns></returns>
         public bool _IsNumeric(string value) {
             // Called straight through Regex.IsMatch, so null throws rather than returning false.
-            // Because every part is optional, empty, "+", "." and "-." also count as numeric.
-            return System.Text.RegularExpressions.Regex.IsMatch(value, @"^[+-]?\d*[.]?\d*$");
+            // At least one digit is required, so empty, "+", "." and "-." are not numeric.
+            return System.Text.RegularExpressions.Regex.IsMatch(value, @"^[+-]?(\d+[.]?\d*|[.]\d+)$");
         }
         /// <summary>
         /// 判断是否是整数
         /// </summary>
         public bool _IsInt(string value) {
-            // Everything after the sign is optional, so an empty string or a lone sign counts as
-            // an integer. Null throws.
-            return System.Text.RegularExpressions.Regex.IsMatch(value, @"^[+-]?\d*$");
+            // At least one digit must follow the optional sign, so an empty string or a lone sign
+            // is not an integer. Null throws.
+            return System.Text.RegularExpressions.Regex.IsMatch(value, @"^[+-]?\d+$");
         }
         /// <summary>
         /// 判断数值类型是否为正浮点数
@@ -96,9 +96,9 @@ namespace Will {
         /// <param name="InputDigit"></param>
         /// <returns></returns>
         public bool _IsPFloat(string InputDigit) {
-            // The whole-number branch is [1-9]+, so any whole number containing a zero, such as
-            // "10", fails unless it has a decimal part, as "10.0" does.
-            return _IsRegex(InputDigit, "^((([1-9]+)|([0-9]+\\.[0-9]+)))$");
+            // The whole-number branch needs at least one non-zero digit, so "10" passes and "0"
+            // does not.
+            return _IsRegex(InputDigit, "^((([0-9]*[1-9][0-9]*)|([0-9]+\\.[0-9]+)))$");
         }
 
         /// <summary>
@@ -116,7 +116,7 @@ namespace Will {
         /// <param name="InputEmail"></param>
         /// <returns></returns>
         public bool _IsEmail(string InputEmail) {
-            return _IsRegex(InputEmail, "^[\\w-]+@[\\w-]+\\.(com|net|org|edu|mil|tv|biz|info)$");
+            return _IsRegex(InputEmail, "^[\\w-]+(\\.[\\w-]+)*@([\\w-]+\\.)+(com|net|org|edu|mil|tv|biz|info)$");
         }
         /// <summary>
         /// 网络URL
@@ -193,9 +193,9 @@ namespace Will {
             return System.Text.RegularExpressions.Regex.IsMatch(strIn, @"^\d{4}[\/-](0?[1-9]|1[012])[\/-](0?[1-9]|[12][0-9]|3[01])$");
         }
         public static bool _IsIp(string strIn) {
-            // Unanchored and the character classes include letters a-f, commas and spaces, so any
-            // text containing four dot-separated runs of one to three such characters matches.
-            return System.Text.RegularExpressions.Regex.IsMatch(strIn, @"([0-9,  a-f,  A-F]{1,3}\.){3}([0-9,  a-f,  A-F]{1,3})");
+            // Anchored: the whole input must be four dot-separated runs of one to three digits.
+            // Octet values are not range-checked.
+            return System.Text.RegularExpressions.Regex.IsMatch(strIn, @"^([0-9]{1,3}\.){3}([0-9]{1,3})$");
         }
 
         /// <summary>
@@ -205,8 +205,7 @@ namespace Will {
         /// <returns></returns>
         public string _IsCid(string cid) {
             // Index is the two-digit region prefix of the ID number; a null entry means the region
-            // code is rejected. The table has 83 entries, so a prefix of 83 to 99 runs past its
-            // end and throws instead of returning a message.
+            // code is rejected. A prefix past the end of the table is rejected the same way.
             string[] aCity = new string[] { null, null, null, null, null, null, null, null, null, null, null,
             "北京","天津","河北","山西","内蒙古",  null,  null,      null,      null,      null,
             "辽宁","吉林","黑龙江",null,           null,  null,      null,      null,  null,  null,
@@ -234,7 +233,7 @@ namespace Will {
             // below can parse every position as a hex number.
             cid = cid.ToLower();
             cid = cid.Replace("x", "a");
-            if (aCity[int.Parse(cid.Substring(0, 2))] == null) {
+            if (int.Parse(cid.Substring(0, 2)) >= aCity.Length || aCity[int.Parse(cid.Substring(0, 2))] == null) {
                 return "非法地区";
             }
             try {
@@ -418,7 +417,7 @@ namespace Will {
             if (Length == 0) {
                 return string.Empty;
             }
-            if (Length == -1) {
+            if (Length == -3) {
                 return InputString;
             }
             char[] stringChar = InputString.ToCharArray();
@@ -730,7 +729,7 @@ namespace Will {
             PathOrFolder = PathOrFolder.Replace(@"\", "/");
             PathOrFolder = PathOrFolder.Replace(@"/", "/").Replace(@"//", "/").Replace(@"///", "/").Replace(@"\\", "/");
             PathOrFolder = PathOrFolder.Substring(PathOrFolder.Length - 1, 1) == "/" ? PathOrFolder.Substring(0, PathOrFolder.Length - 1) : PathOrFolder;
-            PathOrFolder = SysRelativePath + (PathOrFolder.Substring(0) == "/" ? PathOrFolder.Substring(1) : PathOrFolder);
+            PathOrFolder = SysRelativePath + (PathOrFolder.StartsWith("/") ? PathOrFolder.Substring(1) : PathOrFolder);
             return PathOrFolder;
         }
         /// <summary>

@@ -18,7 +18,7 @@ public class InitTests
         Assert.True(init._IsEmail("a-b@mail.com"));
         Assert.False(init._IsEmail("a@mail.xyz"));
         Assert.True(init._IsDate("2023-02-31"));
-        Assert.False(init._IsPFloat("10"));
+        Assert.True(init._IsPFloat("10"));
         Assert.True(init._IsEmpty(null));
         Assert.False(init._IsEmpty(" "));
     }
