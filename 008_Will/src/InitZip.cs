@@ -558,6 +558,8 @@ namespace Will
                                         } catch {
                                             //关闭随机文件对象
                                             Tempfile.Close();
+                                            File.Delete(FilePath);
+                                            throw;
                                         }
                                     }
                                 }
@@ -639,11 +641,11 @@ namespace Will
 
                             //声明解压后的文件所在目录的字符串
                             string ShortDir = string.Empty;
-                            // Only "\\" is recognised as a folder separator here. A name like
-                            // "a/b.txt" gives an empty ShortDir, so that file lands directly in
-                            // the target even with IsKeepPaths.
-                            if (Zi.Name.LastIndexOf("\\") > 0) {
-                                ShortDir = Zi.Name.Substring(0, Zi.Name.LastIndexOf("\\"));
+                            // Separators are normalised first so that "a/b.txt" and "a\b.txt"
+                            // both give the folder "a".
+                            string AllDir = Zi.Name.Replace("/", "\\");
+                            if (AllDir.LastIndexOf("\\") > 0) {
+                                ShortDir = AllDir.Substring(0, AllDir.LastIndexOf("\\"));
                             }
                             //得到压缩文件中文件所在的目录
                             string FullDir = UnZipedDir;
@@ -737,6 +739,8 @@ namespace Will
 
                                     } catch {
                                         Tempfile.Close();
+                                        File.Delete(FilePath);
+                                        throw;
                                     }
 
                                 }
