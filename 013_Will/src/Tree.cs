@@ -77,13 +77,13 @@ namespace Will
 		{
 			if (TypeTree.Contains(TreeType.WebTree.ToString()))
 			{
-				Hashtable CurTree=(Hashtable)TypeTree[TreeType.WebTree.ToString()];		//抓得到要更新的树组
+				Hashtable CurTree=(Hashtable)((Hashtable)TypeTree[TreeType.WebTree.ToString()]).Clone();		//抓得到要更新的树组
 				foreach(string Key in CurTree.Keys)
 				{
 					TreeStruct CurTreeStruct=(TreeStruct)CurTree[Key];
 					// RID is only set when a row has at least five columns; a node without it has
-					// a null RID, and calling ToLower on it throws.
-					if (CurTreeStruct.RID.ToLower()==TreeRID.ToLower())	//抓得到要更新的项
+					// a null RID, so it is checked before ToLower is called.
+					if (CurTreeStruct.RID!=null && CurTreeStruct.RID.ToLower()==TreeRID.ToLower())	//抓得到要更新的项
 					{
 						CurTreeStruct.Href=Href;
 						CurTreeStruct.Target=Target;
@@ -92,8 +92,8 @@ namespace Will
 						// valid, which is why the loop breaks right after.
 						CurTree.Remove(Key);
 						CurTree.Add(Key,CurTreeStruct);
-						// The table is put back under the same key, so other readers see the same
-						// Hashtable; only the swap itself is locked, not the edit.
+						// The edited copy replaces the table under the same key, so readers of the
+						// old Hashtable are not disturbed; only the swap itself is locked.
 						lock(TypeTree)
 						{
 							TypeTree.Remove(TreeType.WebTree.ToString());
@@ -117,11 +117,11 @@ namespace Will
 		{
 			if (TypeTree.Contains(TreeType.WebTree.ToString()))
 			{
-				Hashtable CurTree=(Hashtable)TypeTree[TreeType.WebTree.ToString()];		//抓得到要更新的树组
+				Hashtable CurTree=(Hashtable)((Hashtable)TypeTree[TreeType.WebTree.ToString()]).Clone();		//抓得到要更新的树组
 				foreach(string Key in CurTree.Keys)
 				{
 					TreeStruct CurTreeStruct=(TreeStruct)CurTree[Key];
-					if (CurTreeStruct.RID.ToLower()==TreeRID.ToLower())	//抓得到要更新的项
+					if (CurTreeStruct.RID!=null && CurTreeStruct.RID.ToLower()==TreeRID.ToLower())	//抓得到要更新的项
 					{
 						// Names are matched case-insensitively. An unknown name changes no
 						// counter, but the node is still rewritten.
@@ -191,7 +191,7 @@ namespace Will
 				foreach(string Key in CurTree.Keys)
 				{
 					TreeStruct CurTreeStruct=(TreeStruct)CurTree[Key];
-					if (CurTreeStruct.RID.ToLower()==TreeRID.ToLower())	//抓得到数
+					if (CurTreeStruct.RID!=null && CurTreeStruct.RID.ToLower()==TreeRID.ToLower())	//抓得到数
 					{
 						return CurTreeStruct;
 					}
