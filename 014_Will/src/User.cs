@@ -136,10 +136,12 @@ namespace Will
             if (theUsers != null)
             {
                 CurrentDomainUserInformation = (System.Collections.Hashtable)theUsers;
+                System.Collections.ArrayList theArray = new ArrayList();
+                lock (CurrentDomainUserInformation)
+                {
                 IDictionaryEnumerator theIter = CurrentDomainUserInformation.GetEnumerator();
                 //增加过滤机制，2008-3-28
                 //删除已经存在的Cookie信息
-                System.Collections.ArrayList theArray = new ArrayList();
                 // Matches are collected first and removed after the loop, because removing from a
                 // Hashtable while enumerating it invalidates the enumerator.
                 while (theIter.MoveNext())
@@ -154,6 +156,7 @@ namespace Will
                         // its key; the team value is carried but never read.
                         theArray.Add(new string[] { newus.CookieID, newus.Domain, newus.Team });//没有这样的方的话，最好不要用集合类
                     }
+                }
                 }
                 foreach (string[] theiterms in theArray)
                 {
@@ -172,8 +175,11 @@ namespace Will
                     {
                         // When the team differs, the entry is replaced and the method returns
                         // before the table is inserted back into the cache.
+                        lock (CurrentDomainUserInformation)
+                        {
                         CurrentDomainUserInformation.Remove(theCookieID);//删除旧的
                         CurrentDomainUserInformation.Add(theCookieID, structNewUser);
+                        }
                         return true;
                     }
                 }
@@ -184,7 +190,10 @@ namespace Will
             }//重建哈希表
             // The indexer adds or overwrites, so a second call for the same key replaces the
             // record instead of throwing.
-            CurrentDomainUserInformation[theCookieID] = structNewUser;
+            lock (CurrentDomainUserInformation)
+            {
+                CurrentDomainUserInformation[theCookieID] = structNewUser;
+            }
             // The table is inserted with no expiry, so idle records leave it only through the time
             // checks in the get and clear paths.
             theCache.Insert("CurrentDomainUserInformation", CurrentDomainUserInformation);
@@ -261,7 +270,7 @@ namespace Will
             string theID = stringDomain.ToUpper() + "][" + stringCookieID.ToUpper();
             // This uses the table last loaded by this instance, so a get or add must have run on
             // it first; a missing key yields a default struct, which is then stored.
-            UserStruct newus = (UserStruct)CurrentDomainUserInformation[theID];
+            UserStruct newus = CurrentDomainUserInformation[theID] is UserStruct ? (UserStruct)CurrentDomainUserInformation[theID] : new UserStruct();
             // Kind is compared case-insensitively; an unknown kind changes no field but still
             // rewrites the entry.
             if (stringKind.ToLower() == "diskparent")
@@ -363,6 +372,8 @@ namespace Will
             // with 30 seconds, a call 10 seconds after a sweep returns at once.
             if (ts.TotalSeconds < m_ClearTimeSpan || CurrentDomainUserInformation == null) return;
             ArrayList structArray = new ArrayList();
+            lock (CurrentDomainUserInformation)
+            {
             foreach (object key in CurrentDomainUserInformation.Keys)
             {
                 UserStruct type = (UserStruct)CurrentDomainUserInformation[key];
@@ -376,6 +387,7 @@ namespace Will
                 }
 
 
+            }
             }
             // Keys are gathered in the first loop and removed here because the key collection
             // cannot change while it is enumerated.
