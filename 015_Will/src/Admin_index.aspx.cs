@@ -262,9 +262,10 @@ public partial class Admin_index : InitPage
         #endregion
 
         #region 验证码处理 保证登录安全
-        //Session
-        int passport_error_num = Session["Pwd"] != null ?
-          int.Parse(Session["Pwd"].ToString()) : 1;
+        //Cache
+        string pwdKey = "Pwd_" + Request.UserHostAddress;
+        int passport_error_num = HttpRuntime.Cache[pwdKey] != null ?
+          int.Parse(HttpRuntime.Cache[pwdKey].ToString()) : 1;
         //限定只能输错三次进行累加
         if (passport_error_num > 3)
         {
@@ -309,8 +310,9 @@ public partial class Admin_index : InitPage
             this.Page.ClientScript.RegisterStartupScript(this.GetType(), "error",
                 _GetWebAllert(c.av(-781132602), false, Will.InitLanguage._GetLan("errPassword")));
             passport_error_num++;
-            //Session
-            Session["Pwd"] = passport_error_num;
+            //Cache
+            HttpRuntime.Cache.Insert(pwdKey, passport_error_num, null,
+                System.Web.Caching.Cache.NoAbsoluteExpiration, TimeSpan.FromMinutes(Session.Timeout));
             return;
         }
 
