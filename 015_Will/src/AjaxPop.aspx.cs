@@ -3533,7 +3533,7 @@ public partial class Admin_Action_AjaxPop : InitPage
                         strHTML.Append(c.av(-781005923));
                         strHTML.Append(c.av(-780697482) + strMinMaxTime[0] + c.av(-781005923));
                         strHTML.Append(c.av(-780697529) + strMinMaxTime[1] + c.av(-781005923));
-                        TimeSpan tsDinute = DateTime.Parse(strMinMaxTime[1]) - DateTime.Parse(strMinMaxTime[0]);
+                        TimeSpan tsDinute = _Init._IsEmpty(strMinMaxTime[0]) ? TimeSpan.Zero : DateTime.Parse(strMinMaxTime[1]) - DateTime.Parse(strMinMaxTime[0]);
                         double dblDays = Math.Round(tsDinute.TotalDays, 2);
                         dblDays = dblDays == 0 ? 0.01 : dblDays;
                         strHTML.Append(c.av(-780697560) + Math.Round(tsDinute.TotalHours, 2) + c.av(-780697541) + dblDays + c.av(-780697588));
