@@ -115,7 +115,7 @@ public partial class Admin_Guide_index : InitPage, System.Web.SessionState.IRequ
                 {
                     if (CompanyStruct.Step == "141")
                     {
-                        Response.Redirect("index.aspx");
+                        Response.Redirect(_Init.SysRelativePath + "un_powered.htm");
                     }
                     else
                     {

@@ -107,6 +107,16 @@ public class ShellAndGuideTests
             // The seed's company stands at step 141, the guide's last.
             Assert.EndsWith("/Admin/Guide/Finish.aspx", SiteFixture.Location(visitor.GetAsync("Admin/Guide/index.aspx").Result));
             Assert.EndsWith("/un_powered.htm", SiteFixture.Location(admin.GetAsync("Admin/Guide/index.aspx").Result));
+            // Another member set the site up: the guide's last step is not this one's.
+            site.Get("CompanyProbe.aspx?step=141&admin=ann");
+            try
+            {
+                Assert.EndsWith("/un_powered.htm", SiteFixture.Location(admin.GetAsync("Admin/Guide/index.aspx").Result));
+            }
+            finally
+            {
+                site.Get("CompanyProbe.aspx?step=141&admin=");
+            }
             // The set-up form carries every field that its class reads.
             string step1 = visitor.GetStringAsync("Admin/Guide/Step1.aspx").Result;
             foreach (string field in new[] { "passport", "email", "pwd", "pwdag", "pagetitle", "Checkbox1", "pagedescription", "pagekeywords", "footinformation", "companylogo", "totalspacesize", "imagecutsize", "imagecutwidth", "passtxt", "lanorder", "AgreeRule", "ButtonD" })
