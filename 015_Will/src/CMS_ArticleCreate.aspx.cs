@@ -38,7 +38,7 @@ public partial class Admin_Info_ArticleCreate : InitPage
 
             if( !_Init._IsEmpty( incoming_articletype ) && _Init._IsEmpty( ArticleType ) )
             {
-                ArticleID = incoming_articletype;
+                ArticleType = incoming_articletype;
 
             }
             DataSet OneArticle = null;
@@ -84,7 +84,7 @@ public partial class Admin_Info_ArticleCreate : InitPage
                                 + ">" + _GetSelectOption( UrlRelativePath ) );
             tmpHtmlSource.Append( "</select></td></tr>" );
             tmpHtmlSource.Append( "<tr><td colspan=\"2\" align=\"center\" valign=\"middle\" style=\"height: 34px\">" );
-            tmpHtmlSource.Append( "<span style=\"font-size:20px; vertical-align:middle\" id=\"spanTitleWord0\">" + ( !_Init._IsEmpty( ArticleID ) ? OneArticle.Tables[ 0 ].Rows[ 0 ][ "articletitle" ].ToString() : string.Empty ) + "</span></td>" );
+            tmpHtmlSource.Append( "<span style=\"font-size:20px; vertical-align:middle\" id=\"spanTitleWord0\">" + ( !_Init._IsEmpty( ArticleID ) ? HttpUtility.HtmlEncode( OneArticle.Tables[ 0 ].Rows[ 0 ][ "articletitle" ].ToString() ) : string.Empty ) + "</span></td>" );
             tmpHtmlSource.Append( "</tr>" );
             tmpHtmlSource.Append( "<tr><td colspan=\"2\" align=\"center\" valign=\"middle\"  style=\"height: 14px\">" );
 
@@ -137,8 +137,8 @@ public partial class Admin_Info_ArticleCreate : InitPage
             tmpHtmlSource.Append( "</tr>" );
             tmpHtmlSource.Append( "<tr>" );
             tmpHtmlSource.Append( "<td colspan=\"2\" align=\"left\">" );
-            tmpHtmlSource.Append( "<span style=\"font-size:16px\">副标题: </span><input id=\"articlesubtitle\" name=\"articlesubtitle\" type=\"text\" style=\"width: 400px\" value=\"" + ( !_Init._IsEmpty( ArticleID ) ? OneArticle.Tables[ 0 ].Rows[ 0 ][ "articlesubtitle" ].ToString() : string.Empty ) + "\" /><br />" );
-            tmpHtmlSource.Append( "<span style=\"font-size:16px\">来源: </span><input id=\"articlesource\" name=\"articlesource\" type=\"text\" style=\"width: 400px\" value=\"" + ( !_Init._IsEmpty( ArticleID ) ? OneArticle.Tables[ 0 ].Rows[ 0 ][ "articlesource" ].ToString() : string.Empty ) + "\" /><br />" );
+            tmpHtmlSource.Append( "<span style=\"font-size:16px\">副标题: </span><input id=\"articlesubtitle\" name=\"articlesubtitle\" type=\"text\" style=\"width: 400px\" value=\"" + ( !_Init._IsEmpty( ArticleID ) ? HttpUtility.HtmlEncode( OneArticle.Tables[ 0 ].Rows[ 0 ][ "articlesubtitle" ].ToString() ) : string.Empty ) + "\" /><br />" );
+            tmpHtmlSource.Append( "<span style=\"font-size:16px\">来源: </span><input id=\"articlesource\" name=\"articlesource\" type=\"text\" style=\"width: 400px\" value=\"" + ( !_Init._IsEmpty( ArticleID ) ? HttpUtility.HtmlEncode( OneArticle.Tables[ 0 ].Rows[ 0 ][ "articlesource" ].ToString() ) : string.Empty ) + "\" /><br />" );
             string ArticleDate;
             if( _Init._IsEmpty( ArticleID ) )
             {
@@ -194,7 +194,7 @@ public partial class Admin_Info_ArticleCreate : InitPage
             tmpHtmlSource.Append( "</tr>" );
             tmpHtmlSource.Append( "<tr id=\"trSummary\" style=\"display:" + ( isIssue ? string.Empty : "none" ) + "\">" );
             tmpHtmlSource.Append( "<td colspan=\"2\" align=\"left\">" );
-            tmpHtmlSource.Append( "<span style=\"font-size:16px\">摘要: </span><textarea id=\"articlesummary\" name=\"articlesummary\" style=\"width: 100%; height: 60px\">" + ( !_Init._IsEmpty( ArticleID ) ? Server.HtmlDecode( OneArticle.Tables[ 0 ].Rows[ 0 ][ "articlesummary" ].ToString() ) : string.Empty ) + "</textarea></td>" );
+            tmpHtmlSource.Append( "<span style=\"font-size:16px\">摘要: </span><textarea id=\"articlesummary\" name=\"articlesummary\" style=\"width: 100%; height: 60px\">" + ( !_Init._IsEmpty( ArticleID ) ? HttpUtility.HtmlEncode( Server.HtmlDecode( OneArticle.Tables[ 0 ].Rows[ 0 ][ "articlesummary" ].ToString() ) ) : string.Empty ) + "</textarea></td>" );
             tmpHtmlSource.Append( "</tr>" );
             tmpHtmlSource.Append( "<tr id=\"trCompany\" style=\"display:" + ( isIssue ? string.Empty : "none" ) + "\">" );
             tmpHtmlSource.Append( "<td colspan=\"2\" align=\"left\">" );
