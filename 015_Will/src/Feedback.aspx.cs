@@ -95,7 +95,7 @@ public partial class Admin_SEO_Feedback : InitPage
         _sHtmlLink.Append(@"</div>");
         _sHtmlLink.Append(@"</div>");
 
-        Response.Write(_GetPageHtml(_GetPageInit("反馈优化"), _GetPageHead(_GetPageRelativePath()), _sHtmlLink.ToString(), _GetPageFoot(string.Empty), string.Empty, "\r\n" + _GetJsScript("Admin/SEO/feedback-init.js?" + _Init.DownloadType + "=" + _dataType + "&" + _Init.PageNumKey + "=" + _pageNum + "&" + _Init.PageNumKeyClick + "=" + _pageNumKeyClick + "&" + _Init.PageNumKeyClickKey + "=" + _pageNumKeyClickKey + "&" + _Init.MaxNum + "=" + _mPNum + "&" + _Init.IsNowPageNum + "=" + _isNowNum + "&" + _Init.AllNum + "=" + _allNum) + "\r\n" + _GetJsScriptCall("_LoadAddFeedbackTitleIndex()") + "\r\n" + _GetJsScript("Admin/SEO/feedback.js"), false));
+        Response.Write(_GetPageHtml(_GetPageInit("反馈优化"), _GetPageHead(_GetPageRelativePath()), _sHtmlLink.ToString(), _GetPageFoot(string.Empty), string.Empty, "\r\n" + _GetJsScript("Admin/SEO/feedback-init.js?" + _Init.DownloadType + "=" + HttpUtility.UrlEncode(_dataType) + "&" + _Init.PageNumKey + "=" + HttpUtility.UrlEncode(_pageNum) + "&" + _Init.PageNumKeyClick + "=" + HttpUtility.UrlEncode(_pageNumKeyClick) + "&" + _Init.PageNumKeyClickKey + "=" + HttpUtility.UrlEncode(_pageNumKeyClickKey) + "&" + _Init.MaxNum + "=" + HttpUtility.UrlEncode(_mPNum) + "&" + _Init.IsNowPageNum + "=" + HttpUtility.UrlEncode(_isNowNum) + "&" + _Init.AllNum + "=" + HttpUtility.UrlEncode(_allNum)) + "\r\n" + _GetJsScriptCall("_LoadAddFeedbackTitleIndex()") + "\r\n" + _GetJsScript("Admin/SEO/feedback.js"), false));
     }
 
     private static string _GetJsArgument(string _value)
