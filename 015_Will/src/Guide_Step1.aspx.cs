@@ -461,8 +461,8 @@ public class Admin_Guide_Step1 : InitPage
             //处理
             if (UpFileLogo)
             {
-                string loc = System.Configuration.ConfigurationManager.AppSettings["_SysLogoFold"] + @"/thumbs";
-                string fpath = _Init._GetFileLocalPath(loc + "/" + _companylogo);
+                string loc = _companylogo.Substring(0, _companylogo.LastIndexOf('/'));
+                string fpath = _Init._GetFileLocalPath(_companylogo);
                 //文件存储
                 try
                 {
