@@ -324,6 +324,7 @@ public partial class InitData:InitMethod
         {
             // Each id gets its own numbered name, @rid0, @rid1 and so on. Three ids produce @rid0
             // to @rid2.
+            if (i > 0) MySQL += " OR ";
             MySQL += "rid=@rid" + i.ToString();
             ColumnName[i] = "@rid" + i.ToString();
             ColumnType[i] = OleDbType.VarChar;
@@ -356,6 +357,7 @@ public partial class InitData:InitMethod
 
         for (int i = 0; i < Mebs.Length; i++)
         {
+            if (i > 0) MySQL += " OR ";
             MySQL += "rid=@rid" + i.ToString();
             ColumnName[i] = "@rid" + i.ToString();
             ColumnType[i] = OleDbType.VarChar;
@@ -367,7 +369,7 @@ public partial class InitData:InitMethod
 
         // The linked rows are read here before any delete runs. Their Fkrid values drive the
         // per-row deletes queued next.
-        DataSet ds = _Con._ExecuteDataset(DBSource.MSSQLServer, MySQL, OleParameter);
+        DataSet ds = _Con._ExecuteDataset(DBSource.MSSQLServer, MySQL.Replace("Delete From", "Select * From"), OleParameter);
         Hashtable SQLCmd = new Hashtable();
         ArrayList SQLOrder = new ArrayList();
 
@@ -392,6 +394,9 @@ public partial class InitData:InitMethod
             tcnt++;
         }
 
+        SQLCmd[MySQL.ToLower()] = OleParameter;
+        SQLOrder.Add(MySQL.ToLower());
+
         // 刪除相關文章本身
         string[] ColumnName1 = new string[Mebs.Length];
         OleDbType[] ColumnType1 = new OleDbType[Mebs.Length];
@@ -401,6 +406,7 @@ public partial class InitData:InitMethod
         string MySQL1 = "Delete From allt" + ev + " Where ";
         for (int i = 0; i < Mebs.Length; i++)
         {
+            if (i > 0) MySQL1 += " OR ";
             MySQL1 += "rid=@rid" + i.ToString();
             ColumnName1[i] = "@rid" + i.ToString();
             ColumnType1[i] = OleDbType.VarChar;
@@ -416,6 +422,7 @@ public partial class InitData:InitMethod
         string MySQLT = "Select * From also " + ev + " Where ";
         for (int i = 0; i < Mebs.Length; i++)
         {
+            if (i > 0) MySQLT += " OR ";
             MySQLT += "MyGroup_rid=@rid" + i.ToString();
         }
         // The parameter array built for the delete is reused here. Its @ridN names match the ones
@@ -424,7 +431,8 @@ public partial class InitData:InitMethod
         SQLOrder.Add(MySQLT.ToLower());
 
         // The ev field is switched between "cht" and empty so the same ids are also cleared in the
-        // other language table. The field keeps the switched value after this method returns.
+        // other language table. The field is set back to its earlier value before this method returns.
+        string evOld = ev;
         if (ev == "cht")
         {
             ev = string.Empty;
@@ -437,6 +445,7 @@ public partial class InitData:InitMethod
         MySQL1 = "Delete From allt" + ev + " Where ";
         for (int i = 0; i < Mebs.Length; i++)
         {
+            if (i > 0) MySQL1 += " OR ";
             MySQL1 += "rid=@rid" + i.ToString();
         }
         SQLCmd[MySQL1.ToLower()] = OleParameter1;
@@ -445,6 +454,7 @@ public partial class InitData:InitMethod
         MySQLT = "Select * From also " + ev + " Where ";
         for (int i = 0; i < Mebs.Length; i++)
         {
+            if (i > 0) MySQLT += " OR ";
             MySQLT += "MyGroup_rid=@rid" + i.ToString();
         }
         SQLCmd[MySQLT.ToLower()] = OleParameter1;
@@ -452,6 +462,7 @@ public partial class InitData:InitMethod
 
         // The connection runs the queued commands in the order given by _DataOrderArr, looking up
         // each command's parameters in SQLCmd.
+        ev = evOld;
         _Con._DataOrderArr = SQLOrder;
         return _Con._ExecuteNonQuery(DBSource.MSSQLServer, SQLCmd);
     }
@@ -490,10 +501,12 @@ public partial class InitData:InitMethod
         string[] MyValue = new string[ds.Tables[0].Rows.Count];
         bool[] MyMK = new bool[ds.Tables[0].Rows.Count];
 
+        if (ds.Tables[0].Rows.Count == 0) return true;
         string MySQL1 = "Delete From allt Where ";
         int j = 0;
         foreach (DataRow dr in ds.Tables[0].Rows)
         {
+            if (j > 0) MySQL1 += " OR ";
             MySQL1 += "rid=@rid" + j.ToString();
             ColumnName[j] = "@rid" + j.ToString();
             ColumnType[j] = OleDbType.VarChar;
@@ -511,6 +524,7 @@ public partial class InitData:InitMethod
         j = 0;
         foreach (DataRow dr in ds.Tables[0].Rows)
         {
+            if (j > 0) MySQL3 += " OR ";
             MySQL3 += "rid=@rid" + j.ToString();
             ColumnName[j] = "@rid" + j.ToString();
             ColumnType[j] = OleDbType.VarChar;
@@ -528,6 +542,7 @@ public partial class InitData:InitMethod
         j = 0;
         foreach (DataRow dr in ds.Tables[0].Rows)
         {
+            if (j > 0) MySQL2 += " OR ";
             MySQL2 += "rid=@rid" + j.ToString();
             ColumnName[j] = "@rid" + j.ToString();
             ColumnType[j] = OleDbType.VarChar;
@@ -543,6 +558,7 @@ public partial class InitData:InitMethod
         j = 0;
         foreach (DataRow dr in ds.Tables[0].Rows)
         {
+            if (j > 0) MySQL4 += " OR ";
             MySQL4 += "rid=@rid" + j.ToString();
             ColumnName[j] = "@rid" + j.ToString();
             ColumnType[j] = OleDbType.VarChar;
@@ -590,10 +606,12 @@ public partial class InitData:InitMethod
         string[] MyValue = new string[ds.Tables[0].Rows.Count];
         bool[] MyMK = new bool[ds.Tables[0].Rows.Count];
 
+        if (ds.Tables[0].Rows.Count == 0) return true;
         string MySQL1 = "Delete From product Where ";
         int j = 0;
         foreach (DataRow dr in ds.Tables[0].Rows)
         {
+            if (j > 0) MySQL1 += " OR ";
             MySQL1 += "rid=@rid" + j.ToString();
             ColumnName[j] = "@rid" + j.ToString();
             ColumnType[j] = OleDbType.VarChar;
@@ -611,6 +629,7 @@ public partial class InitData:InitMethod
         j = 0;
         foreach (DataRow dr in ds.Tables[0].Rows)
         {
+            if (j > 0) MySQL3 += " OR ";
             MySQL3 += "Fkid=@rid" + j.ToString();
             j++;
         }
@@ -621,6 +640,7 @@ public partial class InitData:InitMethod
         j = 0;
         foreach (DataRow dr in ds.Tables[0].Rows)
         {
+            if (j > 0) MySQL5 += " OR ";
             MySQL5 += "Fkid=@rid" + j.ToString();
             j++;
         }
@@ -634,6 +654,7 @@ public partial class InitData:InitMethod
         j = 0;
         foreach (DataRow dr in ds.Tables[0].Rows)
         {
+            if (j > 0) MySQL2 += " OR ";
             MySQL2 += "rid=@rid" + j.ToString();
             ColumnName[j] = "@rid" + j.ToString();
             ColumnType[j] = OleDbType.VarChar;
@@ -649,6 +670,7 @@ public partial class InitData:InitMethod
         j = 0;
         foreach (DataRow dr in ds.Tables[0].Rows)
         {
+            if (j > 0) MySQL4 += " OR ";
             MySQL4 += "Fkrid=@rid" + j.ToString();
             j++;
         }
@@ -659,6 +681,7 @@ public partial class InitData:InitMethod
         j = 0;
         foreach (DataRow dr in ds.Tables[0].Rows)
         {
+            if (j > 0) MySQL6 += " OR ";
             MySQL6 += "Fkrid=@rid" + j.ToString();
             j++;
         }
@@ -686,6 +709,7 @@ public partial class InitData:InitMethod
 
         for (int i = 0; i < Mebs.Length; i++)
         {
+            if (i > 0) MySQL += " OR ";
             MySQL += "rid=@rid" + i.ToString();
             ColumnName[i] = "@rid" + i.ToString();
             ColumnType[i] = OleDbType.VarChar;
@@ -697,7 +721,7 @@ public partial class InitData:InitMethod
 
         // Reads the selected products first. The Fkrid of each row names a producttbl record that
         // is queued for deletion below.
-        DataSet ds = _Con._ExecuteDataset(DBSource.MSSQLServer, MySQL, OleParameter);
+        DataSet ds = _Con._ExecuteDataset(DBSource.MSSQLServer, MySQL.Replace("Delete From", "Select * From"), OleParameter);
         Hashtable SQLCmd = new Hashtable();
         ArrayList SQLOrder = new ArrayList();
 
@@ -718,6 +742,9 @@ public partial class InitData:InitMethod
             tcnt++;
         }
 
+        SQLCmd[MySQL.ToLower()] = OleParameter;
+        SQLOrder.Add(MySQL.ToLower());
+
         // 刪除產品本身
         string[] ColumnName1 = new string[Mebs.Length];
         OleDbType[] ColumnType1 = new OleDbType[Mebs.Length];
@@ -727,6 +754,7 @@ public partial class InitData:InitMethod
         string MySQL1 = "Delete From producttbl" + ev + " Where ";
         for (int i = 0; i < Mebs.Length; i++)
         {
+            if (i > 0) MySQL1 += " OR ";
             MySQL1 += "rid=@rid" + i.ToString();
             ColumnName1[i] = "@rid" + i.ToString();
             ColumnType1[i] = OleDbType.VarChar;
@@ -742,6 +770,7 @@ public partial class InitData:InitMethod
         string MySQLT = "Select * From semimap" + ev + " Where ";
         for (int i = 0; i < Mebs.Length; i++)
         {
+            if (i > 0) MySQLT += " OR ";
             MySQLT += "Fkid=@rid" + i.ToString();
         }
         SQLCmd[MySQLT.ToLower()] = OleParameter1;
@@ -751,14 +780,16 @@ public partial class InitData:InitMethod
         string MySQLT2 = "Select * From semimap" + ev + " Where ";
         for (int i = 0; i < Mebs.Length; i++)
         {
+            if (i > 0) MySQLT2 += " OR ";
             MySQLT2 += "Fkrid=@rid" + i.ToString();
         }
         SQLCmd[MySQLT2.ToLower()] = OleParameter1;
         SQLOrder.Add(MySQLT2.ToLower());
 
 
-        // ev is switched to the other language suffix and left that way after the call, just as in
+        // ev is switched to the other language suffix and set back before the call ends, just as in
         // the article delete.
+        string evOld = ev;
         if (ev == "cht")
         {
             ev = string.Empty;
@@ -770,6 +801,7 @@ public partial class InitData:InitMethod
         MySQL1 = "Delete From producttbl" + ev + " Where ";
         for (int i = 0; i < Mebs.Length; i++)
         {
+            if (i > 0) MySQL1 += " OR ";
             MySQL1 += "rid=@rid" + i.ToString();
         }
         SQLCmd[MySQL1.ToLower()] = OleParameter1;
@@ -778,6 +810,7 @@ public partial class InitData:InitMethod
         MySQLT = "Select * From semimap" + ev + " Where ";
         for (int i = 0; i < Mebs.Length; i++)
         {
+            if (i > 0) MySQLT += " OR ";
             MySQLT += "Fkid=@rid" + i.ToString();
         }
         SQLCmd[MySQLT.ToLower()] = OleParameter1;
@@ -787,6 +820,7 @@ public partial class InitData:InitMethod
         MySQLT2 = "Select * From semimap" + ev + " Where ";
         for (int i = 0; i < Mebs.Length; i++)
         {
+            if (i > 0) MySQLT2 += " OR ";
             MySQLT2 += "Fkrid=@rid" + i.ToString();
         }
         SQLCmd[MySQLT2.ToLower()] = OleParameter1;
@@ -795,6 +829,7 @@ public partial class InitData:InitMethod
 
         // The whole batch, the per-row deletes first and then both language passes, runs in a
         // single _ExecuteNonQuery call in SQLOrder order.
+        ev = evOld;
         _Con._DataOrderArr = SQLOrder;
         return _Con._ExecuteNonQuery(DBSource.MSSQLServer, SQLCmd);
 
@@ -843,6 +878,7 @@ public partial class InitData:InitMethod
         string MySQL = "Delete From feedback Where ";
         for (int i = 0; i < Mebs.Length; i++)
         {
+            if (i > 0) MySQL += " OR ";
             MySQL += "rid=@rid" + i.ToString();
             ColumnName[i] = "@rid" + i.ToString();
             ColumnType[i] = OleDbType.VarChar;
