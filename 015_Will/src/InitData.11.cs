@@ -23,16 +23,16 @@ public partial class InitData : InitMethod
         Int32 c = 0;
         for (int i = 0; i < mmm.Length; i++)
         {
-            sql += "@p" + i.ToString();
+            sql += (i > 0 ? "," : "") + (this._Init._IsEmpty(mmm[i]) ? "NULL" : "@p" + i.ToString());
             paramnames[i] = "@p" + i.ToString();
             paramtype[i] = OleDbType.VarChar;
-            // Every value is bound as VarChar with length 6, whatever the column.
-            paramleng[i] = 6;
+            // Every value is bound as VarChar with its own length, whatever the column.
+            paramleng[i] = (mmm[i] ?? String.Empty).Length;
             paramvalue[i] = mmm[i];
             paraminout[i] = false;
         }
-        // ez drops entries whose value is empty, so param can hold fewer parameters than the
-        // placeholders written into sql.
+        // ez drops entries whose value is empty, so those entries are written into sql as NULL
+        // instead of a placeholder.
         IDataParameter[] param = this.ez(paramnames, paramtype, paramleng, paramvalue, paraminout);
         sql += ");";
         DataSet sss = this._Con._ExecuteDataset(DBSource.User, sql, param);
@@ -45,10 +45,10 @@ public partial class InitData : InitMethod
         string sql2 = "Insert into [MWeb_Voice_last] ([vccode],[vctime],[vcip],[vcmachine]) values (";
         for (int i = 0; i < mmm.Length; i++)
         {
-            sql2 += "@p" + i.ToString();
+            sql2 += (i > 0 ? "," : "") + (this._Init._IsEmpty(mmm[i]) ? "NULL" : "@p" + i.ToString());
             paramnames[i] = "@p" + i.ToString();
             paramtype[i] = OleDbType.VarChar;
-            paramleng[i] = 6;
+            paramleng[i] = (mmm[i] ?? String.Empty).Length;
             paramvalue[i] = mmm[i];
             paraminout[i] = false;
         }
