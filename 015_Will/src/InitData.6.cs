@@ -113,7 +113,7 @@ public partial class InitData : Will.InitMethod
         tmpHasTable[tablename.ToLower()] = HasTable;
         dataOrders.Add(tablename.ToLower());
 
-        string strSql = "select col_id,col_tid,col_passport,col_webpath,col_lanorder,col_htmlname,col_state from c_tree" + ev + "";
+        string strSql = "select col_id,col_tid,col_passport,col_webpath,col_lanorder,col_htmlname,col_state,col_order from c_tree" + ev + "";
         DataSet tds = _Con._ExecuteDataset(DBSource.Txt, strSql);
         // Full-width commas become ASCII commas, so either separator splits tags. For example
         // "a，b,c" gives a, b and c. Empty pieces, such as the one from a trailing comma, are
@@ -353,7 +353,7 @@ public partial class InitData : Will.InitMethod
         }
 
 
-        string strSql = "select col_id,col_tid,col_passport,col_webpath,col_lanorder,col_htmlname,col_state from c_tree" + ev + "";
+        string strSql = "select col_id,col_tid,col_passport,col_webpath,col_lanorder,col_htmlname,col_state,col_order from c_tree" + ev + "";
         DataSet tds = _Con._ExecuteDataset(DBSource.Txt, strSql);
         // Full-width commas become ASCII commas, so either separator splits tags. For example
         // "a，b,c" gives a, b and c. Empty pieces, such as the one from a trailing comma, are
