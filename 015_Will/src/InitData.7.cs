@@ -333,9 +333,10 @@ public partial class InitData : InitMethod
         string sql = ConfigurationManager.AppSettings["SQL_DelOrder"] + ConfigurationManager.AppSettings["SQL_FeedBack"];
         System.Data.IDataParameter[] paxda = new System.Data.IDataParameter[1];
         paxda[0] = Con.OleParam("@ID", OleDbType.VarChar, 20, ParamValue(fid));
-        ((Connect)_Con)._ExecuteNonQuery(DBSource.Product, sql, paxda);
-
         Hashtable ht = new Hashtable();
+        ArrayList order = new ArrayList();
+        ht[sql.ToLower()] = paxda;
+        order.Add(sql.ToLower());
         InitEncrypt Encryp = new InitEncrypt();
         string id = Encryp._MD5(((InitFun)_Init)._GetRandomNumFromDate(RandomLength.Five)).Substring(8, 6).ToLower();
         string insertsql = ConfigurationManager.AppSettings["SQL_InsertOrder"] + ConfigurationManager.AppSettings["SQL_FeedBack"];
@@ -351,12 +352,16 @@ public partial class InitData : InitMethod
         paxx[8] = Con.OleParam("@CreateDate", OleDbType.Date, 8, ParamValue(DateTime.Now.ToString()));
         System.Data.IDataParameter[] parass = paxx;
         ht[insertsql.ToLower()] = parass;
+        order.Add(insertsql.ToLower());
 
         sql = ConfigurationManager.AppSettings["SQL_UpFeedBackReply"] + DateTime.Now.ToString() + ConfigurationManager.AppSettings["SQL_UpFeedBackReplyOrder"];
         System.Data.IDataParameter[] paras1 = new System.Data.IDataParameter[2];
         paras1[0] = Con.OleParam("@FBReplyID", OleDbType.VarChar, 20, ParamValue(ConfigurationManager.AppSettings["SystemAnswerOrder"]));
         paras1[1] = Con.OleParam("@Count", OleDbType.VarChar, 20, ParamValue(ConfigurationManager.AppSettings["SystemAnswerCount"]));
         ht[sql.ToLower()] = paras1;
+        order.Add(sql.ToLower());
+
+        ((Connect)_Con)._DataOrderArr = order;
 
         return _Con._ExecuteNonQuery(DBSource.Web, ht);
     }
