@@ -61,7 +61,7 @@ public partial class InitData : InitMethod
     // WHERE clause to the query.
     if (_Con.UserDBType.ToLower() == "sqlserver" || _Con.UserDBType.ToLower() == "mssql" || _Con.UserDBType.ToLower() == "oracle")
     {
-        sql += " WHERE (nID< ?) ORDER BY nID DESC ";
+        sql += " WHERE (nID< ? ";
     }
     else if (_Con.UserDBType.ToLower() == "mysql")
     {
@@ -69,7 +69,7 @@ public partial class InitData : InitMethod
     }
     if (_Con.UserDBType.ToLower() == "sqlserver" || _Con.UserDBType.ToLower() == "mssql" || _Con.UserDBType.ToLower() == "oracle")
     {
-        sql += " AND Lan=? AND SortNum<?)";
+        sql += " AND Lan=? AND SortNum<?) ORDER BY nID DESC ";
     }
     else if (_Con.UserDBType.ToLower() == "mysql")
     {
@@ -84,12 +84,12 @@ public partial class InitData : InitMethod
 						Con.OleParam("SortNum",OleDbType.Integer,1,iy(depth.ToString()))};
     IDataParameter[] selectParams = selectParamArr;
     DataSet data = _Con._ExecuteDataset(DBSource.Main, sql, selectParams);
-    // Returns false when the query yields no table or no rows, before any update is queued.
+    // Returns false when the query yields no table or fewer than three rows, before any update is queued.
     if (data.Tables.Count == 0)
     {
         return false;
     }
-    if (data.Tables[0].Rows.Count == 0)
+    if (data.Tables[0].Rows.Count < 3)
     {
         return false;
     }
@@ -187,7 +187,7 @@ public partial class InitData : InitMethod
     }
     if (_Con.UserDBType.ToLower() == "sqlserver" || _Con.UserDBType.ToLower() == "mssql" || _Con.UserDBType.ToLower() == "oracle")
     {
-        sql += " AND Lan='?' )";
+        sql += " AND Lan=? )";
     }
     else if (_Con.UserDBType.ToLower() == "mysql")
     {
@@ -205,7 +205,7 @@ public partial class InitData : InitMethod
     {
         return false;
     }
-    if (data.Tables[0].Rows.Count == 0)
+    if (data.Tables[0].Rows.Count < 3)
     {
         return false;
     }
@@ -259,8 +259,9 @@ public partial class InitData : InitMethod
     string swapImage = enImage;
     enImage = cnImage;
     cnImage = swapImage;
+    string swapImageOff = enImageOff;
     enImageOff = cnImageOff;
-    cnImageOff = swapImage;
+    cnImageOff = swapImageOff;
 }
 // Placeholders are positional, so the parameter array has to follow the column order in this
 // statement.
@@ -268,10 +269,12 @@ string sql = "update will_web_dir set Name=?,EnName=?,NoShow=?,Depth=?,Depth2=?,
 IDataParameter[] parameters = new IDataParameter[]{Con.OleParam("Name",OleDbType.VarChar,50,iy(name)),
 						Con.OleParam("EnName",OleDbType.VarChar,50,iy(enName)),
 						Con.OleParam("NoShow",OleDbType.Integer,1,iy(noShow.ToString())),
-						Con.OleParam("Depth",OleDbType.VarChar,100,iy(cnImage)),
-						Con.OleParam("Depth2",OleDbType.VarChar,100,iy(enImage)),
-						Con.OleParam("CnImage",OleDbType.VarChar,100,iy(cnImageOff)),
-						Con.OleParam("EnImage",OleDbType.VarChar,100,iy(enImageOff)),
+						Con.OleParam("Depth",OleDbType.Integer,1,iy(depth.ToString())),
+						Con.OleParam("Depth2",OleDbType.Integer,1,iy(depth2.ToString())),
+						Con.OleParam("CnImage",OleDbType.VarChar,100,iy(cnImage)),
+						Con.OleParam("EnImage",OleDbType.VarChar,100,iy(enImage)),
+						Con.OleParam("CnImageOff",OleDbType.VarChar,100,iy(cnImageOff)),
+						Con.OleParam("EnImageOff",OleDbType.VarChar,100,iy(enImageOff)),
 						Con.OleParam("nID",OleDbType.VarChar,6,iy(rid))};
 return _Con._ExecuteNonQuery(DBSource.Main, sql, parameters);
 }
@@ -322,7 +325,7 @@ string sql = "UPDATE " + "will_article" + ev + " SET Audit=1 WHERE nID IN (";
 int i;
 for (i = 0; i < ids.Length; i++)
 {
-    sql = sql + "?" + i.ToString();
+    sql = sql + (i > 0 ? "," : "") + "?" + i.ToString() + (i == ids.Length - 1 ? ")" : "");
     names[i] = "nID" + i.ToString();
     types[i] = OleDbType.VarChar;
     sizes[i] = 6;
@@ -414,7 +417,7 @@ string sql = string.Concat(sqlParts);
 int i;
 for (i = 0; i < ids.Length; i++)
 {
-    sql = sql + "?" + i.ToString();
+    sql = sql + (i > 0 ? "," : "") + "?" + i.ToString() + (i == ids.Length - 1 ? ")" : "");
     names[i] = "nID" + i.ToString();
     types[i] = OleDbType.VarChar;
     sizes[i] = 6;
@@ -514,7 +517,7 @@ for (int i = 0; i < tags.Length; i++)
         }
         if (exists)
         {
-            string sortSql = "update " + "will_article_type_data" + ev + " set SortNum=" + i.ToString();
+            string sortSql = "update " + "will_article_type_data" + ev + " set SortNum=" + i.ToString() + " where TypeID=?" + i.ToString();
             IDataParameter[] sortParamArr = new IDataParameter[]{Con.OleParam("nTypeID"+i.ToString(),OleDbType.VarChar,20,iy(tags[i]))};
             IDataParameter[] sortParams = sortParamArr;
             sqlHash[sortSql.ToLower()] = sortParams;
