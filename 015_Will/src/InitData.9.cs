@@ -283,11 +283,11 @@ public partial class InitData : InitMethod
         // keywords are HTML-encoded before saving, while the footer and logo are stored as given.
         string strSqlCmd = "Update [{pre}Company] Set [PageTitle]=@PageTitle,[PageDescription]=@PageDescription,[PageKeywords]=@PageKeywords,[FootInformation]=@FootInformation,[CompanyLogo]=@CompanyLogo,[TotalSpaceSize]=@TotalSpaceSize,[ImageCutSize]=@ImageCutSize,[ImageCutWidth]=@ImageCutWidth,[SoftVer]=@SoftVer,[PassTxt]=@PassTxt";
         IDataParameter[] objPara = new IDataParameter[] {
-            OleParam("@CompanyLogo", OleDbType.VarChar, 255, ToDbValue(companylogo)),
+            OleParam("@PageTitle", OleDbType.VarChar, 200, ToDbValue(Server.HtmlEncode(pagetitle))),
             OleParam("@PageDescription", OleDbType.LongVarWChar, 65355, ToDbValue(Server.HtmlEncode(pagedescription))),
             OleParam("@PageKeywords", OleDbType.LongVarWChar, 65355, ToDbValue(Server.HtmlEncode(pagekeywords))),
-            OleParam("@PageTitle", OleDbType.VarChar, 200, ToDbValue(Server.HtmlEncode(pagetitle))),
             OleParam("@FootInformation", OleDbType.VarChar, 255, ToDbValue(footinformation)),
+            OleParam("@CompanyLogo", OleDbType.VarChar, 255, ToDbValue(companylogo)),
             OleParam("@TotalSpaceSize", OleDbType.Integer, 1, ToDbValue(totalspacesize)),
             OleParam("@ImageCutSize", OleDbType.Integer, 1, ToDbValue(imagecutsize)),
             OleParam("@ImageCutWidth", OleDbType.Integer, 1, ToDbValue(imagecutwidth)),
@@ -325,13 +325,13 @@ public partial class InitData : InitMethod
         {
             // This statement has no WHERE clause, so every Access row gets the same owner and
             // region values.
-            strSqlCmd = "Update [{pre}Access] Set [MasterName]=@MasterName,[Province]=@Province,[City]=@City,[MasterPhone]=@MasterPhone,[MasterBelong]=@MasterBelong";
+            strSqlCmd = "Update [{pre}Access] Set [MasterBelong]=@MasterBelong,[Province]=@Province,[City]=@City,[MasterName]=@MasterName,[MasterPhone]=@MasterPhone";
             IDataParameter[] objParaA = new IDataParameter[]{
 				OleParam("@MasterBelong", OleDbType.VarChar, 100, ToDbValue(masterbelong)),
 				OleParam("@Province", OleDbType.VarChar, 50, ToDbValue(city1)),
 				OleParam("@City", OleDbType.VarChar, 50, ToDbValue(city2)),
-				OleParam("@MasterPhone", OleDbType.VarChar, 20, ToDbValue(mastername)),
-				OleParam("@MasterName", OleDbType.VarChar, 30, ToDbValue(mastertel))
+				OleParam("@MasterName", OleDbType.VarChar, 30, ToDbValue(mastername)),
+				OleParam("@MasterPhone", OleDbType.VarChar, 20, ToDbValue(mastertel))
 			};
             return _Con._ExecuteNonQuery((DBSource)DBSource.DefaultLink, strSqlCmd, objParaA);
         }
@@ -340,12 +340,12 @@ public partial class InitData : InitMethod
             // Same as above, but SoftNum is written too.
             strSqlCmd = "Update [{pre}Access] Set [MasterBelong]=@MasterBelong,[Province]=@Province,[City]=@City,[MasterName]=@MasterName,[MasterPhone]=@MasterPhone,[SoftNum]=@SoftNum";
             IDataParameter[] objParaA = new IDataParameter[]{
-                OleParam("@SoftNum", OleDbType.VarChar, 20, ToDbValue(softnum)),
 				OleParam("@MasterBelong", OleDbType.VarChar, 100, ToDbValue(masterbelong)),
 				OleParam("@Province", OleDbType.VarChar, 50, ToDbValue(city1)),
 				OleParam("@City", OleDbType.VarChar, 50, ToDbValue(city2)),
-				OleParam("@MasterPhone", OleDbType.VarChar, 20, ToDbValue(mastername)),
-				OleParam("@MasterName", OleDbType.VarChar, 30, ToDbValue(mastertel))
+				OleParam("@MasterName", OleDbType.VarChar, 30, ToDbValue(mastername)),
+				OleParam("@MasterPhone", OleDbType.VarChar, 20, ToDbValue(mastertel)),
+                OleParam("@SoftNum", OleDbType.VarChar, 20, ToDbValue(softnum))
 			};
             return _Con._ExecuteNonQuery((DBSource)DBSource.DefaultLink, strSqlCmd, objParaA);
         }
