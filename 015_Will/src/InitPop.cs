@@ -238,7 +238,7 @@ public class InitPop : InitBusiness
                             sbPopTable.Append("<input check=\"" + Ru + "\" placeholder=\"" + Will.InitLanguage._GetLan("PopInput") + "\" id=\"" + PPS.Id + "\" name=\"" + PPS.Id + "\" must=\"" + Must + "\" value=\"" + Server.HtmlEncode(PPS.DefaultValue) + "\" readonly type=\"text\" class=\"popinput\">");
                             if (!PPS.IsNotDefaultValue)
                             {
-                                sbPopForm.Append("$('#" + PPS.Id + "').attr('value','" + Server.HtmlEncode(PPS.DefaultValue) + "');");
+                                sbPopForm.Append("$('#" + PPS.Id + "').attr('value','" + HttpUtility.JavaScriptStringEncode(PPS.DefaultValue) + "');");
                             }
                         }
                         else if (PPS.Editor == ValueEditor.多行)
@@ -247,7 +247,7 @@ public class InitPop : InitBusiness
                             sbPopTable.Append("<div class=\"helpform\" onclick=\"_WinPop('" + _Init.SysRelativePath + "Plat/InputBind.aspx','" + Server.UrlEncode(PPS.Id.ToString()) + "','" + Server.UrlEncode(PPS.Name) + "','" + PPS.Id + "','','','','" + Will.InitLanguage._GetLan("BindInfo") + "')\">参数绑定窗</div>");
                             if (!PPS.IsNotDefaultValue)
                             {
-                                sbPopForm.Append("$('#" + PPS.Id + "').attr('value','" + Server.HtmlEncode(PPS.DefaultValue) + "');");
+                                sbPopForm.Append("$('#" + PPS.Id + "').attr('value','" + HttpUtility.JavaScriptStringEncode(PPS.DefaultValue) + "');");
                             }
                         }
                         else if (PPS.Editor == ValueEditor.文本)
@@ -255,7 +255,7 @@ public class InitPop : InitBusiness
                             sbPopTable.Append("<input check=\"" + Ru + "\" placeholder=\"" + Will.InitLanguage._GetLan("PopInput") + "\" id=\"" + PPS.Id + "\" name=\"" + PPS.Id + "\" must=\"" + Must + "\" maxlength=\"" + PPS.MaxLength + "\" size=\"" + PPS.Size + "\" value=\"" + Server.HtmlEncode(PPS.DefaultValue) + "\" type=\"text\" class=\"popinput\">");
                             if (!PPS.IsNotDefaultValue)
                             {
-                                sbPopForm.Append("$('#" + PPS.Id + "').val('" + Server.HtmlEncode(PPS.DefaultValue) + "');");
+                                sbPopForm.Append("$('#" + PPS.Id + "').val('" + HttpUtility.JavaScriptStringEncode(PPS.DefaultValue) + "');");
                             }
                         }
                         else if (PPS.Editor == ValueEditor.密码)
@@ -274,7 +274,7 @@ public class InitPop : InitBusiness
                             sbPopTable.Append("<div class=\"helpform\" onclick=\"_WinPop('" + _Init.SysRelativePath + "/Plat/InputBind.aspx','" + Server.UrlEncode(PPS.Id.ToString()) + "','" + Server.UrlEncode(PPS.Name) + "','" + PPS.Id + "','','','','" + Will.InitLanguage._GetLan("BindInfo") + "')\">参数绑定窗</div>");
                             if (!PPS.IsNotDefaultValue)
                             {
-                                sbPopForm.Append("$('#" + PPS.Id + "').val('" + Server.HtmlEncode(PPS.DefaultValue) + "');");
+                                sbPopForm.Append("$('#" + PPS.Id + "').val('" + HttpUtility.JavaScriptStringEncode(PPS.DefaultValue) + "');");
                             }
                         }
                         else if (PPS.Editor == ValueEditor.链接)
@@ -285,7 +285,7 @@ public class InitPop : InitBusiness
                             sbPopTable.Append("<div class=\"helpform\" onclick=\"_WinPop('" + _Init.SysRelativePath + "Plat/InputLink.aspx','" + Server.UrlEncode(PPS.Id.ToString()) + "','" + Server.UrlEncode(PPS.Name) + "','" + PPS.Id + "','','','','" + Will.InitLanguage._GetLan("BindInfo") + "')\">灵活选择器</div>");
                             if (!PPS.IsNotDefaultValue)
                             {
-                                sbPopForm.Append("$('#" + PPS.Id + "').val('" + Server.HtmlEncode(PPS.DefaultValue) + "');");
+                                sbPopForm.Append("$('#" + PPS.Id + "').val('" + HttpUtility.JavaScriptStringEncode(PPS.DefaultValue) + "');");
                             }
                         }
                         else if (PPS.Editor == ValueEditor.SelfForm)
@@ -305,7 +305,7 @@ public class InitPop : InitBusiness
 
                             if (!PPS.IsNotDefaultValue)
                             {
-                                sbPopForm.Append("$('#" + PPS.Id + "').val('" + Server.HtmlEncode(PPS.DefaultValue) + "');");
+                                sbPopForm.Append("$('#" + PPS.Id + "').val('" + HttpUtility.JavaScriptStringEncode(PPS.DefaultValue) + "');");
                             }
                         }
                         else if (PPS.Editor == ValueEditor.下列)
@@ -327,7 +327,7 @@ public class InitPop : InitBusiness
                             }
                             if (!PPS.IsNotDefaultValue)
                             {
-                                sbPopForm.Append("$('#" + PPS.Id + "').val('" + Server.HtmlEncode(PPS.DefaultValue) + "');");
+                                sbPopForm.Append("$('#" + PPS.Id + "').val('" + HttpUtility.JavaScriptStringEncode(PPS.DefaultValue) + "');");
                             }
                         }
                         else if (PPS.Editor == ValueEditor.滑块)
@@ -337,7 +337,7 @@ public class InitPop : InitBusiness
                             sbPopTable.Append("<div class=\"helpform\" onclick=\"_WinPop('" + _Init.SysRelativePath + "Plat/InputSlider.aspx?Lan=" + Lan + "','" + PPS.Id + "','','','','','','" + Will.InitLanguage._GetLan("WinLoadFail") + "')\">滑块设置</div>");
                             if (!PPS.IsNotDefaultValue)
                             {
-                                sbPopForm.Append("$('#" + PPS.Id + "').val('" + Server.HtmlEncode(PPS.DefaultValue) + "');");
+                                sbPopForm.Append("$('#" + PPS.Id + "').val('" + HttpUtility.JavaScriptStringEncode(PPS.DefaultValue) + "');");
                             }
                         }
                         else if (PPS.Editor == ValueEditor.日期)
@@ -346,7 +346,7 @@ public class InitPop : InitBusiness
                             sbPopTable.Append("<div style='" + Visible + "' class=\"helpform\" onclick=\"_WinPop('" + _Init.SysRelativePath + "Plat/InputDate.aspx?InputID=" + Server.UrlEncode(PPS.Id.ToString()) + "','','','','','','','" + Will.InitLanguage._GetLan("WinSQLInputer") + "')\">选择</div>");
                             if (!PPS.IsNotDefaultValue)
                             {
-                                sbPopForm.Append("$('#" + PPS.Id + "').val('" + Server.HtmlEncode(PPS.DefaultValue) + "');");
+                                sbPopForm.Append("$('#" + PPS.Id + "').val('" + HttpUtility.JavaScriptStringEncode(PPS.DefaultValue) + "');");
                             }
                         }
                         else if (PPS.Editor == ValueEditor.货币智控)
@@ -359,7 +359,7 @@ public class InitPop : InitBusiness
                             string[] SplitStr = PPS.DefaultSelect.Split(',');
                             if (!PPS.IsNotDefaultValue)
                             {
-                                sbPopForm.Append("var " + PPS.Id + "ext=0;$('#" + PPS.Id + "Currency').mouseout(function(){" + PPS.Id + "ext=setTimeout(function(){$('#" + PPS.Id + "Menu').css('visibility','hidden');},500);});$('#" + PPS.Id + "Menu').mouseover(function(){clearTimeout(" + PPS.Id + "ext);});$('#" + PPS.Id + "Menu').css('visibility','hidden');$('#" + PPS.Id + "').val('" + Server.HtmlEncode(PPS.DefaultValue) + "');$('#" + PPS.Id + "Type').val('" + (SplitStr.Length >= 1 ? SplitStr[0] : string.Empty) + "');$('#" + PPS.Id + "Rate').val('" + (SplitStr.Length >= 2 ? SplitStr[1] : string.Empty) + "');");
+                                sbPopForm.Append("var " + PPS.Id + "ext=0;$('#" + PPS.Id + "Currency').mouseout(function(){" + PPS.Id + "ext=setTimeout(function(){$('#" + PPS.Id + "Menu').css('visibility','hidden');},500);});$('#" + PPS.Id + "Menu').mouseover(function(){clearTimeout(" + PPS.Id + "ext);});$('#" + PPS.Id + "Menu').css('visibility','hidden');$('#" + PPS.Id + "').val('" + HttpUtility.JavaScriptStringEncode(PPS.DefaultValue) + "');$('#" + PPS.Id + "Type').val('" + (SplitStr.Length >= 1 ? SplitStr[0] : string.Empty) + "');$('#" + PPS.Id + "Rate').val('" + (SplitStr.Length >= 2 ? SplitStr[1] : string.Empty) + "');");
                             }
                         }
                         else if (PPS.Editor == ValueEditor.货币手控)
@@ -372,7 +372,7 @@ public class InitPop : InitBusiness
                             string[] SplitStr = PPS.DefaultSelect.Split(',');
                             if (!PPS.IsNotDefaultValue)
                             {
-                                sbPopForm.Append("var " + PPS.Id + "ext=0;$('#" + PPS.Id + "Currency').mouseout(function(){" + PPS.Id + "ext=setTimeout(function(){$('#" + PPS.Id + "Menu').css('visibility','hidden');},500);});$('#" + PPS.Id + "Menu').mouseover(function(){clearTimeout(" + PPS.Id + "ext);});$('#" + PPS.Id + "Menu').css('visibility','hidden');$('#" + PPS.Id + "').val('" + Server.HtmlEncode(PPS.DefaultValue) + "');$('#" + PPS.Id + "Type').val('" + (SplitStr.Length >= 1 ? SplitStr[0] : string.Empty) + "');$('#" + PPS.Id + "Rate').val('" + (SplitStr.Length >= 2 ? SplitStr[1] : string.Empty) + "');");
+                                sbPopForm.Append("var " + PPS.Id + "ext=0;$('#" + PPS.Id + "Currency').mouseout(function(){" + PPS.Id + "ext=setTimeout(function(){$('#" + PPS.Id + "Menu').css('visibility','hidden');},500);});$('#" + PPS.Id + "Menu').mouseover(function(){clearTimeout(" + PPS.Id + "ext);});$('#" + PPS.Id + "Menu').css('visibility','hidden');$('#" + PPS.Id + "').val('" + HttpUtility.JavaScriptStringEncode(PPS.DefaultValue) + "');$('#" + PPS.Id + "Type').val('" + (SplitStr.Length >= 1 ? SplitStr[0] : string.Empty) + "');$('#" + PPS.Id + "Rate').val('" + (SplitStr.Length >= 2 ? SplitStr[1] : string.Empty) + "');");
                             }
                         }
                         else if (PPS.Editor == ValueEditor.颜色)
@@ -381,7 +381,7 @@ public class InitPop : InitBusiness
                             sbPopTable.Append("<div style='" + Visible + "' class=\"helpform\" onclick=\"_WinPop('" + _Init.SysRelativePath + "Plat/InputColor.aspx?InputID=" + Server.UrlEncode(PPS.Id.ToString()) + "','','','','','','','" + Will.InitLanguage._GetLan("WinSQLInputer") + "')\">选择</div>");
                             if (!PPS.IsNotDefaultValue)
                             {
-                                sbPopForm.Append("$('#" + PPS.Id + "').val('" + Server.HtmlEncode(PPS.DefaultValue) + "');");
+                                sbPopForm.Append("$('#" + PPS.Id + "').val('" + HttpUtility.JavaScriptStringEncode(PPS.DefaultValue) + "');");
                             }
                         }
                         else if (PPS.Editor == ValueEditor.系统变量)
@@ -390,7 +390,7 @@ public class InitPop : InitBusiness
                             sbPopTable.Append("<div style='" + Visible + "' class=\"helpform\" onclick=\"_WinPop('Plat/InputSystem.aspx','" + PPS.Id + "','" + ID + "','','" + Will.InitLanguage._GetLan("WinSQLInputer") + "')\">系统变量</div>");
                             if (!PPS.IsNotDefaultValue)
                             {
-                                sbPopForm.Append("$('#" + PPS.Id + "').val('" + Server.HtmlEncode(PPS.DefaultValue) + "');");
+                                sbPopForm.Append("$('#" + PPS.Id + "').val('" + HttpUtility.JavaScriptStringEncode(PPS.DefaultValue) + "');");
                             }
                         }
                         else if (PPS.Editor == ValueEditor.自助变量)
@@ -403,7 +403,7 @@ public class InitPop : InitBusiness
                             }
                             if (!PPS.IsNotDefaultValue)
                             {
-                                sbPopForm.Append("$('#" + PPS.Id + "').val('" + Server.HtmlEncode(PPS.DefaultValue) + "');");
+                                sbPopForm.Append("$('#" + PPS.Id + "').val('" + HttpUtility.JavaScriptStringEncode(PPS.DefaultValue) + "');");
                             }
                         }
                         else if (PPS.Editor == ValueEditor.文件)
@@ -425,7 +425,7 @@ public class InitPop : InitBusiness
                             sbPopTable.Append("<div class=\"helpform\" onclick=\"_WinPop('" + _Init.SysRelativePath + "Plat/InputFile.aspx','','','','','','','" + Will.InitLanguage._GetLan("WinLoad") + "')\">文件管理</div>");
                             if (!PPS.IsNotDefaultValue)
                             {
-                                sbPopForm.Append("$('#" + PPS.Id + "').val('" + Server.HtmlEncode(PPS.DefaultValue) + "');");
+                                sbPopForm.Append("$('#" + PPS.Id + "').val('" + HttpUtility.JavaScriptStringEncode(PPS.DefaultValue) + "');");
                             }
                         }
                         else if (PPS.Editor == ValueEditor.单选)
