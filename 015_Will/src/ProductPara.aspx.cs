@@ -82,12 +82,12 @@ public partial class Admin_Info_ProductPara : InitPage
                     string _stemp = _Init._GetStringCut(_dr[_CHa_ProductPara.FieldKey].ToString(), 10, "...");
                     if (_productParaType.ToLower() == _dr[_CHa_ProductPara.FieldRowID].ToString().ToLower())
                     {
-                        _sHtmlLink.Append(@"<span class=""l-second"" title=""" + _dr[_CHa_ProductPara.FieldKey].ToString() + @""">" + _stemp + "</span>");
+                        _sHtmlLink.Append(@"<span class=""l-second"" title=""" + HttpUtility.HtmlAttributeEncode(_dr[_CHa_ProductPara.FieldKey].ToString()) + @""">" + HttpUtility.HtmlEncode(_stemp) + "</span>");
                     }
                     else
                     {
-                        _sHtmlLink.Append(@"<a href=""javascript:void(0);"" para_id=""" + _dr[_CHa_ProductPara.FieldRowID].ToString() + @""" title=""" + _dr[_CHa_ProductPara.FieldKey].ToString() + @""">");
-                        _sHtmlLink.Append(_stemp);
+                        _sHtmlLink.Append(@"<a href=""javascript:void(0);"" para_id=""" + HttpUtility.HtmlAttributeEncode(_dr[_CHa_ProductPara.FieldRowID].ToString()) + @""" title=""" + HttpUtility.HtmlAttributeEncode(_dr[_CHa_ProductPara.FieldKey].ToString()) + @""">");
+                        _sHtmlLink.Append(HttpUtility.HtmlEncode(_stemp));
                         _sHtmlLink.Append(@"</a>");
                     }
                     _sHtmlLink.Append(@"</li>");
@@ -100,7 +100,7 @@ public partial class Admin_Info_ProductPara : InitPage
             _sHtmlLink.Append(@"</div>");
             _sHtmlLink.Append(@"</div>");
             _sHtmlLink.Append(@"</div>");
-            Response.Write(_GetPageHtml(_GetPageInit("产品参数"), string.Empty, _sHtmlLink.ToString(), string.Empty, string.Empty, string.Empty + _GetJsScript("Admin/Info/product-para-init.js?" + _Init.RequestQuery[0] + "=" + _productParaType + "&" + _Init.RequestQuery[0] + "Temp=" + _productParaType + "&" + _Init.DownloadType + "=" + _dataType + "&" + _Init.PageNumKey + "=" + _pageNum + "&" + _Init.PageNumKeyClick + "=" + _pageNumKeyClick + "&" + _Init.PageNumKeyClickKey + "=" + _pageNumKeyClick_Key + "&" + _Init.MaxNum + "=" + _maxPNum + "&" + _Init.IsNowPageNum + "=" + _isNowNum + "&" + _Init.AllNum + "=" + _allNum) + "\r\n" + _GetJsScriptCall("_LoadProductPara()") + "\r\n" + _GetJsScript("Admin/Info/product-para.js"), true));
+            Response.Write(_GetPageHtml(_GetPageInit("产品参数"), string.Empty, _sHtmlLink.ToString(), string.Empty, string.Empty, string.Empty + _GetJsScript("Admin/Info/product-para-init.js?" + _Init.RequestQuery[0] + "=" + HttpUtility.UrlEncode(_productParaType) + "&" + _Init.RequestQuery[0] + "Temp=" + HttpUtility.UrlEncode(_productParaType) + "&" + _Init.DownloadType + "=" + HttpUtility.UrlEncode(_dataType) + "&" + _Init.PageNumKey + "=" + _pageNum + "&" + _Init.PageNumKeyClick + "=" + HttpUtility.UrlEncode(_pageNumKeyClick) + "&" + _Init.PageNumKeyClickKey + "=" + _pageNumKeyClick_Key + "&" + _Init.MaxNum + "=" + HttpUtility.UrlEncode(_maxPNum) + "&" + _Init.IsNowPageNum + "=" + HttpUtility.UrlEncode(_isNowNum) + "&" + _Init.AllNum + "=" + HttpUtility.UrlEncode(_allNum)) + "\r\n" + _GetJsScriptCall("_LoadProductPara()") + "\r\n" + _GetJsScript("Admin/Info/product-para.js"), true));
         }
     }
 }
