@@ -92,9 +92,11 @@ public partial class Admin_SEO_Rewrite : InitPage
         if (!company.ReWriteOn)
         {
             cStr.Append("<span id=\"Switch_Off\">打开<a class=\"icon\" href=\"#\" onclick=\"document.getElementById(\'Switch_On\').style.display=\'\';document.getElementById(\'Switch_Off\').style.display=\'none\';\"><i class=\"icon-sort\"></i></a></span>\r\n");
+            cStr.Append("<span id=\"Switch_On\" style=\"display:none\">关闭<a class=\"icon\" href=\"#\" onclick=\"document.getElementById(\'Switch_On\').style.display=\'none\';document.getElementById(\'Switch_Off\').style.display=\'\';\"><i class=\"icon-sort\"></i></a></span>\r\n");
         }
         else
         {
+            cStr.Append("<span id=\"Switch_Off\" style=\"display:none\">打开<a class=\"icon\" href=\"#\" onclick=\"document.getElementById(\'Switch_On\').style.display=\'\';document.getElementById(\'Switch_Off\').style.display=\'none\';\"><i class=\"icon-sort\"></i></a></span>\r\n");
             cStr.Append("<span id=\"Switch_On\">关闭<a class=\"icon\" href=\"#\" onclick=\"document.getElementById(\'Switch_On\').style.display=\'none\';document.getElementById(\'Switch_Off\').style.display=\'\';\"><i class=\"icon-sort\"></i></a></span>\r\n");
         }
 
