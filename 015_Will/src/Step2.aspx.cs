@@ -232,10 +232,10 @@ public partial class Admin_Guide_Step2 : InitPage
                 + HttpUtility.JavaScriptStringEncode(GUnID, true)
                 + ";WillCMS_HttpStateValue="
                 + HttpUtility.JavaScriptStringEncode(GState, true)
-                + ";WillCMS_HttpUpRank="
-                + ";WillCMS_HttpDownRank="
+                + ";WillCMS_HttpUpRank=\"\""
+                + ";WillCMS_HttpDownRank=\"\""
                 + ";WillCMS_HttpHtmlID="
-                + GHtmlID));
+                + HttpUtility.JavaScriptStringEncode(GHtmlID, true)));
                 
         Response.Write(RID.ToString());
     }
@@ -473,7 +473,7 @@ public partial class Admin_Guide_Step2 : InitPage
                         string DefaultAddress = Hidden4.Value.ToString().Trim();
                         DefaultAddress = _Init._IsEmpty(DefaultAddress) ?
                             Info.SysInfo.Link.ToString() + "Admin/Guide/Step1.aspx" : DefaultAddress;
-                        if (Hidden3.Value.Trim().ToLower() == Type_Step.Agreemented.ToString())
+                        if (Hidden3.Value.Trim().ToLower() == Type_Step.Agreemented.ToString().ToLower())
                         {
                             this.Page.ClientScript.RegisterStartupScript(this.GetType(),
                                 "Error",
@@ -484,7 +484,7 @@ public partial class Admin_Guide_Step2 : InitPage
                                 + "?RedirectModel=1\");"));
                             return;
                         }
-                        else if (Hidden3.Value.Trim().ToLower() == Type_Step.NotInstalling.ToString())
+                        else if (Hidden3.Value.Trim().ToLower() == Type_Step.NotInstalling.ToString().ToLower())
                         {
                             this.Page.ClientScript.RegisterStartupScript(this.GetType(),
                                 "Error",
