@@ -895,7 +895,7 @@ public partial class Admin_Tools_StyleEditor_StyleModify : InitPage, System.Web.
         for (int i = 0; i < Laeng; i++)
         {
             char str = FileCode[i];
-            if (str.ToString().ToLower() == a[0].ToString())
+            if (str.ToString().ToLower() == a[0].ToString().ToLower())
             {
 
                 int point = 1;
@@ -904,7 +904,7 @@ public partial class Admin_Tools_StyleEditor_StyleModify : InitPage, System.Web.
                     for (int n = (i + 1); n < Laeng; n++)
                     {
                         char str2 = FileCode[n];
-                        if (str2.ToString().ToLower() == a[point].ToString())
+                        if (str2.ToString().ToLower() == a[point].ToString().ToLower())
                         {
                             point++;
                         }
