@@ -77,6 +77,7 @@ public partial class Admin_Config_Update : InitPage
         // Starts as strs[0]. The branch where strs[1] and strs[3] differ replaces it with strs[5].
         // The final section compares it with FullVer to decide whether to offer the update button.
         string sVersion = string.Empty;
+        string sUpdateList = string.Empty;
         try
         {
             // Everything from the call to the end of the reply handling is inside one try. An
@@ -95,6 +96,7 @@ public partial class Admin_Config_Update : InitPage
             // branch reads [7].
             strs = webser.GetNewFullVersion3(Will.Info.SysInfo.FullVer, Com.NeedUpdateTest);
             sVersion = strs[0];
+            sUpdateList = strs[1];
             // The server reports no usable version. The page shows the same message as a failed
             // connection, but b_err stays true.
             if (strs[0].ToLower() == Will.Info.SysInfo.VersionFalse)
@@ -168,6 +170,7 @@ public partial class Admin_Config_Update : InitPage
                     // The lists differ, so the comparison target switches to strs[5]. The notes
                     // come from strs[4] and the update list from strs[3].
                     sVersion = strs[5];
+                    sUpdateList = strs[3];
                     string _Vname = Will.Info.SysInfo.FullName + strs[0].Split(new char[] { '.' })[0];
                     // Any exception inside this block, such as strs[7] missing, only drops this
                     // optional row. The rows after it are still built.
@@ -259,7 +262,7 @@ public partial class Admin_Config_Update : InitPage
                 else if (!_CheckNewVer(Will.Info.SysInfo.FullVer, sVersion.ToLower()))
                 { sb_Html.Append(InitLanguage._GetLan(_LsGetTheLatestVersion)); }
                 else
-                { sb_Html.Append("<input  style=\"width:100px;\" onclick=\"location.href='" + strs[1] + "'\" type=\"button\" value=\"" + InitLanguage._GetLan(_LsStartLoad) + "\">"); }
+                { sb_Html.Append("<input  style=\"width:100px;\" onclick=\"location.href='" + sUpdateList + "'\" type=\"button\" value=\"" + InitLanguage._GetLan(_LsStartLoad) + "\">"); }
             }
             else
             { sb_Html.Append(InitLanguage._GetLan(_LsLinkServerInfo)); }
