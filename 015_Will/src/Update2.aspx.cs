@@ -175,7 +175,7 @@ public partial class Admin_Config_Update2 : InitPage
                         if (!_CheckNewVer(Will.Info.SysInfo.FullVer, sVersion.ToLower()))
                         { sb_Html.Append(InitLanguage._GetLan(_LsServerSideCompared)); }
                         else
-                        { sb_Html.Append(InitLanguage._GetLan(_LsCurrentSoftware) + "<a href=\"" + strs[1] + "\">" + InitLanguage._GetLan(_LsDownLatestVersionHere) + "</a>" + InitLanguage._GetLan(_LsManuallyReplacePackage)); }
+                        { sb_Html.Append(InitLanguage._GetLan(_LsCurrentSoftware) + "<a href=\"" + string.Join("\">" + InitLanguage._GetLan(_LsDownLatestVersionHere) + "</a>　<a href=\"", strs[1].Split(new char[] { '|' })) + "\">" + InitLanguage._GetLan(_LsDownLatestVersionHere) + "</a>" + InitLanguage._GetLan(_LsManuallyReplacePackage)); }
                         sb_Html.Append(InitLanguage._GetLan(_LsAboveRepaceWebsiteOperateCenter));
 
                         sb_Html.Append("</div>");
