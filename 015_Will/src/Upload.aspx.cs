@@ -165,15 +165,14 @@ public partial class Admin_Disk_Upload : InitPage
 
             //获得用户的容量大小
 
-            string _UpdatePath = _Init._GetFileLocalPath(System.Configuration.ConfigurationManager.AppSettings["SysShareDirectory"] + ConfigurationManager.AppSettings["SysDirectorySplitSymbol"] + us.Passport.ToLower());
+            string _UpdatePath = _Init._GetFileLocalPath(System.Configuration.ConfigurationManager.AppSettings["SysShareDirectory"] + ConfigurationManager.AppSettings["SysDirectorySplitSymbol"] + (string)DataBaseTable.Passport + ConfigurationManager.AppSettings["SysDirectorySplitSymbol"] + us.Passport.ToLower());
             if (_IsPassportUpload == true)
             {
                 Int64 _CurrentSize = _Init._GetDirectoryTotalSize(_UpdatePath);
-                // Quota in bytes. Both terms are in kilobytes rounded up to two decimals, so
-                // _NewSize already holds the current usage too; times 1024 it is added to
-                // _CurrentSize again, counting existing files about twice. Example: 2048 bytes
-                // used plus 1024 uploaded gives 2048 + 3×1024 = 5120 against the limit.
-                double _NewSize = Math.Ceiling(FileUpload1.PostedFile.ContentLength * 100.0 / 1024.0) / 100.0 + Math.Ceiling(_CurrentSize * 100 / 1024.0) / 100.0;
+                // Quota in bytes. _NewSize is the upload in kilobytes rounded up to two decimals;
+                // times 1024 it is added to _CurrentSize. Example: 2048 bytes
+                // used plus 1024 uploaded gives 2048 + 1×1024 = 3072 against the limit.
+                double _NewSize = Math.Ceiling(FileUpload1.PostedFile.ContentLength * 100.0 / 1024.0) / 100.0;
                 // us.DiskSize is read as megabytes here: a value of 10 allows 10×1024×1024 bytes.
                 if (_CurrentSize + _NewSize * 1024 > us.DiskSize * 1024 * 1024)
                 {
@@ -295,7 +294,7 @@ public partial class Admin_Disk_Upload : InitPage
                         Will.Image _Image = new Will.Image();
                         _Image._ImageCompress(_FilePath, _SmallFile, cp.ImageCutWidth, 1, cp.ImageQuality, true, "image/jpeg");
                         System.Threading.Thread.Sleep(50);
-                        _FileDelete(_Path, _Init._GetFileFullName(FileUpload1.PostedFile.FileName));
+                        _FileDelete(_Path, _Init._GetFileFullName(FileUpload1.PostedFile.FileName.Trim()).Replace(")", "").Replace("(", "").Replace("%20", ""));
                         System.Threading.Thread.Sleep(50);
                         File.Copy(_SmallFile, _FilePath);
                         System.Threading.Thread.Sleep(50);
@@ -306,7 +305,7 @@ public partial class Admin_Disk_Upload : InitPage
                         Will.Image _Image = new Will.Image();
                         _Image._ImageCompress(_FilePath, _SmallFile, _ImageWidth, 1, cp.ImageQuality, true, "image/jpeg");
                         System.Threading.Thread.Sleep(50);
-                        _FileDelete(_Path, _Init._GetFileFullName(FileUpload1.PostedFile.FileName));
+                        _FileDelete(_Path, _Init._GetFileFullName(FileUpload1.PostedFile.FileName.Trim()).Replace(")", "").Replace("(", "").Replace("%20", ""));
                         System.Threading.Thread.Sleep(50);
                         File.Copy(_SmallFile, _FilePath);
                         System.Threading.Thread.Sleep(50);

@@ -52,13 +52,9 @@ public class DiskTests
         string share = Path.Combine(site.Root, "015_Will", "Disk");
         try
         {
-            // The members' folders of the disk exist before they upload: the one they upload into
-            // and the one whose size is their quota's.
+            // The members' folders of the disk exist before they upload.
             foreach (string passport in new[] { "ann", "bob", "cid" })
-            {
                 Directory.CreateDirectory(Path.Combine(share, "share", "passport", passport));
-                Directory.CreateDirectory(Path.Combine(share, "share", passport));
-            }
             using (HttpClient member = site.Visitor())
             {
                 Assert.Contains("SignedIn=ann\n", member.GetStringAsync("SignInProbe.aspx?passport=ann&disk=1").Result);
@@ -80,6 +76,15 @@ public class DiskTests
                 Upload(member, "Disk/share/passport/ann", "wide.png", Png(800), true);
                 using (System.Drawing.Image wide = System.Drawing.Image.FromFile(Path.Combine(folder, "wide.png")))
                     Assert.Equal(600, wide.Width);
+                // The name loses its brackets, and the picture saved under it is the one shrunk.
+                Upload(member, "Disk/share/passport/ann", "wide (2).png", Png(800), true);
+                using (System.Drawing.Image wide = System.Drawing.Image.FromFile(Path.Combine(folder, "wide 2.png")))
+                    Assert.Equal(600, wide.Width);
+
+                // The quota (1 MB) counts what the member's own folder already holds, once.
+                File.WriteAllBytes(Path.Combine(folder, "big.bin"), new byte[700 * 1024]);
+                Assert.DoesNotContain("您的磁盘空间已满", Upload(member, "Disk/share/passport/ann", "half.txt", new string('x', 200 * 1024)));
+                Assert.Contains("您的磁盘空间已满", Upload(member, "Disk/share/passport/ann", "more.txt", new string('x', 200 * 1024)));
             }
             using (HttpClient full = site.Visitor())
             {
