@@ -479,7 +479,7 @@ public partial class Admin_Action_UserAjaxDo : InitPage { ///<summary>
                 {
                     if (reParamType.ToLower() == InitTitle.Type_HttpClient)
                     {
-                        reParas = this._GetReParas(false, string.Empty, "您已经成功的自定义在线问答单！");
+                        reParas = this._GetReParas(false, string.Empty, "自定义在线问答单提交失败！");
                     }
                     else
                     {
