@@ -404,15 +404,15 @@ namespace Will
                         else if (node.Depth - startDepth == 2 || (rootRid == c.av(-780783528) && node.Depth == 1 && maxDepth == 2))
                         {
                             // The joiner depends on whether the href already contains the marker.
-                            // Any existing query string is then dropped before the RID parameter
-                            // is appended, unless the href already carries that parameter.
+                            // The RID parameter is then appended to the full href, unless the
+                            // href already carries that parameter.
                             string joiner = node.Href.IndexOf(c.av(-780778998)) == -1 ? c.av(-780778998) : c.av(-780986826);
 
                             string link;
                             if (node.Href.IndexOf(c.av(-781136945)) != -1)
                                 link = node.Href;
                             else
-                                link = node.Href.Split('?')[0] + joiner + c.av(-781136945) + node.RID;
+                                link = node.Href + joiner + c.av(-781136945) + node.RID;
 
                             link = gl(link);
 
