@@ -88,7 +88,7 @@ namespace  Will
             {
             Tree.TreeStruct sibling = (Tree.TreeStruct)nodes[siblingKey];
             sibling.Href = ((langPath == homePath) ? sibling.Href : sibling.Href.Replace("inc_lan_Hyperlink", "inc_lan_inc_sub_Hyperlink"));
-            if (sibling.Href.ToLower() == currentUrl.ToLower())
+            if (siblingKey != nodeKey && sibling.Href.ToLower() == currentUrl.ToLower())
             {
             isOpen = false;
             break;
@@ -411,7 +411,7 @@ namespace  Will
 				Suffix = Suffix.Replace("?","&");
 			}
 			Target = _Init._IsEmpty(Target) ?string.Empty : " target=\"" + Target + "\"";
-			if(Link.ToLower().IndexOf("http://") != -1 || Link.ToLower().IndexOf("javascript:") != -1)
+			if(Link.ToLower().IndexOf("http://") != -1 || Link.ToLower().IndexOf("https://") != -1 || Link.ToLower().IndexOf("javascript:") != -1)
 			{
 				return new string[]{"<a href=\"" + Link.ToLower() + "\"" + Target + ">","</a>"};
 			}
@@ -432,7 +432,7 @@ namespace  Will
 				Suffix = Suffix.Replace("?","&");
 			}
 			Target = _Init._IsEmpty(Target) ?string.Empty : " target=\"" + Target + "\"";
-			if(Link.ToLower().IndexOf("http://") != -1 || Link.ToLower().IndexOf("javascript:") != -1)
+			if(Link.ToLower().IndexOf("http://") != -1 || Link.ToLower().IndexOf("https://") != -1 || Link.ToLower().IndexOf("javascript:") != -1)
 			{
 				if(Target.ToLower() == " target=\"_blank\"")
 				{
