@@ -37,6 +37,11 @@ public partial class Admin_Disk_Observe : InitPage
 		String m_ScriptPath, m_NameRelativePath;
 		m_ScriptPath = Request.QueryString.Get("_DiskParent");
 		m_NameRelativePath = Request.QueryString.Get("_DiskName");
+		if (_HasParentSegment(m_ScriptPath) || _HasParentSegment(m_NameRelativePath))
+		{
+			Response.Write("<div class='Empty'>" + InitLanguage._GetLan("无法预览") + "</div>");
+			return;
+		}
 		string m_NameLastName = _Init._GetFileLastName(m_NameRelativePath);
 		string m_FileRelativePath = _Init.SysRelativePath + m_ScriptPath + "/" + m_NameRelativePath;
 
@@ -190,6 +195,22 @@ public partial class Admin_Disk_Observe : InitPage
 		}
 
 		Response.Write(m_PageBuilder.ToString());
+	}
+
+	private static bool _HasParentSegment(string value)
+	{
+		if (value == null)
+		{
+			return false;
+		}
+		foreach (string m_Part in value.Replace("\\", "/").Split('/'))
+		{
+			if (m_Part.IndexOf("..") >= 0 && m_Part.TrimEnd(' ', '.').Length == 0)
+			{
+				return true;
+			}
+		}
+		return false;
 	}
 
 	private static string _HtmlText(string value)
