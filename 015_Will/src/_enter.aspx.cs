@@ -301,7 +301,7 @@ public partial class Admin_Disk_Center : InitPage
 			string.Empty,
 			m_PageBuilder.ToString(),
 			string.Empty,
-			_GetJsScript("var Page_Parent = '" + _JsString(m_Parent) + "'; var Page_Title = '" + InitLanguage._GetLan("档案管理") + "'; var Page_Name = 'IFrame.aspx?_DiskParent=" + _JsString(m_Parent) + "&_DiskListType=" + _JsString(m_DiskListType) + "'; var Page_SearchPageIndex = '" + _JsString(m_DiskPageIndex) + "'; var Page_SearchPrimaryKey = '" + _JsString(m_DiskPrimaryKey) + "'; var Page_SearchAscending = '" + _JsString(m_DiskAscending) + "'; var Page_SearchValue = '" + _JsString(m_DiskSearch1) + "'; var Page_SearchType1 = '" + _JsString(m_DiskSearch2) + "'; var Page_SearchType2 = '" + _JsString(m_DiskSearch3) + "';") +
+			_GetJsScript("var Page_Parent = '" + _JsString(m_Parent) + "'; var Page_Title = '" + InitLanguage._GetLan("档案管理") + "'; var Page_Name = 'IFrame.aspx?_DiskParent=" + _JsString(Server.UrlEncode(m_Parent)) + "&_DiskListType=" + _JsString(m_DiskListType) + "'; var Page_SearchPageIndex = '" + _JsString(m_DiskPageIndex) + "'; var Page_SearchPrimaryKey = '" + _JsString(m_DiskPrimaryKey) + "'; var Page_SearchAscending = '" + _JsString(m_DiskAscending) + "'; var Page_SearchValue = '" + _JsString(m_DiskSearch1) + "'; var Page_SearchType1 = '" + _JsString(m_DiskSearch2) + "'; var Page_SearchType2 = '" + _JsString(m_DiskSearch3) + "';") +
 			_GetJsScriptCall("Admin_Disk_Init();") + _GetJsScript("setTimeout(function() {var iframe = document.getElementById('" + _Init.Page + "iFrame');iframe.src = Page_Name;}, 1);"),
 			string.Empty + _GetJsScript("Disk_Init();"),
 			true));
