@@ -49,7 +49,7 @@ public class DiskTests
     [Fact]
     public void Upload_PutsFilesIntoTheMembersOwnFolderAndRefusesOthers()
     {
-        string share = Path.Combine(site.Root, "015_Will", "Disk");
+        string share = Path.Combine(site.Root, "Will", "Disk");
         try
         {
             // The members' folders of the disk exist before they upload.
@@ -101,7 +101,7 @@ public class DiskTests
     [Fact]
     public void Observe_ShowsAFileOfTheDiskAndAPreviewOfAPicture()
     {
-        string folder = Path.Combine(site.Root, "015_Will", "Disk", "view");
+        string folder = Path.Combine(site.Root, "Will", "Disk", "view");
         Directory.CreateDirectory(folder);
         File.WriteAllText(Path.Combine(folder, "note.txt"), "hello");
         File.WriteAllBytes(Path.Combine(folder, "Photo.png"), Png(900));
@@ -116,8 +116,8 @@ public class DiskTests
         }
         finally
         {
-            Directory.Delete(Path.Combine(site.Root, "015_Will", "Disk"), true);
-            if (Directory.Exists(Path.Combine(site.Root, "015_Will", "Upload"))) Directory.Delete(Path.Combine(site.Root, "015_Will", "Upload"), true);
+            Directory.Delete(Path.Combine(site.Root, "Will", "Disk"), true);
+            if (Directory.Exists(Path.Combine(site.Root, "Will", "Upload"))) Directory.Delete(Path.Combine(site.Root, "Will", "Upload"), true);
         }
     }
 

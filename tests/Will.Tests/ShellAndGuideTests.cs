@@ -62,7 +62,7 @@ public class ShellAndGuideTests
     [Fact]
     public void Download_SendsTheSignatureFileOnceThenSaysItIsMissing()
     {
-        string folder = Path.Combine(site.Root, "015_Will", "ProgramData", "Generate");
+        string folder = Path.Combine(site.Root, "Will", "ProgramData", "Generate");
         Directory.CreateDirectory(folder);
         File.WriteAllText(Path.Combine(folder, "Cver.txt"), "signature");
         try
@@ -75,7 +75,7 @@ public class ShellAndGuideTests
         }
         finally
         {
-            Directory.Delete(Path.Combine(site.Root, "015_Will", "ProgramData"), true);
+            Directory.Delete(Path.Combine(site.Root, "Will", "ProgramData"), true);
         }
     }
 

@@ -31,7 +31,7 @@ public class SiteFixture : IDisposable
         Assert.True(start.ExitCode == 0, "./start failed: " + output);
         probes = Directory.GetFiles(Path.Combine(Root, "tests", "Will.Tests", "Site"));
         foreach (string probe in probes)
-            File.Copy(probe, Path.Combine(Root, "015_Will", Path.GetFileName(probe)), true);
+            File.Copy(probe, Path.Combine(Root, "Will", Path.GetFileName(probe)), true);
         Will.Con con = new Will.Con { UserDB = DB, UserDBType = "mysql", SysDB = DB, SysDBType = "mysql" };
     }
 
@@ -72,7 +72,7 @@ public class SiteFixture : IDisposable
     public void Dispose()
     {
         foreach (string probe in probes)
-            File.Delete(Path.Combine(Root, "015_Will", Path.GetFileName(probe)));
+            File.Delete(Path.Combine(Root, "Will", Path.GetFileName(probe)));
     }
 }
 
