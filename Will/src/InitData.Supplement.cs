@@ -12,7 +12,7 @@ public partial class InitData : InitMethod
     /// <summary>The suffix that product parameter keys carry ("5_1" with state "1").</summary>
     private string state = string.Empty;
 
-    // The salts of the service numbers that InitData.2 computes. Their values are not in the code:
+    // The salts of the service numbers that InitData.DataUpdate.cs computes. Their values are not in the code:
     // empty, so that no number computed here passes the start's check.
     private string[] ex = new string[] { string.Empty };
 
