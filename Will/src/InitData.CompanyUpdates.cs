@@ -26,20 +26,20 @@ public partial class InitData : InitMethod
     {
         if (tableSwitch == "")
         {
-            if (ev == "")
+            if (TableSuffix == "")
             {
-                ev = string.Empty;
+                TableSuffix = string.Empty;
             }
             else
             {
-                ev = "";
+                TableSuffix = "";
             }
         }
         InitEncrypt encrypt = new InitEncrypt();
         Hashtable commands = new Hashtable();
         ArrayList commandOrder = new ArrayList();
 
-        string mainSql = "" + ev + "";
+        string mainSql = "" + TableSuffix + "";
         // OLE DB binds parameters by position, not by name, so this array must follow the
         // placeholder order of the main statement exactly. The record id goes last because it
         // feeds the WHERE clause after all the SET values. The modified time is always taken from
@@ -72,7 +72,7 @@ public partial class InitData : InitMethod
         commands[mainSql.ToLower()] = mainParams;
         commandOrder.Add(mainSql.ToLower());
 
-        string bodySql = "" + ev + "";
+        string bodySql = "" + TableSuffix + "";
         // The body is stored as raw bytes in the system's default ANSI code page. Whatever reads
         // it back must decode it with the same encoding, or non-ASCII text comes out garbled.
         byte[] bodyBytes = Encoding.Default.GetBytes(body);
@@ -90,7 +90,7 @@ public partial class InitData : InitMethod
         // record id then decides between inserting a new row and updating the existing one.
         if (extendFields.Count != 0)
         {
-            string existSql = "" + ev + "";
+            string existSql = "" + TableSuffix + "";
             IDataParameter[] existParams = new IDataParameter[] {
                 OleParam("", OleDbType.VarChar, 6, ToDbValue(id))
             };
@@ -137,7 +137,7 @@ public partial class InitData : InitMethod
                 }
                 // The column list and value list are built in the same loop pass, so their order
                 // matches the parameter array.
-                string insertSql = "" + ev + "" + columns + "" + values + "";
+                string insertSql = "" + TableSuffix + "" + columns + "" + values + "";
                 commands[insertSql.ToLower()] = fieldParams;
                 commandOrder.Add(insertSql.ToLower());
             }
@@ -176,7 +176,7 @@ public partial class InitData : InitMethod
                 // With no assignments built, no update is queued at all.
                 if (!_Init._IsEmpty(sets))
                 {
-                    string updateSql = "" + ev + "" + sets + "";
+                    string updateSql = "" + TableSuffix + "" + sets + "";
                     commands[updateSql.ToLower()] = fieldParams;
                     commandOrder.Add(updateSql.ToLower());
                 }
@@ -185,7 +185,7 @@ public partial class InitData : InitMethod
 
         // Every existing tag is read once. That result serves both the next sort number and the
         // duplicate check below.
-        string tagSql = "" + ev + string.Empty;
+        string tagSql = "" + TableSuffix + string.Empty;
         DataSet tagSet = _Con._ExecuteDataset(default(DBSource), tagSql);
         // Tags are split on commas. Empty pieces, such as those from ",," or a trailing comma, are
         // skipped in the loop below.
@@ -222,7 +222,7 @@ public partial class InitData : InitMethod
                 }
                 if (found)
                 {
-                    string updateTagSql = "" + ev + "" + i.ToString();
+                    string updateTagSql = "" + TableSuffix + "" + i.ToString();
                     IDataParameter[] updateTagParams = new IDataParameter[] {
                         OleParam("" + i.ToString(), OleDbType.VarChar, 20, ToDbValue(tagList[i]))
                     };
@@ -235,7 +235,7 @@ public partial class InitData : InitMethod
                     // nextSort 8, two new tags get 8 and 9. Existing tags do not use up a number.
                     int sort = nextSort + added;
                     added++;
-                    string insertTagSql = "" + ev + "" + i.ToString() + "" + i.ToString() + "" + i.ToString() + "" + i.ToString() + "" + i.ToString() + "";
+                    string insertTagSql = "" + TableSuffix + "" + i.ToString() + "" + i.ToString() + "" + i.ToString() + "" + i.ToString() + "" + i.ToString() + "";
                     IDataParameter[] insertTagParams = new IDataParameter[] {
                         OleParam("" + i.ToString(), OleDbType.VarChar, 20, ToDbValue(tagList[i])),
                         OleParam("" + i.ToString(), OleDbType.Integer, 1, ToDbValue(sort.ToString())),

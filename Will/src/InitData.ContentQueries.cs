@@ -16,7 +16,7 @@ public partial class InitData : InitMethod
         OleDbType[] TempType = { OleDbType.VarChar, OleDbType.Date, OleDbType.VarChar };
         int[] TempSize = { 50, 8, 20 };
         string[] TempValue = { Search1, Search2, Search3 };
-        IDataParameter[] TempParas = ez(TempColumn, TempType, TempSize, TempValue, new Boolean[] { true, true, true });
+        IDataParameter[] TempParas = NonEmptyParameters(TempColumn, TempType, TempSize, TempValue, new Boolean[] { true, true, true });
 
         return _Con._ExecuteDataset(DBSource.Sys, SQLCommandText, TempParas);
     }
@@ -45,7 +45,7 @@ public partial class InitData : InitMethod
         OleDbType[] TempType = { OleDbType.VarChar, OleDbType.Date, OleDbType.VarChar};
         int[] TempSize = { 50, 8, 20 };
         string[] TempValue = { Search1, Search2, Search3 };
-        IDataParameter[] TempParas = ez(TempColumn, TempType, TempSize, TempValue, new Boolean[] { true, true, true });
+        IDataParameter[] TempParas = NonEmptyParameters(TempColumn, TempType, TempSize, TempValue, new Boolean[] { true, true, true });
 
         return _Con._ExecuteDatasetPaging(DBSource.Sys, "tblFeedbackDefine", PageSize, PageIndex, DataCount, PrimaryKey, Ascending, WhereStr, LeftJoin, TempParas); 
     }
@@ -66,7 +66,7 @@ public partial class InitData : InitMethod
         OleDbType[] TempType = { OleDbType.VarChar, OleDbType.Date, OleDbType.VarChar};
         int[] TempSize = {6,25,6 };
         string[] TempValue = { Search1, Search2, Search3};
-        IDataParameter[] TempParas = ez(TempColumn, TempType, TempSize, TempValue, new Boolean[] { true, true, false });
+        IDataParameter[] TempParas = NonEmptyParameters(TempColumn, TempType, TempSize, TempValue, new Boolean[] { true, true, false });
         return _Con._ExecuteDataset(DBSource.User, sqlstrCount, TempParas);
     }
     #endregion  
@@ -97,7 +97,7 @@ public partial class InitData : InitMethod
         OleDbType[] TempType = { OleDbType.VarChar, OleDbType.Date, OleDbType.VarChar, };
         int[] TempSize = { 6, 25, 6};
         string[] TempValue = { Search1, Search2, Search3};
-        IDataParameter[] TempParas = ez(TempColumn, TempType, TempSize, TempValue, new Boolean[] { true, true, false });
+        IDataParameter[] TempParas = NonEmptyParameters(TempColumn, TempType, TempSize, TempValue, new Boolean[] { true, true, false });
 
         return _Con._ExecuteDatasetPaging(DBSource.User, "tblFeedback2", PageSize, PageIndex, DataCount, PrimaryKey, Ascending, WhereStr, LeftJoin, TempParas);
     }
@@ -111,7 +111,7 @@ public partial class InitData : InitMethod
     {
         String SQLCommandText = "SELECT * FROM tblFeedback WHERE id = @id";
 
-        IDataParameter[] TempParas = { Con.OleParam("@id", OleDbType.Integer, 1, eq(rid)) };
+        IDataParameter[] TempParas = { Con.OleParam("@id", OleDbType.Integer, 1, ToDbValue(rid)) };
 
         return _Con._ExecuteDataset(DBSource.User, SQLCommandText, TempParas);
     }
@@ -123,7 +123,7 @@ public partial class InitData : InitMethod
     {
         String SQLCommandText = "SELECT * FROM tblFeedback2 WHERE ID = @ID";
 
-        IDataParameter[] TempParas = { Con.OleParam("@ID", OleDbType.VarChar, 6, eq(rid)) };
+        IDataParameter[] TempParas = { Con.OleParam("@ID", OleDbType.VarChar, 6, ToDbValue(rid)) };
 
         return _Con._ExecuteDataset(DBSource.User, SQLCommandText, TempParas);
     }
@@ -135,7 +135,7 @@ public partial class InitData : InitMethod
     {
         String SQLCommandText = "SELECT * FROM tblFeedback2 WHERE FID = @FID";
 
-        IDataParameter[] TempParas = { Con.OleParam("@FID", OleDbType.VarChar, 6, eq(rid)) };
+        IDataParameter[] TempParas = { Con.OleParam("@FID", OleDbType.VarChar, 6, ToDbValue(rid)) };
 
         return _Con._ExecuteDataset(DBSource.User, SQLCommandText, TempParas);
     }
@@ -152,12 +152,12 @@ public partial class InitData : InitMethod
         WhereStr += _Init._IsEmpty(Search3) ? String.Empty : ((_Init._IsEmpty(WhereStr) ? String.Empty : "AND ") + "((tblArticle.Kind) = @Search3) ");
         WhereStr += _Init._IsEmpty(Kind) ? String.Empty : ((_Init._IsEmpty(WhereStr) ? String.Empty : "AND ") + "((Kind2) = @Kind)");
         WhereStr = _Init._IsEmpty(WhereStr) ? null : WhereStr;
-        string dd = "SELECT count(*) as CountNum FROM tbl" + ev + ((_Init._IsEmpty(WhereStr)) ? string.Empty : " WHERE " + WhereStr);
+        string dd = "SELECT count(*) as CountNum FROM tbl" + TableSuffix + ((_Init._IsEmpty(WhereStr)) ? string.Empty : " WHERE " + WhereStr);
         string[] TempColumn = { "@Search1", "@Search1", "@Search2", "@Search3", "@Kind"};
         OleDbType[] TempType = { OleDbType.VarChar, OleDbType.VarChar, OleDbType.VarChar, OleDbType.VarChar, OleDbType.VarChar };
         int[] TempSize = { 120, 255, 20, 20, 6 };
         string[] TempValue = { Search1, Search1, Search2, Search3, Kind };
-        IDataParameter[] TempParas = ez(TempColumn, TempType, TempSize, TempValue, new Boolean[] { true, true, true, true, false });
+        IDataParameter[] TempParas = NonEmptyParameters(TempColumn, TempType, TempSize, TempValue, new Boolean[] { true, true, true, true, false });
 
         return _Con._ExecuteDataset(DBSource.Sys, dd, TempParas);
     }
@@ -187,9 +187,9 @@ public partial class InitData : InitMethod
         OleDbType[] TempType = { OleDbType.VarChar, OleDbType.VarChar, OleDbType.VarChar, OleDbType.VarChar, OleDbType.VarChar };
         int[] TempSize = { 120, 255, 20, 20, 6 };
         string[] TempValue = { Search1,Search1, Search2, Search3 ,Kind};
-        IDataParameter[] TempParas = ez(TempColumn, TempType, TempSize, TempValue, new Boolean[] { true, true, true, true, false });
+        IDataParameter[] TempParas = NonEmptyParameters(TempColumn, TempType, TempSize, TempValue, new Boolean[] { true, true, true, true, false });
 
-        return _Con._ExecuteDatasetPaging(DBSource.Sys,  "tbl" + ev, PageSize, PageIndex, DataCount, PrimaryKey, Ascending, WhereStr, LeftJoin, TempParas);
+        return _Con._ExecuteDatasetPaging(DBSource.Sys,  "tbl" + TableSuffix, PageSize, PageIndex, DataCount, PrimaryKey, Ascending, WhereStr, LeftJoin, TempParas);
     }
     #endregion
 
@@ -205,13 +205,13 @@ public partial class InitData : InitMethod
         WhereStr += _Init._IsEmpty(Search3) ? String.Empty : ((_Init._IsEmpty(WhereStr) ? String.Empty : "AND ") + "((tblProduct.Kind) = @Search3) ");
         WhereStr += _Init._IsEmpty(Kind) ? String.Empty : ((_Init._IsEmpty(WhereStr) ? String.Empty : "AND ") + "((Kind2) = @Kind)");
         WhereStr = _Init._IsEmpty(WhereStr) ? null : WhereStr;
-        string dd = "SELECT count(*) as CountNum FROM tbl" + ev + ((_Init._IsEmpty(WhereStr)) ? string.Empty : " WHERE " + WhereStr);
+        string dd = "SELECT count(*) as CountNum FROM tbl" + TableSuffix + ((_Init._IsEmpty(WhereStr)) ? string.Empty : " WHERE " + WhereStr);
 
         string[] TempColumn = { "@Search1", "@Search1", "@Search2", "@Search3", "@Kind" };
         OleDbType[] TempType = { OleDbType.VarChar, OleDbType.VarChar, OleDbType.VarChar, OleDbType.VarChar, OleDbType.VarChar };
         int[] TempSize = { 120, 255, 20, 20, 6 };
         string[] TempValue = { Search1, Search1, Search2, Search3, Kind };
-        IDataParameter[] TempParas = ez(TempColumn, TempType, TempSize, TempValue, new Boolean[] { true, true, true, true, false });
+        IDataParameter[] TempParas = NonEmptyParameters(TempColumn, TempType, TempSize, TempValue, new Boolean[] { true, true, true, true, false });
 
         return _Con._ExecuteDataset(DBSource.Sys, dd, TempParas);
     }
@@ -241,9 +241,9 @@ public partial class InitData : InitMethod
         OleDbType[] TempType = { OleDbType.VarChar, OleDbType.VarChar, OleDbType.VarChar, OleDbType.VarChar, OleDbType.VarChar };
         int[] TempSize = { 120, 255, 20, 20, 6 };
         string[] TempValue = { Search1, Search1, Search2, Search3, Kind };
-        IDataParameter[] TempParas = ez(TempColumn, TempType, TempSize, TempValue, new Boolean[] { true, true, true, true, false });
+        IDataParameter[] TempParas = NonEmptyParameters(TempColumn, TempType, TempSize, TempValue, new Boolean[] { true, true, true, true, false });
 
-        return _Con._ExecuteDatasetPaging(DBSource.Sys, "tbl" + ev, PageSize, PageIndex, DataCount, PrimaryKey, Ascending, WhereStr, LeftJoin, TempParas);
+        return _Con._ExecuteDatasetPaging(DBSource.Sys, "tbl" + TableSuffix, PageSize, PageIndex, DataCount, PrimaryKey, Ascending, WhereStr, LeftJoin, TempParas);
     }
     #endregion
 
@@ -266,7 +266,7 @@ public partial class InitData : InitMethod
         OleDbType[] TempType = { OleDbType.VarChar, OleDbType.VarChar, OleDbType.VarChar, OleDbType.VarChar, OleDbType.VarChar };
         int[] TempSize = { 120, 255, 20, 20, 6 };
         string[] TempValue = { Search1, Search1, Search2, Search3, Kind };
-        IDataParameter[] TempParas = ez(TempColumn, TempType, TempSize, TempValue, new Boolean[] { true, true, true, true, false });
+        IDataParameter[] TempParas = NonEmptyParameters(TempColumn, TempType, TempSize, TempValue, new Boolean[] { true, true, true, true, false });
 
         return _Con._ExecuteDataset(DBSource.Sys,dd, TempParas);
     }
@@ -296,7 +296,7 @@ public partial class InitData : InitMethod
         OleDbType[] TempType = { OleDbType.VarChar, OleDbType.VarChar, OleDbType.VarChar, OleDbType.VarChar, OleDbType.VarChar };
         int[] TempSize = { 120, 255, 20, 20, 6 };
         string[] TempValue = { Search1, Search1, Search2, Search3, Kind };
-        IDataParameter[] TempParas = ez(TempColumn, TempType, TempSize, TempValue, new Boolean[] { true, true, true, true, false });
+        IDataParameter[] TempParas = NonEmptyParameters(TempColumn, TempType, TempSize, TempValue, new Boolean[] { true, true, true, true, false });
 
         return _Con._ExecuteDatasetPaging(DBSource.Sys, "tblProductCol", PageSize, PageIndex, DataCount, PrimaryKey, Ascending, WhereStr, LeftJoin, TempParas);
     }
@@ -310,7 +310,7 @@ public partial class InitData : InitMethod
     {
         String SQLCommandText = "SELECT [passport],[email] FROM com_StaffInfo WHERE passport = @passport AND email = @email";
 
-        IDataParameter[] TempParas = { Con.OleParam("@passport", OleDbType.VarChar, 20, eq(passport)), Con.OleParam("@email", OleDbType.VarChar, 50, eq(email)) };
+        IDataParameter[] TempParas = { Con.OleParam("@passport", OleDbType.VarChar, 20, ToDbValue(passport)), Con.OleParam("@email", OleDbType.VarChar, 50, ToDbValue(email)) };
 
         DataSet ds = _Con._ExecuteDataset(DBSource.User, SQLCommandText, TempParas);
 
@@ -367,20 +367,20 @@ public partial class InitData : InitMethod
     {
         if (Lan == "")
         {
-            if (ev == "")
+            if (TableSuffix == "")
             {
-                ev = "";
+                TableSuffix = "";
             }
             else
             {
-                ev = "";
+                TableSuffix = "";
             }
         }
         String SQLCommandText = "SELECT * FROM " +
-                                "[LanguageList] LEFT OUTER JOIN (SELECT * FROM [tblArticle" + ev + "] WHERE id = @id) As [tblArticle" + ev + "] " +
+                                "[LanguageList] LEFT OUTER JOIN (SELECT * FROM [tblArticle" + TableSuffix + "] WHERE id = @id) As [tblArticle" + TableSuffix + "] " +
                                 "ON [LanguageList].[Lang] = [Language]";
 
-        IDataParameter[] TempParas = { Con.OleParam("@id", OleDbType.VarChar, 6, eq(rid)) };
+        IDataParameter[] TempParas = { Con.OleParam("@id", OleDbType.VarChar, 6, ToDbValue(rid)) };
 
         return _Con._ExecuteDataset(DBSource.Sys, SQLCommandText, TempParas);
     }
@@ -395,30 +395,30 @@ public partial class InitData : InitMethod
     {
         if (Lan == "")
         {
-            if (ev == "")
+            if (TableSuffix == "")
             {
-                ev = "";
+                TableSuffix = "";
             }
             else
             {
-                ev = "";
+                TableSuffix = "";
             }
         }
         String SQLCommandText = string.Empty;
         if (_Con.UserDBType.ToLower() == "mssql" || _Con.UserDBType.ToLower() == "mssql sp4" || _Con.UserDBType.ToLower() == "mssql sp5")
         {
             SQLCommandText = "SELECT * FROM " +
-                                    "([LanguageList] WITH (TABLOCK) LEFT OUTER JOIN (SELECT * FROM [tblProduct" + ev + "] WITH (TABLOCK) WHERE id = @id) " +
-                                    "As [tblProduct" + ev + "] ON [LanguageList].[Lang] = [tblProduct" + ev + "].[Language]) WITH (TABLOCK)";
+                                    "([LanguageList] WITH (TABLOCK) LEFT OUTER JOIN (SELECT * FROM [tblProduct" + TableSuffix + "] WITH (TABLOCK) WHERE id = @id) " +
+                                    "As [tblProduct" + TableSuffix + "] ON [LanguageList].[Lang] = [tblProduct" + TableSuffix + "].[Language]) WITH (TABLOCK)";
         }
         else if (_Con.UserDBType.ToLower() == "mysql")
         {
             SQLCommandText = "SELECT * FROM " +
-                                    "(`LanguageList` LEFT OUTER JOIN (SELECT * FROM `tblProduct" + ev + "` WHERE id = @id) " +
-                                    "As `tblProduct" + ev + "` ON `LanguageList`.`Lang` = `tblProduct" + ev + "`.`Language`)";
+                                    "(`LanguageList` LEFT OUTER JOIN (SELECT * FROM `tblProduct" + TableSuffix + "` WHERE id = @id) " +
+                                    "As `tblProduct" + TableSuffix + "` ON `LanguageList`.`Lang` = `tblProduct" + TableSuffix + "`.`Language`)";
         }
 
-        IDataParameter[] TempParas = { Con.OleParam("@id", OleDbType.VarChar, 6, eq(rid)) };
+        IDataParameter[] TempParas = { Con.OleParam("@id", OleDbType.VarChar, 6, ToDbValue(rid)) };
 
         return _Con._ExecuteDataset(DBSource.Sys, SQLCommandText, TempParas);
 

@@ -77,11 +77,11 @@ public partial class InitData : InitMethod
     }
     // OLE DB binds "?" placeholders by position, not by name, so the order of this array is what
     // decides which value meets which marker.
-    IDataParameter[] selectParamArr = new IDataParameter[]{Con.OleParam("nID",OleDbType.VarChar,6,iy(rid)),
-						Con.OleParam("Lan",OleDbType.VarChar,6,iy(rid)),
-						Con.OleParam("SortNum",OleDbType.Integer,1,iy(depth.ToString())),
-						Con.OleParam("Lan",OleDbType.VarChar,6,iy(rid)),
-						Con.OleParam("SortNum",OleDbType.Integer,1,iy(depth.ToString()))};
+    IDataParameter[] selectParamArr = new IDataParameter[]{Con.OleParam("nID",OleDbType.VarChar,6,TrimValue(rid)),
+						Con.OleParam("Lan",OleDbType.VarChar,6,TrimValue(rid)),
+						Con.OleParam("SortNum",OleDbType.Integer,1,TrimValue(depth.ToString())),
+						Con.OleParam("Lan",OleDbType.VarChar,6,TrimValue(rid)),
+						Con.OleParam("SortNum",OleDbType.Integer,1,TrimValue(depth.ToString()))};
     IDataParameter[] selectParams = selectParamArr;
     DataSet data = _Con._ExecuteDataset(DBSource.Main, sql, selectParams);
     // Returns false when the query yields no table or fewer than three rows, before any update is queued.
@@ -103,7 +103,7 @@ public partial class InitData : InitMethod
 						firstGap.ToString(),
 						" where Lan=?"};
     string firstSql = string.Concat(firstParts);
-    IDataParameter[] firstParamArr = new IDataParameter[]{Con.OleParam("nID",OleDbType.VarChar,6,iy(rid))};
+    IDataParameter[] firstParamArr = new IDataParameter[]{Con.OleParam("nID",OleDbType.VarChar,6,TrimValue(rid))};
     IDataParameter[] firstParams = firstParamArr;
     // The batch is keyed by the lowercased SQL text, so two identical statements would share one
     // entry. sqlOrder records the order in which the statements run.
@@ -115,7 +115,7 @@ public partial class InitData : InitMethod
 						secondGap.ToString(),
 						" where Lan=?"};
     string secondSql = string.Concat(secondParts);
-    IDataParameter[] secondParamArr = new IDataParameter[]{Con.OleParam("nID",OleDbType.VarChar,6,iy(rid))};
+    IDataParameter[] secondParamArr = new IDataParameter[]{Con.OleParam("nID",OleDbType.VarChar,6,TrimValue(rid))};
     IDataParameter[] secondParams = secondParamArr;
     sqlHash[secondSql.ToLower()] = secondParams;
     sqlOrder.Add(secondSql.ToLower());
@@ -193,12 +193,12 @@ public partial class InitData : InitMethod
     {
         sql += " AND " + "Lan" + "=? ) ORDER BY nID";
     }
-    IDataParameter[] selectParamArr = new IDataParameter[]{Con.OleParam("nID",OleDbType.VarChar,6,iy(rid)),
-						Con.OleParam("Lan",OleDbType.VarChar,6,iy(rid)),
-						Con.OleParam("SortNum",OleDbType.Integer,1,iy(depth.ToString())),
-						Con.OleParam("Lan",OleDbType.VarChar,6,iy(rid)),
-						Con.OleParam("SortNum",OleDbType.Integer,1,iy(depth.ToString())),
-						Con.OleParam("depth",OleDbType.Integer,1,iy(depth.ToString()))};
+    IDataParameter[] selectParamArr = new IDataParameter[]{Con.OleParam("nID",OleDbType.VarChar,6,TrimValue(rid)),
+						Con.OleParam("Lan",OleDbType.VarChar,6,TrimValue(rid)),
+						Con.OleParam("SortNum",OleDbType.Integer,1,TrimValue(depth.ToString())),
+						Con.OleParam("Lan",OleDbType.VarChar,6,TrimValue(rid)),
+						Con.OleParam("SortNum",OleDbType.Integer,1,TrimValue(depth.ToString())),
+						Con.OleParam("depth",OleDbType.Integer,1,TrimValue(depth.ToString()))};
     IDataParameter[] selectParams = selectParamArr;
     DataSet data = _Con._ExecuteDataset(DBSource.Main, sql, selectParams);
     if (data.Tables.Count == 0)
@@ -219,8 +219,8 @@ public partial class InitData : InitMethod
 						secondGap.ToString(),
 						" where (Lan=? and ((nId>? and nId<200) or nId=200 ))"};
     string firstSql = string.Concat(firstParts);
-    IDataParameter[] firstParamArr = new IDataParameter[]{Con.OleParam("nID",OleDbType.VarChar,6,iy(rid)),
-						Con.OleParam("SortNum",OleDbType.Integer,1,iy(depth.ToString()))};
+    IDataParameter[] firstParamArr = new IDataParameter[]{Con.OleParam("nID",OleDbType.VarChar,6,TrimValue(rid)),
+						Con.OleParam("SortNum",OleDbType.Integer,1,TrimValue(depth.ToString()))};
     IDataParameter[] firstParams = firstParamArr;
     sqlHash[firstSql.ToLower()] = firstParams;
     sqlOrder.Add(firstSql.ToLower());
@@ -230,7 +230,7 @@ public partial class InitData : InitMethod
 						firstGap.ToString(),
 						" where (Lan=? and ((nId>200 and nId<300) or nId=200 ))"};
     string secondSql = string.Concat(secondParts);
-    IDataParameter[] secondParamArr = new IDataParameter[]{Con.OleParam("nID",OleDbType.VarChar,6,iy(rid))};
+    IDataParameter[] secondParamArr = new IDataParameter[]{Con.OleParam("nID",OleDbType.VarChar,6,TrimValue(rid))};
     IDataParameter[] secondParams = secondParamArr;
     sqlHash[secondSql.ToLower()] = secondParams;
     sqlOrder.Add(secondSql.ToLower());
@@ -266,16 +266,16 @@ public partial class InitData : InitMethod
 // Placeholders are positional, so the parameter array has to follow the column order in this
 // statement.
 string sql = "update will_web_dir set Name=?,EnName=?,NoShow=?,Depth=?,Depth2=?,CnImage=?,EnImage=?,CnImageOff=?,EnImageOff=? where nID=?";
-IDataParameter[] parameters = new IDataParameter[]{Con.OleParam("Name",OleDbType.VarChar,50,iy(name)),
-						Con.OleParam("EnName",OleDbType.VarChar,50,iy(enName)),
-						Con.OleParam("NoShow",OleDbType.Integer,1,iy(noShow.ToString())),
-						Con.OleParam("Depth",OleDbType.Integer,1,iy(depth.ToString())),
-						Con.OleParam("Depth2",OleDbType.Integer,1,iy(depth2.ToString())),
-						Con.OleParam("CnImage",OleDbType.VarChar,100,iy(cnImage)),
-						Con.OleParam("EnImage",OleDbType.VarChar,100,iy(enImage)),
-						Con.OleParam("CnImageOff",OleDbType.VarChar,100,iy(cnImageOff)),
-						Con.OleParam("EnImageOff",OleDbType.VarChar,100,iy(enImageOff)),
-						Con.OleParam("nID",OleDbType.VarChar,6,iy(rid))};
+IDataParameter[] parameters = new IDataParameter[]{Con.OleParam("Name",OleDbType.VarChar,50,TrimValue(name)),
+						Con.OleParam("EnName",OleDbType.VarChar,50,TrimValue(enName)),
+						Con.OleParam("NoShow",OleDbType.Integer,1,TrimValue(noShow.ToString())),
+						Con.OleParam("Depth",OleDbType.Integer,1,TrimValue(depth.ToString())),
+						Con.OleParam("Depth2",OleDbType.Integer,1,TrimValue(depth2.ToString())),
+						Con.OleParam("CnImage",OleDbType.VarChar,100,TrimValue(cnImage)),
+						Con.OleParam("EnImage",OleDbType.VarChar,100,TrimValue(enImage)),
+						Con.OleParam("CnImageOff",OleDbType.VarChar,100,TrimValue(cnImageOff)),
+						Con.OleParam("EnImageOff",OleDbType.VarChar,100,TrimValue(enImageOff)),
+						Con.OleParam("nID",OleDbType.VarChar,6,TrimValue(rid))};
 return _Con._ExecuteNonQuery(DBSource.Main, sql, parameters);
 }
     public bool _BindWebDirLink(string rid,string href,string target)
@@ -288,9 +288,9 @@ return _Con._ExecuteNonQuery(DBSource.Main, sql, parameters);
     /// </summary>
     bool BindWebDirLink(string rid, string href, string target) {
 string sql = "update will_web_dir set Href=?,Target=? where nID=?";
-IDataParameter[] parameters = new IDataParameter[]{Con.OleParam("Href",OleDbType.VarChar,100,iy(href)),
-						Con.OleParam("Target",OleDbType.VarChar,10,iy(target)),
-						Con.OleParam("nID",OleDbType.VarChar,6,iy(rid))};
+IDataParameter[] parameters = new IDataParameter[]{Con.OleParam("Href",OleDbType.VarChar,100,TrimValue(href)),
+						Con.OleParam("Target",OleDbType.VarChar,10,TrimValue(target)),
+						Con.OleParam("nID",OleDbType.VarChar,6,TrimValue(rid))};
 return _Con._ExecuteNonQuery(DBSource.Main, sql, parameters);
 }
     public bool _BindWebDirLink2(string rid,string href,string target)
@@ -302,9 +302,9 @@ return _Con._ExecuteNonQuery(DBSource.Main, sql, parameters);
     /// </summary>
     bool BindWebDirLink2(string rid, string href, string target) {
 string sql = "update will_web_dir set Href2=?,Target2=? where nID=?";
-IDataParameter[] parameters = new IDataParameter[]{Con.OleParam("Href2",OleDbType.VarChar,100,iy(href)),
-						Con.OleParam("Target2",OleDbType.VarChar,10,iy(target)),
-						Con.OleParam("nID",OleDbType.VarChar,6,iy(rid))};
+IDataParameter[] parameters = new IDataParameter[]{Con.OleParam("Href2",OleDbType.VarChar,100,TrimValue(href)),
+						Con.OleParam("Target2",OleDbType.VarChar,10,TrimValue(target)),
+						Con.OleParam("nID",OleDbType.VarChar,6,TrimValue(rid))};
 return _Con._ExecuteNonQuery(DBSource.Main, sql, parameters);
 }
     public bool _UpdateArticleAudit(string[] Mebs)
@@ -321,7 +321,7 @@ OleDbType[] types = new OleDbType[ids.Length];
 int[] sizes = new int[ids.Length];
 string[] values = new string[ids.Length];
 bool[] flags = new bool[ids.Length];
-string sql = "UPDATE " + "will_article" + ev + " SET Audit=1 WHERE nID IN (";
+string sql = "UPDATE " + "will_article" + TableSuffix + " SET Audit=1 WHERE nID IN (";
 int i;
 for (i = 0; i < ids.Length; i++)
 {
@@ -332,7 +332,7 @@ for (i = 0; i < ids.Length; i++)
     values[i] = ids[i];
     flags[i] = false;
 }
-IDataParameter[] parameters = ez(names, types, sizes, values, flags);
+IDataParameter[] parameters = NonEmptyParameters(names, types, sizes, values, flags);
 return _Con._ExecuteNonQuery(DBSource.Main, sql, parameters);
 }
     public bool _UpdateArticleSortUp(string Art,string V)
@@ -355,13 +355,13 @@ if (!int.TryParse(value, out step))
 // between adding and replacing.
 if (value.IndexOf("+") != -1)
 {
-    sql = "UPDATE " + "will_article" + ev + " SET " + "SortNum" + "=" + "SortNum" + "+" + step.ToString() + " WHERE " + "nID" + "=? ";
+    sql = "UPDATE " + "will_article" + TableSuffix + " SET " + "SortNum" + "=" + "SortNum" + "+" + step.ToString() + " WHERE " + "nID" + "=? ";
 }
 else
 {
-    sql = "UPDATE " + "will_article" + ev + " SET " + "SortNum" + "=" + step.ToString() + " WHERE " + "nID" + "=? ";
+    sql = "UPDATE " + "will_article" + TableSuffix + " SET " + "SortNum" + "=" + step.ToString() + " WHERE " + "nID" + "=? ";
 }
-IDataParameter[] parameters = new IDataParameter[]{Con.OleParam("nID",OleDbType.VarChar,6,iy(articleId))};
+IDataParameter[] parameters = new IDataParameter[]{Con.OleParam("nID",OleDbType.VarChar,6,TrimValue(articleId))};
 return _Con._ExecuteNonQuery(DBSource.Main, sql, parameters);
 }
     public bool _UpdateProductSortUp(string Art,string V)
@@ -380,13 +380,13 @@ if (!int.TryParse(value, out step))
 }
 if (value.IndexOf("+") != -1)
 {
-    sql = "UPDATE " + "will_product" + ev + " SET " + "SortNum" + "=" + "SortNum" + "+" + step.ToString() + " WHERE " + "nID" + "=? ";
+    sql = "UPDATE " + "will_product" + TableSuffix + " SET " + "SortNum" + "=" + "SortNum" + "+" + step.ToString() + " WHERE " + "nID" + "=? ";
 }
 else
 {
-    sql = "UPDATE " + "will_product" + ev + " SET " + "SortNum" + "=" + step.ToString() + " WHERE " + "nID" + "=? ";
+    sql = "UPDATE " + "will_product" + TableSuffix + " SET " + "SortNum" + "=" + step.ToString() + " WHERE " + "nID" + "=? ";
 }
-IDataParameter[] parameters = new IDataParameter[]{Con.OleParam("nID",OleDbType.VarChar,6,iy(productId))};
+IDataParameter[] parameters = new IDataParameter[]{Con.OleParam("nID",OleDbType.VarChar,6,TrimValue(productId))};
 return _Con._ExecuteNonQuery(DBSource.Main, sql, parameters);
 }
     public bool _UpdateProductAudit(string[] Mebs,string IsAudit)
@@ -409,7 +409,7 @@ int[] sizes = new int[ids.Length];
 string[] values = new string[ids.Length];
 bool[] flags = new bool[ids.Length];
 string[] sqlParts = new string[]{"UPDATE " + "will_product",
-				ev,
+				TableSuffix,
 				" SET Audit=",
 				audit.ToString(),
 				" WHERE nID IN ("};
@@ -424,7 +424,7 @@ for (i = 0; i < ids.Length; i++)
     values[i] = ids[i];
     flags[i] = false;
 }
-IDataParameter[] parameters = ez(names, types, sizes, values, flags);
+IDataParameter[] parameters = NonEmptyParameters(names, types, sizes, values, flags);
 return _Con._ExecuteNonQuery(DBSource.Main, sql, parameters);
 }
     public bool _UpdateOneArticle(string title,string titlecolor,string tag,string detail,string depiction,string mainimage,string mainimagealt,string isreply,string href,string target,string creater,string createtime,string nId,string Lan,string sortnum,string ishtml)
@@ -432,19 +432,19 @@ return _Con._ExecuteNonQuery(DBSource.Main, sql, parameters);
         return UpdateOneArticle(title,titlecolor,tag,detail,depiction,mainimage,mainimagealt,isreply,href,target,creater,createtime,nId,Lan,sortnum,ishtml);
     }
     /// <summary>
-    /// For lan "cn", the ev suffix flips between "cn" and empty. ev is a field, so the new suffix
+    /// For lan "cn", TableSuffix flips between "cn" and empty. TableSuffix is a field, so the new suffix
     /// stays in effect after this call and picks the table for every statement below.
     /// </summary>
     bool UpdateOneArticle(string title, string titleColor, string tag, string detail, string depiction, string mainImage, string mainImageAlt, string isReply, string href, string target, string creater, string createTime, string nId, string lan, string sortNum, string isHtml) {
         if (lan == "cn")
         {
-            if (ev == "cn")
+            if (TableSuffix == "cn")
             {
-                ev = string.Empty;
+                TableSuffix = string.Empty;
             }
             else
             {
-                ev = "cn";
+                TableSuffix = "cn";
             }
         }
 new InitEncrypt();
@@ -452,37 +452,37 @@ string articleId = nId;
 Hashtable sqlHash = new Hashtable();
 ArrayList sqlOrder = new ArrayList();
 new InitEncrypt();
-string updateSql = "update " + "will_article" + ev + " set Title=?,TitleColor=?,Tag=?,Detail=?,Depiction=?,MainImage=?,MainImageAlt=?,Href=?,Target=?,Creater=?,CreateDate=?,IP=?,IsReply=?,IsHTML=? where nID=?";
-IDataParameter[] updateParamArr = new IDataParameter[]{Con.OleParam("Title",OleDbType.VarChar,120,iy(title)),
-						Con.OleParam("TitleColor",OleDbType.VarChar,10,iy(titleColor)),
-						Con.OleParam("Tag",OleDbType.VarChar,60,iy(tag)),
-						Con.OleParam("Detail",OleDbType.VarChar,200,iy(mainImage)),
-						Con.OleParam("Depiction",OleDbType.VarChar,50,iy(mainImageAlt)),
-						Con.OleParam("MainImage",OleDbType.VarChar,255,iy(depiction)),
-						Con.OleParam("Href",OleDbType.VarChar,200,iy(href)),
-						Con.OleParam("Target",OleDbType.VarChar,10,iy(target)),
-						Con.OleParam("IsReply",OleDbType.Integer,1,iy(isReply)),
-						Con.OleParam("CreateDate",OleDbType.Date,8,iy(createTime)),
-						Con.OleParam("ModifyDate",OleDbType.Date,8,iy(DateTime.Now.ToString())),
-						Con.OleParam("IP",OleDbType.VarChar,20,iy(creater)),
-						Con.OleParam("Audit",OleDbType.Integer,1,iy(sortNum)),
-						Con.OleParam("IsHTML",OleDbType.Integer,1,iy(isHtml)),
-						Con.OleParam("nID",OleDbType.VarChar,6,iy(articleId))};
+string updateSql = "update " + "will_article" + TableSuffix + " set Title=?,TitleColor=?,Tag=?,Detail=?,Depiction=?,MainImage=?,MainImageAlt=?,Href=?,Target=?,Creater=?,CreateDate=?,IP=?,IsReply=?,IsHTML=? where nID=?";
+IDataParameter[] updateParamArr = new IDataParameter[]{Con.OleParam("Title",OleDbType.VarChar,120,TrimValue(title)),
+						Con.OleParam("TitleColor",OleDbType.VarChar,10,TrimValue(titleColor)),
+						Con.OleParam("Tag",OleDbType.VarChar,60,TrimValue(tag)),
+						Con.OleParam("Detail",OleDbType.VarChar,200,TrimValue(mainImage)),
+						Con.OleParam("Depiction",OleDbType.VarChar,50,TrimValue(mainImageAlt)),
+						Con.OleParam("MainImage",OleDbType.VarChar,255,TrimValue(depiction)),
+						Con.OleParam("Href",OleDbType.VarChar,200,TrimValue(href)),
+						Con.OleParam("Target",OleDbType.VarChar,10,TrimValue(target)),
+						Con.OleParam("IsReply",OleDbType.Integer,1,TrimValue(isReply)),
+						Con.OleParam("CreateDate",OleDbType.Date,8,TrimValue(createTime)),
+						Con.OleParam("ModifyDate",OleDbType.Date,8,TrimValue(DateTime.Now.ToString())),
+						Con.OleParam("IP",OleDbType.VarChar,20,TrimValue(creater)),
+						Con.OleParam("Audit",OleDbType.Integer,1,TrimValue(sortNum)),
+						Con.OleParam("IsHTML",OleDbType.Integer,1,TrimValue(isHtml)),
+						Con.OleParam("nID",OleDbType.VarChar,6,TrimValue(articleId))};
 IDataParameter[] updateParams = updateParamArr;
 sqlHash[updateSql.ToLower()] = updateParams;
 sqlOrder.Add(updateSql.ToLower());
-string detailSql = "update will_article" + ev + " set Detail1=? where nID=?";
+string detailSql = "update will_article" + TableSuffix + " set Detail1=? where nID=?";
 // The body is stored as bytes in the system default ANSI code page. Readers must decode it with
 // the same encoding, or non-ASCII text will be garbled.
 byte[] detailBytes = System.Text.Encoding.Default.GetBytes(detail);
 IDataParameter[] detailParamArr = new IDataParameter[]{Con.OleParam("Detail1",OleDbType.Binary,detailBytes.Length,detailBytes),
-						Con.OleParam("nID",OleDbType.VarChar,6,iy(articleId))};
+						Con.OleParam("nID",OleDbType.VarChar,6,TrimValue(articleId))};
 IDataParameter[] detailParams = detailParamArr;
 sqlHash[detailSql.ToLower()] = detailParams;
 sqlOrder.Add(detailSql.ToLower());
 // All existing tag rows are loaded once. They serve both the existence check and the search for
 // the highest SortNum.
-string typeSql = "SELECT * FROM " + "will_article_type_data" + ev;
+string typeSql = "SELECT * FROM " + "will_article_type_data" + TableSuffix;
 DataSet typeData = _Con._ExecuteDataset(DBSource.Main, typeSql);
 tag = tag.Replace("", "");
 string[] tags = tag.Split(',');
@@ -517,8 +517,8 @@ for (int i = 0; i < tags.Length; i++)
         }
         if (exists)
         {
-            string sortSql = "update " + "will_article_type_data" + ev + " set SortNum=" + i.ToString() + " where TypeID=?" + i.ToString();
-            IDataParameter[] sortParamArr = new IDataParameter[]{Con.OleParam("nTypeID"+i.ToString(),OleDbType.VarChar,20,iy(tags[i]))};
+            string sortSql = "update " + "will_article_type_data" + TableSuffix + " set SortNum=" + i.ToString() + " where TypeID=?" + i.ToString();
+            IDataParameter[] sortParamArr = new IDataParameter[]{Con.OleParam("nTypeID"+i.ToString(),OleDbType.VarChar,20,TrimValue(tags[i]))};
             IDataParameter[] sortParams = sortParamArr;
             sqlHash[sortSql.ToLower()] = sortParams;
             sqlOrder.Add(sortSql.ToLower());
@@ -533,7 +533,7 @@ for (int i = 0; i < tags.Length; i++)
             // Parameter names carry the tag index i, so each insert in one batch has its own
             // distinct statement key.
             string[] insertParts = new string[]{"INSERT INTO " + "will_article_type_data",
-							ev,
+							TableSuffix,
 							" ( TypeID,SortNum,Right,CreateDate,Creater) VALUES(?",
 							i.ToString(),
 							",?",
@@ -546,11 +546,11 @@ for (int i = 0; i < tags.Length; i++)
 							i.ToString(),
 							")"};
             string insertSql = string.Concat(insertParts);
-            IDataParameter[] insertParamArr = new IDataParameter[]{Con.OleParam("TypeID"+i.ToString(),OleDbType.VarChar,20,iy(tags[i])),
-							Con.OleParam("SortNum"+i.ToString(),OleDbType.Integer,1,iy(newSort.ToString())),
-							Con.OleParam("Right"+i.ToString(),OleDbType.Integer,1,iy("0")),
-							Con.OleParam("CreateDate"+i.ToString(),OleDbType.Date,8,iy(createTime)),
-							Con.OleParam("Creater"+i.ToString(),OleDbType.VarChar,20,iy(creater))};
+            IDataParameter[] insertParamArr = new IDataParameter[]{Con.OleParam("TypeID"+i.ToString(),OleDbType.VarChar,20,TrimValue(tags[i])),
+							Con.OleParam("SortNum"+i.ToString(),OleDbType.Integer,1,TrimValue(newSort.ToString())),
+							Con.OleParam("Right"+i.ToString(),OleDbType.Integer,1,TrimValue("0")),
+							Con.OleParam("CreateDate"+i.ToString(),OleDbType.Date,8,TrimValue(createTime)),
+							Con.OleParam("Creater"+i.ToString(),OleDbType.VarChar,20,TrimValue(creater))};
             IDataParameter[] insertParams = insertParamArr;
             sqlHash[insertSql.ToLower()] = insertParams;
             sqlOrder.Add(insertSql.ToLower());
@@ -564,6 +564,6 @@ return _Con._ExecuteNonQuery(DBSource.Main, sqlHash);
     }
     public bool _UpdateOneProduct(string nId,string title,string tid,string titlecolor,string tag,string detail,string depiction,string dir,string mainimage,string mainimagealt,string allimage,string brand,string allcolor,string allsize,string aprice,string tprice,string isreply,string href,string target,string viewteam,string modifer,string isaudit,string createtime,string stroecount,string Lan,string trid,Hashtable ParaHas,string sortnum,string ishtml)
     {
-        return ez(nId,title,tid,titlecolor,tag,detail,depiction,dir,mainimage,mainimagealt,allimage,brand,allcolor,allsize,aprice,tprice,isreply,href,target,viewteam,modifer,isaudit,createtime,stroecount,Lan,trid,ParaHas,sortnum,ishtml);
+        return UpdateOneProduct(nId,title,tid,titlecolor,tag,detail,depiction,dir,mainimage,mainimagealt,allimage,brand,allcolor,allsize,aprice,tprice,isreply,href,target,viewteam,modifer,isaudit,createtime,stroecount,Lan,trid,ParaHas,sortnum,ishtml);
     }
 }

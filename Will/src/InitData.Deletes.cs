@@ -334,7 +334,7 @@ public partial class InitData:InitMethod
         }
         // The five arrays are filled index by index, so each one holds one entry per id and they
         // line up with each other.
-        IDataParameter[] OleParameter = ez(ColumnName, ColumnType, MyLength, MyValue, MyMK);
+        IDataParameter[] OleParameter = NonEmptyParameters(ColumnName, ColumnType, MyLength, MyValue, MyMK);
 
 
         return _Con._ExecuteNonQuery(DBSource.RW_DB, MySQL, OleParameter);
@@ -353,7 +353,7 @@ public partial class InitData:InitMethod
         int[] MyLength = new int[Mebs.Length];
         string[] MyValue = new string[Mebs.Length];
         bool[] MyMK = new bool[Mebs.Length];
-        string MySQL = "Delete From also " + ev + " Where ";
+        string MySQL = "Delete From also " + TableSuffix + " Where ";
 
         for (int i = 0; i < Mebs.Length; i++)
         {
@@ -365,7 +365,7 @@ public partial class InitData:InitMethod
             MyValue[i] = Mebs[i];
             MyMK[i] = false;
         }
-        IDataParameter[] OleParameter = ez(ColumnName, ColumnType, MyLength, MyValue, MyMK);
+        IDataParameter[] OleParameter = NonEmptyParameters(ColumnName, ColumnType, MyLength, MyValue, MyMK);
 
         // The linked rows are read here before any delete runs. Their Fkrid values drive the
         // per-row deletes queued next.
@@ -403,7 +403,7 @@ public partial class InitData:InitMethod
         int[] MyLength1 = new int[Mebs.Length];
         string[] MyValue1 = new string[Mebs.Length];
         bool[] MyMK1 = new bool[Mebs.Length];
-        string MySQL1 = "Delete From allt" + ev + " Where ";
+        string MySQL1 = "Delete From allt" + TableSuffix + " Where ";
         for (int i = 0; i < Mebs.Length; i++)
         {
             if (i > 0) MySQL1 += " OR ";
@@ -414,12 +414,12 @@ public partial class InitData:InitMethod
             MyValue1[i] = Mebs[i];
             MyMK1[i] = false;
         }
-        IDataParameter[] OleParameter1 = ez(ColumnName1, ColumnType1, MyLength1, MyValue1, MyMK1);
+        IDataParameter[] OleParameter1 = NonEmptyParameters(ColumnName1, ColumnType1, MyLength1, MyValue1, MyMK1);
         SQLCmd[MySQL1.ToLower()] = OleParameter1;
         SQLOrder.Add(MySQL1.ToLower());
 
         // 重新建立掛設在此頁面的相關文章
-        string MySQLT = "Select * From also " + ev + " Where ";
+        string MySQLT = "Select * From also " + TableSuffix + " Where ";
         for (int i = 0; i < Mebs.Length; i++)
         {
             if (i > 0) MySQLT += " OR ";
@@ -430,19 +430,19 @@ public partial class InitData:InitMethod
         SQLCmd[MySQLT.ToLower()] = OleParameter1;
         SQLOrder.Add(MySQLT.ToLower());
 
-        // The ev field is switched between "cht" and empty so the same ids are also cleared in the
+        // TableSuffix is switched between "cht" and empty so the same ids are also cleared in the
         // other language table. The field is set back to its earlier value before this method returns.
-        string evOld = ev;
-        if (ev == "cht")
+        string TableSuffixBefore = TableSuffix;
+        if (TableSuffix == "cht")
         {
-            ev = string.Empty;
+            TableSuffix = string.Empty;
         }
         else
         {
-            ev = "cht";
+            TableSuffix = "cht";
         }
 
-        MySQL1 = "Delete From allt" + ev + " Where ";
+        MySQL1 = "Delete From allt" + TableSuffix + " Where ";
         for (int i = 0; i < Mebs.Length; i++)
         {
             if (i > 0) MySQL1 += " OR ";
@@ -451,7 +451,7 @@ public partial class InitData:InitMethod
         SQLCmd[MySQL1.ToLower()] = OleParameter1;
         SQLOrder.Add(MySQL1.ToLower());
 
-        MySQLT = "Select * From also " + ev + " Where ";
+        MySQLT = "Select * From also " + TableSuffix + " Where ";
         for (int i = 0; i < Mebs.Length; i++)
         {
             if (i > 0) MySQLT += " OR ";
@@ -462,7 +462,7 @@ public partial class InitData:InitMethod
 
         // The connection runs the queued commands in the order given by _DataOrderArr, looking up
         // each command's parameters in SQLCmd.
-        ev = evOld;
+        TableSuffix = TableSuffixBefore;
         _Con._DataOrderArr = SQLOrder;
         return _Con._ExecuteNonQuery(DBSource.MSSQLServer, SQLCmd);
     }
@@ -488,7 +488,7 @@ public partial class InitData:InitMethod
 
         // Looks up every article under dir in the current language table. The rids found here feed
         // all of the deletes that follow.
-        string MySQL = "Select * From also " + ev + " Where dir=?";
+        string MySQL = "Select * From also " + TableSuffix + " Where dir=?";
 
         IDataParameter[] OleParameter = new IDataParameter[]{
                 Con.OleParam("dir", OleDbType.VarChar, 6, doFilterValue(dir))};
@@ -516,7 +516,7 @@ public partial class InitData:InitMethod
             j++;
         }
         // 刪除相關文章本身
-        IDataParameter[] OleParameter1 = ez(ColumnName, ColumnType, MyLength, MyValue, MyMK);
+        IDataParameter[] OleParameter1 = NonEmptyParameters(ColumnName, ColumnType, MyLength, MyValue, MyMK);
         SQLCmd[MySQL1.ToLower()] = OleParameter1;
         SQLOrder.Add(MySQL1.ToLower());
 
@@ -595,7 +595,7 @@ public partial class InitData:InitMethod
 
         // Reads every product under dir from the current language table. Its rids are then cleared
         // from product, product_cht and the map tables.
-        string MySQL = "Select * From product" + ev + " Where dir=?";
+        string MySQL = "Select * From product" + TableSuffix + " Where dir=?";
 
         IDataParameter[] OleParameter = new IDataParameter[]{
                 Con.OleParam("dir", OleDbType.VarChar, 6, doFilterValue(dir))};
@@ -621,7 +621,7 @@ public partial class InitData:InitMethod
             j++;
         }
         // 刪除產品本身
-        IDataParameter[] OleParameter1 = ez(ColumnName, ColumnType, MyLength, MyValue, MyMK);
+        IDataParameter[] OleParameter1 = NonEmptyParameters(ColumnName, ColumnType, MyLength, MyValue, MyMK);
         SQLCmd[MySQL1.ToLower()] = OleParameter1;
         SQLOrder.Add(MySQL1.ToLower());
 
@@ -705,7 +705,7 @@ public partial class InitData:InitMethod
         int[] MyLength = new int[Mebs.Length];
         string[] MyValue = new string[Mebs.Length];
         bool[] MyMK = new bool[Mebs.Length];
-        string MySQL = "Delete From product" + ev + " Where ";
+        string MySQL = "Delete From product" + TableSuffix + " Where ";
 
         for (int i = 0; i < Mebs.Length; i++)
         {
@@ -717,7 +717,7 @@ public partial class InitData:InitMethod
             MyValue[i] = Mebs[i];
             MyMK[i] = false;
         }
-        IDataParameter[] OleParameter = ez(ColumnName, ColumnType, MyLength, MyValue, MyMK);
+        IDataParameter[] OleParameter = NonEmptyParameters(ColumnName, ColumnType, MyLength, MyValue, MyMK);
 
         // Reads the selected products first. The Fkrid of each row names a producttbl record that
         // is queued for deletion below.
@@ -751,7 +751,7 @@ public partial class InitData:InitMethod
         int[] MyLength1 = new int[Mebs.Length];
         string[] MyValue1 = new string[Mebs.Length];
         bool[] MyMK1 = new bool[Mebs.Length];
-        string MySQL1 = "Delete From producttbl" + ev + " Where ";
+        string MySQL1 = "Delete From producttbl" + TableSuffix + " Where ";
         for (int i = 0; i < Mebs.Length; i++)
         {
             if (i > 0) MySQL1 += " OR ";
@@ -762,12 +762,12 @@ public partial class InitData:InitMethod
             MyValue1[i] = Mebs[i];
             MyMK1[i] = false;
         }
-        IDataParameter[] OleParameter1 = ez(ColumnName1, ColumnType1, MyLength1, MyValue1, MyMK1);
+        IDataParameter[] OleParameter1 = NonEmptyParameters(ColumnName1, ColumnType1, MyLength1, MyValue1, MyMK1);
         SQLCmd[MySQL1.ToLower()] = OleParameter1;
         SQLOrder.Add(MySQL1.ToLower());
 
         // 重新建立掛設在此頁面的相關文章
-        string MySQLT = "Select * From semimap" + ev + " Where ";
+        string MySQLT = "Select * From semimap" + TableSuffix + " Where ";
         for (int i = 0; i < Mebs.Length; i++)
         {
             if (i > 0) MySQLT += " OR ";
@@ -777,7 +777,7 @@ public partial class InitData:InitMethod
         SQLOrder.Add(MySQLT.ToLower());
 
         // 設定掛在
-        string MySQLT2 = "Select * From semimap" + ev + " Where ";
+        string MySQLT2 = "Select * From semimap" + TableSuffix + " Where ";
         for (int i = 0; i < Mebs.Length; i++)
         {
             if (i > 0) MySQLT2 += " OR ";
@@ -787,18 +787,18 @@ public partial class InitData:InitMethod
         SQLOrder.Add(MySQLT2.ToLower());
 
 
-        // ev is switched to the other language suffix and set back before the call ends, just as in
+        // TableSuffix is switched to the other language suffix and set back before the call ends, just as in
         // the article delete.
-        string evOld = ev;
-        if (ev == "cht")
+        string TableSuffixBefore = TableSuffix;
+        if (TableSuffix == "cht")
         {
-            ev = string.Empty;
+            TableSuffix = string.Empty;
         }
         else
         {
-            ev = "cht";
+            TableSuffix = "cht";
         }
-        MySQL1 = "Delete From producttbl" + ev + " Where ";
+        MySQL1 = "Delete From producttbl" + TableSuffix + " Where ";
         for (int i = 0; i < Mebs.Length; i++)
         {
             if (i > 0) MySQL1 += " OR ";
@@ -807,7 +807,7 @@ public partial class InitData:InitMethod
         SQLCmd[MySQL1.ToLower()] = OleParameter1;
         SQLOrder.Add(MySQL1.ToLower());
 
-        MySQLT = "Select * From semimap" + ev + " Where ";
+        MySQLT = "Select * From semimap" + TableSuffix + " Where ";
         for (int i = 0; i < Mebs.Length; i++)
         {
             if (i > 0) MySQLT += " OR ";
@@ -817,7 +817,7 @@ public partial class InitData:InitMethod
         SQLOrder.Add(MySQLT.ToLower());
 
         // 設定掛在
-        MySQLT2 = "Select * From semimap" + ev + " Where ";
+        MySQLT2 = "Select * From semimap" + TableSuffix + " Where ";
         for (int i = 0; i < Mebs.Length; i++)
         {
             if (i > 0) MySQLT2 += " OR ";
@@ -829,7 +829,7 @@ public partial class InitData:InitMethod
 
         // The whole batch, the per-row deletes first and then both language passes, runs in a
         // single _ExecuteNonQuery call in SQLOrder order.
-        ev = evOld;
+        TableSuffix = TableSuffixBefore;
         _Con._DataOrderArr = SQLOrder;
         return _Con._ExecuteNonQuery(DBSource.MSSQLServer, SQLCmd);
 
@@ -887,7 +887,7 @@ public partial class InitData:InitMethod
             MyValue[i] = Mebs[i];
             MyMK[i] = false;
         }
-        IDataParameter[] OleParameter = ez(ColumnName, ColumnType, MyLength, MyValue, MyMK);
+        IDataParameter[] OleParameter = NonEmptyParameters(ColumnName, ColumnType, MyLength, MyValue, MyMK);
 
         return _Con._ExecuteNonQuery(DBSource.RW_DB, MySQL, OleParameter);
     }

@@ -399,9 +399,9 @@ public partial class InitData : InitMethod
 		} 
 	}
 	
-	// InsertOneArticle: the work is ez's (InitData.ProductAndGuideInserts.cs)
+	// InsertOneArticle: the work is in InitData.ProductAndGuideInserts.cs
 	public Boolean _InsertOneArticle(String title, String titlecolor, String tag, String detail, String depiction, String dir, String mainimage, String mainimagealt, String isreply, String href, String target, String creater, String isaudit, String createtime, String Lan, String trid, String sortnum, String ishtml)
 	{
-		return ez(title, titlecolor, tag, detail, depiction, dir, mainimage, mainimagealt, isreply, href, target, creater, isaudit, createtime, Lan, trid, sortnum, ishtml);
+		return InsertOneArticle(title, titlecolor, tag, detail, depiction, dir, mainimage, mainimagealt, isreply, href, target, creater, isaudit, createtime, Lan, trid, sortnum, ishtml);
 	}
 }

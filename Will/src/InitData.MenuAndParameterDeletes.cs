@@ -11,62 +11,62 @@ using OLE = System.Data.OleDb.OleDbType;
 using log = System.IO.TextWriter;
 public partial class InitData : InitMethod
 {
-    private Boolean fg(String[] mmm)
+    private Boolean InsertVoiceCode(String[] values)
     {
-        String[] paramnames = new String[mmm.Length];
-        OleDbType[] paramtype = new OleDbType[mmm.Length];
-        Int32[] paramleng = new Int32[mmm.Length];
-        String[] paramvalue = new String[mmm.Length];
-        Boolean[] paraminout = new Boolean[mmm.Length];
+        String[] paramnames = new String[values.Length];
+        OleDbType[] paramtype = new OleDbType[values.Length];
+        Int32[] paramleng = new Int32[values.Length];
+        String[] paramvalue = new String[values.Length];
+        Boolean[] paraminout = new Boolean[values.Length];
 
         String sql = "Insert into [MWeb_Voice] ([vccode],[vctime],[vcip],[vcmachine]) values (";
         Int32 c = 0;
-        for (int i = 0; i < mmm.Length; i++)
+        for (int i = 0; i < values.Length; i++)
         {
-            sql += (i > 0 ? "," : "") + (this._Init._IsEmpty(mmm[i]) ? "NULL" : "@p" + i.ToString());
+            sql += (i > 0 ? "," : "") + (this._Init._IsEmpty(values[i]) ? "NULL" : "@p" + i.ToString());
             paramnames[i] = "@p" + i.ToString();
             paramtype[i] = OleDbType.VarChar;
             // Every value is bound as VarChar with its own length, whatever the column.
-            paramleng[i] = (mmm[i] ?? String.Empty).Length;
-            paramvalue[i] = mmm[i];
+            paramleng[i] = (values[i] ?? String.Empty).Length;
+            paramvalue[i] = values[i];
             paraminout[i] = false;
         }
-        // ez drops entries whose value is empty, so those entries are written into sql as NULL
+        // NonEmptyParameters drops entries whose value is empty, so those entries are written into sql as NULL
         // instead of a placeholder.
-        IDataParameter[] param = this.ez(paramnames, paramtype, paramleng, paramvalue, paraminout);
+        IDataParameter[] param = this.NonEmptyParameters(paramnames, paramtype, paramleng, paramvalue, paraminout);
         sql += ");";
-        DataSet sss = this._Con._ExecuteDataset(DBSource.User, sql, param);
-        foreach (DataRow d1 in sss.Tables[0].Rows)
+        DataSet voiceRows = this._Con._ExecuteDataset(DBSource.User, sql, param);
+        foreach (DataRow d1 in voiceRows.Tables[0].Rows)
         {
             c++;
         }
         // The same paramnames, paramtype, paramleng, paramvalue and paraminout arrays are refilled
         // with identical values for the second table.
         string sql2 = "Insert into [MWeb_Voice_last] ([vccode],[vctime],[vcip],[vcmachine]) values (";
-        for (int i = 0; i < mmm.Length; i++)
+        for (int i = 0; i < values.Length; i++)
         {
-            sql2 += (i > 0 ? "," : "") + (this._Init._IsEmpty(mmm[i]) ? "NULL" : "@p" + i.ToString());
+            sql2 += (i > 0 ? "," : "") + (this._Init._IsEmpty(values[i]) ? "NULL" : "@p" + i.ToString());
             paramnames[i] = "@p" + i.ToString();
             paramtype[i] = OleDbType.VarChar;
-            paramleng[i] = (mmm[i] ?? String.Empty).Length;
-            paramvalue[i] = mmm[i];
+            paramleng[i] = (values[i] ?? String.Empty).Length;
+            paramvalue[i] = values[i];
             paraminout[i] = false;
         }
-        IDataParameter[] param2 = this.ez(paramnames, paramtype, paramleng, paramvalue, paraminout);
-        Boolean ppp = this._Con._ExecuteNonQuery(DBSource.User, sql2, param2);
-        if (ppp == true)
+        IDataParameter[] param2 = this.NonEmptyParameters(paramnames, paramtype, paramleng, paramvalue, paraminout);
+        Boolean inserted = this._Con._ExecuteNonQuery(DBSource.User, sql2, param2);
+        if (inserted == true)
         {
             // This step runs only when the second insert succeeded and the first statement
             // returned at least one row.
-            if (sss.Tables[0].Rows.Count > 0)
+            if (voiceRows.Tables[0].Rows.Count > 0)
             {
                 // The first insert's row count becomes vcid here, and vccode comes from the first
-                // returned row rather than from mmm.
+                // returned row rather than from values.
                 String s1 = "Insert into [MWeb_Voice_All] ([vcid],[vccode]) values (" + c + ",@p0)";
                 IDataParameter[] param22 = new IDataParameter[]{
-                Con.OleParam("@p0", OleDbType.VarChar, 20, iy(sss.Tables[0].Rows[0]["vccode"].ToString())) 
+                Con.OleParam("@p0", OleDbType.VarChar, 20, TrimValue(voiceRows.Tables[0].Rows[0]["vccode"].ToString())) 
             };
-                Boolean re2 = this._Con._ExecuteNonQuery(DBSource.Power, s1, param22);
+                Boolean deleted = this._Con._ExecuteNonQuery(DBSource.Power, s1, param22);
             }
             return true;
         }
@@ -75,9 +75,9 @@ public partial class InitData : InitMethod
     public Boolean _DeleteOneWebDir(String rid)
     {
         //rid主键
-        return this.fq(rid);
+        return this.DeleteOneWebDir(rid);
     }
-    private Boolean fq(String rid)
+    private Boolean DeleteOneWebDir(String rid)
     {
         //删除指定的菜单
         Hashtable ht_f = new Hashtable();
@@ -99,7 +99,7 @@ public partial class InitData : InitMethod
 
         string PMID = "del_MWeb_MenuPage";
         IDataParameter[] para_Order1 = new IDataParameter[]{
-           Con.OleParam("@pre_RID",OleDbType.VarChar,6,iy(rid)) 
+           Con.OleParam("@pre_RID",OleDbType.VarChar,6,TrimValue(rid)) 
         };
         DataSet ds = this._Con._ExecuteDataset(DBSource.Power, PMID, para_Order1);
         // The command must return at least one row, or the deletes are not queued.
@@ -107,14 +107,14 @@ public partial class InitData : InitMethod
         if (ds.Tables[0].Rows.Count == 0) { return false; }//不存在此节点
         string PMID2 = "del_MWeb_MenuPage_DownTree";
         IDataParameter[] para2 = new IDataParameter[]{
-           Con.OleParam("@pre_RID",OleDbType.VarChar,6,iy(rid)) 
+           Con.OleParam("@pre_RID",OleDbType.VarChar,6,TrimValue(rid)) 
         };
         // DCom records the execution order. The subtree command is queued before p_DirDel so
         // children are removed before the directory itself.
         ht_f[PMID2] = para2; DCom.Add(PMID2);
         string PMID1 = "p_DirDel";
         IDataParameter[] para_DelMenu = new IDataParameter[]{
-           Con.OleParam("@pre_RID",OleDbType.VarChar,6,iy(rid)) 
+           Con.OleParam("@pre_RID",OleDbType.VarChar,6,TrimValue(rid)) 
         };
         ht_f[PMID1] = para_DelMenu; DCom.Add(PMID1);
         // _DataOrderArr gives _ExecuteNonQuery the order in which to run the commands keyed in
@@ -125,14 +125,14 @@ public partial class InitData : InitMethod
     public Boolean _DeleteOneProductPara(String Mebs)
     {
         //Mebs主键
-        return this.fr(Mebs);
+        return this.DeleteOneProductPara(Mebs);
     }
-    private Boolean fr(String bnn)
+    private Boolean DeleteOneProductPara(String productClassId)
     {
         //删除指定的型号
         String PMID = "del_MWeb_ProductParameterList";
         IDataParameter[] para_Order1 = new IDataParameter[]{
-           Con.OleParam("@PRE_ProductClassID",OleDbType.VarChar,6,iy(bnn)) 
+           Con.OleParam("@PRE_ProductClassID",OleDbType.VarChar,6,TrimValue(productClassId)) 
         };
         DataSet ds = this._Con._ExecuteDataset(DBSource.Power, PMID, para_Order1);
         if (ds.Tables[0].Rows.Count > 0)
@@ -140,7 +140,7 @@ public partial class InitData : InitMethod
             Hashtable ht_f = new Hashtable();
             string PMID1 = "del_Y_AProductParameterList";
             IDataParameter[] para = new IDataParameter[]{
-                Con.OleParam("@PRE_ProductClassID",OleDbType.VarChar,6,iy(bnn)) 
+                Con.OleParam("@PRE_ProductClassID",OleDbType.VarChar,6,TrimValue(productClassId)) 
             }; ht_f[PMID1.ToLower()] = para;
             // Both table commands are named after the TableName column of the first returned row.
             // They are queued with null parameter arrays.
@@ -148,11 +148,11 @@ public partial class InitData : InitMethod
             IDataParameter[] para2 = null; ht_f[PMID2.ToLower()] = para2;
             string PMID3 = "t_dypp_" + ds.Tables[0].Rows[0]["TableName"].ToString() + "_This";
             IDataParameter[] para3 = null; ht_f[PMID3.ToLower()] = para3;
-            Boolean re2 = this._Con._ExecuteNonQuery(DBSource.Power, ht_f);
+            Boolean deleted = this._Con._ExecuteNonQuery(DBSource.Power, ht_f);
             // If UserDBType matches none of the listed types, all four entries stay null when they
             // are passed on.
             String[] sqlStr = new String[4];
-            if (re2 == true)
+            if (deleted == true)
             {
                 // The comparison ignores case and checks against three OLE DB or Access type
                 // names.
@@ -174,11 +174,11 @@ public partial class InitData : InitMethod
             }
             // Only the result of the first batch is returned. The outcome of the sqlStr batch is
             // not reported.
-            return re2;
+            return deleted;
         }
         return false;
     }
-    private IDataParameter[] ez(String[] paramNames,
+    private IDataParameter[] NonEmptyParameters(String[] paramNames,
                                 OleDbType[] paramTypes,
                                 Int32[] paramLengths,
                                 String[] paramValues,
@@ -207,15 +207,15 @@ public partial class InitData : InitMethod
             // "b"}, ys holds the parameters built from indexes 0 and 2.
             if (this._Init._IsEmpty(f) == false)
             {
-                // An inout flag selects ja, which wraps the trimmed value in single quotes.
-                // Otherwise iy only trims it.
+                // An inout flag selects QuoteValue, which wraps the trimmed value in single quotes.
+                // Otherwise TrimValue only trims it.
                 if (paramInouts[c] == true)
                 {
-                    ys[j] = Con.OleParam(paramNames[c], paramTypes[c], paramLengths[c], this.ja(paramValues[c]));
+                    ys[j] = Con.OleParam(paramNames[c], paramTypes[c], paramLengths[c], this.QuoteValue(paramValues[c]));
                 }
                 else
                 {
-                    ys[j] = Con.OleParam(paramNames[c], paramTypes[c], paramLengths[c], this.iy(paramValues[c]));
+                    ys[j] = Con.OleParam(paramNames[c], paramTypes[c], paramLengths[c], this.TrimValue(paramValues[c]));
                 }
                 j++;
             }
@@ -223,44 +223,44 @@ public partial class InitData : InitMethod
         }
         return ys;
     }
-    private String iy(String _mddd)
+    private String TrimValue(String Value)
     {
-        return _mddd.Trim();
+        return Value.Trim();
     }
-    private String ja(String _mddd)
+    private String QuoteValue(String Value)
     {
-        return this.jn(_mddd, EnumDBType.Access.ToString());
+        return this.QuoteValueFor(Value, EnumDBType.Access.ToString());
     }
-    private String jn(String _mddd, String type)
+    private String QuoteValueFor(String Value, String type)
     {
         // An empty input yields String.Empty for any type. A non-empty input with an unlisted type
         // yields null.
-        if (this._Init._IsEmpty(_mddd) == true) { return String.Empty; }
-        _mddd = _mddd.Trim();
+        if (this._Init._IsEmpty(Value) == true) { return String.Empty; }
+        Value = Value.Trim();
         switch (type.ToLower())
         {
             case "access":
-                return "'" + _mddd + "'";
+                return "'" + Value + "'";
             case "oleandacc": 
-                return "'" + _mddd + "'";
+                return "'" + Value + "'";
             default: return null;//不合法
         }
     }
-    private String iw()
+    private String GetMacAddress()
     {
         try
         {
             ManagementClass cd = new ManagementClass("Win32_NetworkAdapterConfiguration");
-            ManagementObjectCollection moc2 = cd.GetInstances();
-            String ioer = null;
+            ManagementObjectCollection adapters = cd.GetInstances();
+            String macAddress = null;
             // Only the first adapter instance is read. If there are no instances, the result is
             // null.
-            foreach (ManagementObject mo in moc2)
+            foreach (ManagementObject mo in adapters)
             {
-                ioer = mo.Properties["MacAddress"].Value.ToString();
+                macAddress = mo.Properties["MacAddress"].Value.ToString();
                 break;
             }
-            return ioer;
+            return macAddress;
         }
         catch
         {

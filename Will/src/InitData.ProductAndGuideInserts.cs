@@ -31,19 +31,19 @@ public partial class InitData : Will.InitMethod
     /// <param name="sortnum"></param>
     /// <param name="ishtml"></param>
     /// <returns></returns>
-    private bool ez(string title, string titlecolor, string tag, string detail, string depiction, string dir, 
+    private bool InsertOneArticle(string title, string titlecolor, string tag, string detail, string depiction, string dir, 
         string mainimage, string mainimagealt, string isreply, string href, string target, string creater, string isaudit, 
         string createtime, string Lan, string trid, string sortnum, string ishtml)
     {
-        // A Lan of "0" flips the table suffix ev between "0" and empty. Every table name below is
-        // built from ev after this step, so the flip has to come first; ev is not local, so the
+        // A Lan of "0" flips the table suffix, TableSuffix, between "0" and empty. Every table name below is
+        // built from TableSuffix after this step, so the flip has to come first; TableSuffix is not local, so the
         // new value outlives this call.
         if (Lan == "0")
         {
-            if (ev == "0")
-                ev = string.Empty;
+            if (TableSuffix == "0")
+                TableSuffix = string.Empty;
             else
-                ev = "0";
+                TableSuffix = "0";
         }
 
         InitEncrypt _e = new InitEncrypt();
@@ -62,32 +62,32 @@ public partial class InitData : Will.InitMethod
         InitEncrypt _i = new InitEncrypt();
         // The parameters below are listed in the same order as the column list in this key, so
         // keep the two aligned when adding a column.
-        string tableName = "c_article" + ev + "(col_id,col_tname,col_tid,col_titlecolor,col_tag,col_dir,col_allsize,col_allcolor,col_isrecommend,col_id2,col_mainimage,col_viewteam,col_viewstroe,col_viewcount,col_viewfield,col_veiwitemcount,col_veiwreplycount,col_veiwtimescount,col_href,col_target,col_viewday,col_passtext,col_template,col_reltemplate)";
+        string tableName = "c_article" + TableSuffix + "(col_id,col_tname,col_tid,col_titlecolor,col_tag,col_dir,col_allsize,col_allcolor,col_isrecommend,col_id2,col_mainimage,col_viewteam,col_viewstroe,col_viewcount,col_viewfield,col_veiwitemcount,col_veiwreplycount,col_veiwtimescount,col_href,col_target,col_viewday,col_passtext,col_template,col_reltemplate)";
         IDataParameter[] HasTable1 = new IDataParameter[]{                    
-            Will.Con.OleParam("col_id             ", OleDbType.VarChar       ,6  ,iy(tmpid)        ), 
-            Will.Con.OleParam("col_tname          ", OleDbType.VarChar       ,120,iy(title)        ), 
-            Will.Con.OleParam("col_tid            ", OleDbType.VarChar       ,10 ,iy(titlecolor)   ), 
-            Will.Con.OleParam("col_titlecolor     ", OleDbType.VarChar       ,200,iy(mainimage)    ), 
-            Will.Con.OleParam("col_tag            ", OleDbType.VarChar       ,50 ,iy(mainimagealt) ), 
-            Will.Con.OleParam("col_dir            ", OleDbType.VarChar       ,255,iy(depiction)    ), 
-            Will.Con.OleParam("col_allsize        ", OleDbType.Integer       ,1  ,iy("0")          ), 
-            Will.Con.OleParam("col_allcolor       ", OleDbType.Integer       ,1  ,iy("0")          ), 
-            Will.Con.OleParam("col_isrecommend    ", OleDbType.Integer       ,1  ,iy("0")          ), 
-            Will.Con.OleParam("col_id2            ", OleDbType.VarChar       ,6  ,iy(dir)          ), 
-            Will.Con.OleParam("col_mainimage      ", OleDbType.VarChar       ,60 ,iy(tag)          ), 
-            Will.Con.OleParam("col_viewteam       ", OleDbType.VarChar       ,200,iy(href)         ), 
-            Will.Con.OleParam("col_viewstroe      ", OleDbType.VarChar       ,10 ,iy(target)       ), 
-            Will.Con.OleParam("col_viewcount      ", OleDbType.Integer       ,1  ,iy(isreply)      ), 
-            Will.Con.OleParam("col_viewfield      ", OleDbType.Integer       ,1  ,iy("0")          ), 
-            Will.Con.OleParam("col_veiwitemcount  ", OleDbType.Integer       ,1  ,iy(Lan==("0")?"1":isaudit)), 
-            Will.Con.OleParam("col_veiwreplycount ", OleDbType.Integer       ,1  ,iy("0")          ), 
-            Will.Con.OleParam("col_veiwtimescount ", OleDbType.Integer       ,1  ,iy("0")          ), 
-            Will.Con.OleParam("col_href           ", OleDbType.Date          ,8  ,iy(createtime)   ), 
-            Will.Con.OleParam("col_target         ", OleDbType.VarChar       ,20 ,iy(creater)      ), 
-            Will.Con.OleParam("col_viewday        ", OleDbType.Date          ,8  ,iy(DateTime.Now.ToString())), 
-            Will.Con.OleParam("col_passtext       ", OleDbType.VarChar       ,20 ,iy(string.Empty) ), 
-            Will.Con.OleParam("col_template       ", OleDbType.Integer       ,1  ,iy(sortnum)      ), 
-            Will.Con.OleParam("col_reltemplate    ", OleDbType.Integer       ,1  ,iy(ishtml)       ), 
+            Will.Con.OleParam("col_id             ", OleDbType.VarChar       ,6  ,TrimValue(tmpid)        ), 
+            Will.Con.OleParam("col_tname          ", OleDbType.VarChar       ,120,TrimValue(title)        ), 
+            Will.Con.OleParam("col_tid            ", OleDbType.VarChar       ,10 ,TrimValue(titlecolor)   ), 
+            Will.Con.OleParam("col_titlecolor     ", OleDbType.VarChar       ,200,TrimValue(mainimage)    ), 
+            Will.Con.OleParam("col_tag            ", OleDbType.VarChar       ,50 ,TrimValue(mainimagealt) ), 
+            Will.Con.OleParam("col_dir            ", OleDbType.VarChar       ,255,TrimValue(depiction)    ), 
+            Will.Con.OleParam("col_allsize        ", OleDbType.Integer       ,1  ,TrimValue("0")          ), 
+            Will.Con.OleParam("col_allcolor       ", OleDbType.Integer       ,1  ,TrimValue("0")          ), 
+            Will.Con.OleParam("col_isrecommend    ", OleDbType.Integer       ,1  ,TrimValue("0")          ), 
+            Will.Con.OleParam("col_id2            ", OleDbType.VarChar       ,6  ,TrimValue(dir)          ), 
+            Will.Con.OleParam("col_mainimage      ", OleDbType.VarChar       ,60 ,TrimValue(tag)          ), 
+            Will.Con.OleParam("col_viewteam       ", OleDbType.VarChar       ,200,TrimValue(href)         ), 
+            Will.Con.OleParam("col_viewstroe      ", OleDbType.VarChar       ,10 ,TrimValue(target)       ), 
+            Will.Con.OleParam("col_viewcount      ", OleDbType.Integer       ,1  ,TrimValue(isreply)      ), 
+            Will.Con.OleParam("col_viewfield      ", OleDbType.Integer       ,1  ,TrimValue("0")          ), 
+            Will.Con.OleParam("col_veiwitemcount  ", OleDbType.Integer       ,1  ,TrimValue(Lan==("0")?"1":isaudit)), 
+            Will.Con.OleParam("col_veiwreplycount ", OleDbType.Integer       ,1  ,TrimValue("0")          ), 
+            Will.Con.OleParam("col_veiwtimescount ", OleDbType.Integer       ,1  ,TrimValue("0")          ), 
+            Will.Con.OleParam("col_href           ", OleDbType.Date          ,8  ,TrimValue(createtime)   ), 
+            Will.Con.OleParam("col_target         ", OleDbType.VarChar       ,20 ,TrimValue(creater)      ), 
+            Will.Con.OleParam("col_viewday        ", OleDbType.Date          ,8  ,TrimValue(DateTime.Now.ToString())), 
+            Will.Con.OleParam("col_passtext       ", OleDbType.VarChar       ,20 ,TrimValue(string.Empty) ), 
+            Will.Con.OleParam("col_template       ", OleDbType.Integer       ,1  ,TrimValue(sortnum)      ), 
+            Will.Con.OleParam("col_reltemplate    ", OleDbType.Integer       ,1  ,TrimValue(ishtml)       ), 
         };
         tmpHasTable[tableName.ToLower()] = HasTable1;
         dataOrders.Add(tableName.ToLower());
@@ -97,23 +97,23 @@ public partial class InitData : Will.InitMethod
         {
             string tableName1 = "c_article_dark";
             IDataParameter[] HasTable2 = new IDataParameter[] { 
-            Will.Con.OleParam("col_id             ", OleDbType.VarChar       ,6  ,iy(dir)        ) };
+            Will.Con.OleParam("col_id             ", OleDbType.VarChar       ,6  ,TrimValue(dir)        ) };
             tmpHasTable[tableName1.ToLower()] = HasTable2;
             dataOrders.Add(tableName1.ToLower());
         }
 
-        string tablename = "c_article_zaiyao" + ev + "(col_id,col_tname)";
+        string tablename = "c_article_zaiyao" + TableSuffix + "(col_id,col_tname)";
         // The detail text is stored as raw bytes in the system ANSI code page. The parameter size
         // is the byte count, so empty detail gives a zero-length value.
         byte[] bytes = Encoding.Default.GetBytes(detail);
         IDataParameter[] HasTable = new IDataParameter[]{
-                    Will.Con.OleParam("col_id              ", OleDbType.VarChar       ,6                ,iy(tmpid)                ),
+                    Will.Con.OleParam("col_id              ", OleDbType.VarChar       ,6                ,TrimValue(tmpid)                ),
                     Will.Con.OleParam("col_tname           ", OleDbType.Binary        ,bytes.Length     ,bytes                    ), 
                 };
         tmpHasTable[tablename.ToLower()] = HasTable;
         dataOrders.Add(tablename.ToLower());
 
-        string strSql = "select col_id,col_tid,col_passport,col_webpath,col_lanorder,col_htmlname,col_state,col_order from c_tree" + ev + "";
+        string strSql = "select col_id,col_tid,col_passport,col_webpath,col_lanorder,col_htmlname,col_state,col_order from c_tree" + TableSuffix + "";
         DataSet tds = _Con._ExecuteDataset(DBSource.Txt, strSql);
         // Full-width commas become ASCII commas, so either separator splits tags. For example
         // "a，b,c" gives a, b and c. Empty pieces, such as the one from a trailing comma, are
@@ -149,9 +149,9 @@ public partial class InitData : Will.InitMethod
                 {
                     // The tag index i ends the key and the parameter name. This keeps each link
                     // insert distinct in tmpHasTable when several tags are given.
-                    string ptableName = "c_product_pathwaytable" + ev + "(col_itemid,col_sortid)" + i.ToString();
+                    string ptableName = "c_product_pathwaytable" + TableSuffix + "(col_itemid,col_sortid)" + i.ToString();
                     IDataParameter[] HasPTable1 = new IDataParameter[]{                                                      
-                        Will.Con.OleParam("col_itemid          " + i.ToString(), OleDbType.VarChar       ,20               ,iy(dellist[i])        ), 
+                        Will.Con.OleParam("col_itemid          " + i.ToString(), OleDbType.VarChar       ,20               ,TrimValue(dellist[i])        ), 
                     };
                     tmpHasTable[ptableName.ToLower()] = HasPTable1;
                     dataOrders.Add(ptableName.ToLower());
@@ -165,13 +165,13 @@ public partial class InitData : Will.InitMethod
                     ig1++;
                     // Each column and parameter name carries i, so the key is unique for every tag
                     // position.
-                    string ptableName = "c_product_pathwaytable" + ev + "(col_itemid" + i.ToString() + ",col_order" + i.ToString() + ",col_state" + i.ToString() + ",col_viewday" + i.ToString() + ",col_viewstatus" + i.ToString() + ")";
+                    string ptableName = "c_product_pathwaytable" + TableSuffix + "(col_itemid" + i.ToString() + ",col_order" + i.ToString() + ",col_state" + i.ToString() + ",col_viewday" + i.ToString() + ",col_viewstatus" + i.ToString() + ")";
                     IDataParameter[] HasPTable1 = new IDataParameter[]{                                                      
-                        Will.Con.OleParam("col_itemid          " + i.ToString(), OleDbType.VarChar       ,20               ,iy(dellist[i])        ), 
-                        Will.Con.OleParam("col_order           " + i.ToString(), OleDbType.Integer       ,1                ,iy(ordernum.ToString())        ), 
-                        Will.Con.OleParam("col_state           " + i.ToString(), OleDbType.Integer       ,1                ,iy("1")        ), 
-                        Will.Con.OleParam("col_viewday         " + i.ToString(), OleDbType.Date          ,8                ,iy(createtime)        ), 
-                        Will.Con.OleParam("col_viewstatus      " + i.ToString(), OleDbType.VarChar       ,20               ,iy(creater)        ), 
+                        Will.Con.OleParam("col_itemid          " + i.ToString(), OleDbType.VarChar       ,20               ,TrimValue(dellist[i])        ), 
+                        Will.Con.OleParam("col_order           " + i.ToString(), OleDbType.Integer       ,1                ,TrimValue(ordernum.ToString())        ), 
+                        Will.Con.OleParam("col_state           " + i.ToString(), OleDbType.Integer       ,1                ,TrimValue("1")        ), 
+                        Will.Con.OleParam("col_viewday         " + i.ToString(), OleDbType.Date          ,8                ,TrimValue(createtime)        ), 
+                        Will.Con.OleParam("col_viewstatus      " + i.ToString(), OleDbType.VarChar       ,20               ,TrimValue(creater)        ), 
                     };
                     tmpHasTable[ptableName.ToLower()] = HasPTable1;
                     dataOrders.Add(ptableName.ToLower());
@@ -221,15 +221,15 @@ public partial class InitData : Will.InitMethod
         string dir, string mainimage, string mainimagealt, string allimage, string brand, string allcolor, string allsize, string aprice, string tprice, string isreply, string href, string target, string viewteam,
         string creater, string isaudit, string createtime, string stroecount, string Lan, string trid, Hashtable ParaHas, string sortnum, string ishtml)
     {
-        // A Lan of "0" flips the table suffix ev between "0" and empty. Every table name below is
-        // built from ev after this step, so the flip has to come first; ev is not local, so the
+        // A Lan of "0" flips the table suffix, TableSuffix, between "0" and empty. Every table name below is
+        // built from TableSuffix after this step, so the flip has to come first; TableSuffix is not local, so the
         // new value outlives this call.
         if (Lan == "0")
         {
-            if (ev == "0")
-                ev = string.Empty;
+            if (TableSuffix == "0")
+                TableSuffix = string.Empty;
             else
-                ev = "0";
+                TableSuffix = "0";
         }
 
         InitEncrypt _e = new InitEncrypt();
@@ -248,40 +248,40 @@ public partial class InitData : Will.InitMethod
         InitEncrypt _i = new InitEncrypt();
         // The parameters below are listed in the same order as the column list in this key, so
         // keep the two aligned when adding a column.
-        string tableName = "c_product" + ev + "(col_id,col_passport,col_tname,col_tid,col_titlecolor,col_tag,col_cpcode,col_barcode,col_depiction,col_aprice,col_tprice,col_dir,col_allsize,col_allcolor,col_isrecommend,col_id2,col_mainimage,col_viewteam,col_viewstroe,col_viewstatus,col_viewcount,col_viewfield,col_veiwitemcount,col_veiwreplycount,col_veiwtimescount,col_href,col_target,col_viewday,col_passtext,col_stroecount,col_template,col_reltemplate)";
+        string tableName = "c_product" + TableSuffix + "(col_id,col_passport,col_tname,col_tid,col_titlecolor,col_tag,col_cpcode,col_barcode,col_depiction,col_aprice,col_tprice,col_dir,col_allsize,col_allcolor,col_isrecommend,col_id2,col_mainimage,col_viewteam,col_viewstroe,col_viewstatus,col_viewcount,col_viewfield,col_veiwitemcount,col_veiwreplycount,col_veiwtimescount,col_href,col_target,col_viewday,col_passtext,col_stroecount,col_template,col_reltemplate)";
         IDataParameter[] HasTable1 = new IDataParameter[]{                    
-            Will.Con.OleParam("col_id             ", OleDbType.VarChar       ,6  ,iy(tmpid)        ), 
-            Will.Con.OleParam("col_passport       ", OleDbType.VarChar       ,30 ,iy(tid)          ), 
-            Will.Con.OleParam("col_tname          ", OleDbType.VarChar       ,120,iy(title)        ), 
-            Will.Con.OleParam("col_tid            ", OleDbType.VarChar       ,10 ,iy(titlecolor)   ), 
-            Will.Con.OleParam("col_titlecolor     ", OleDbType.VarChar       ,200,iy(mainimage)    ), 
-            Will.Con.OleParam("col_tag            ", OleDbType.VarChar       ,50 ,iy(mainimagealt) ), 
-            Will.Con.OleParam("col_cpcode         ", OleDbType.VarChar       ,50 ,iy(brand)        ), 
-            Will.Con.OleParam("col_barcode        ", OleDbType.VarChar       ,255,iy(allcolor)     ), 
-            Will.Con.OleParam("col_depiction      ", OleDbType.VarChar       ,255,iy(allsize)      ), 
-            Will.Con.OleParam("col_aprice         ", OleDbType.Currency      ,8  ,iy(aprice)       ), 
-            Will.Con.OleParam("col_tprice         ", OleDbType.Currency      ,8  ,iy(tprice)       ), 
-            Will.Con.OleParam("col_dir            ", OleDbType.VarChar       ,255,iy(depiction)    ), 
-            Will.Con.OleParam("col_allsize        ", OleDbType.Integer       ,1  ,iy("0")          ), 
-            Will.Con.OleParam("col_allcolor       ", OleDbType.Integer       ,1  ,iy("0")          ), 
-            Will.Con.OleParam("col_isrecommend    ", OleDbType.Integer       ,1  ,iy("0")          ), 
-            Will.Con.OleParam("col_id2            ", OleDbType.VarChar       ,6  ,iy(dir)          ), 
-            Will.Con.OleParam("col_mainimage      ", OleDbType.VarChar       ,60 ,iy(tag)          ), 
-            Will.Con.OleParam("col_viewteam       ", OleDbType.VarChar       ,200,iy(href)         ), 
-            Will.Con.OleParam("col_viewstroe      ", OleDbType.VarChar       ,10 ,iy(target)       ), 
-            Will.Con.OleParam("col_viewstatus     ", OleDbType.VarChar       ,255,iy(viewteam)     ), 
-            Will.Con.OleParam("col_viewcount      ", OleDbType.Integer       ,1  ,iy(isreply)      ), 
-            Will.Con.OleParam("col_viewfield      ", OleDbType.Integer       ,1  ,iy("0")          ), 
-            Will.Con.OleParam("col_veiwitemcount  ", OleDbType.Integer       ,1  ,iy(Lan==("0")?"1":isaudit)), 
-            Will.Con.OleParam("col_veiwreplycount ", OleDbType.Integer       ,1  ,iy("0")          ), 
-            Will.Con.OleParam("col_veiwtimescount ", OleDbType.Integer       ,1  ,iy("0")          ), 
-            Will.Con.OleParam("col_href           ", OleDbType.Date          ,8  ,iy(createtime)   ), 
-            Will.Con.OleParam("col_target         ", OleDbType.VarChar       ,20 ,iy(creater)      ), 
-            Will.Con.OleParam("col_viewday        ", OleDbType.Date          ,8  ,iy(DateTime.Now.ToString())), 
-            Will.Con.OleParam("col_passtext       ", OleDbType.VarChar       ,20 ,iy(string.Empty) ), 
-            Will.Con.OleParam("col_stroecount     ", OleDbType.Integer       ,1  ,iy(stroecount)   ), 
-            Will.Con.OleParam("col_template       ", OleDbType.Integer       ,1  ,iy(sortnum)      ), 
-            Will.Con.OleParam("col_reltemplate    ", OleDbType.Integer       ,1  ,iy(ishtml)       ), 
+            Will.Con.OleParam("col_id             ", OleDbType.VarChar       ,6  ,TrimValue(tmpid)        ), 
+            Will.Con.OleParam("col_passport       ", OleDbType.VarChar       ,30 ,TrimValue(tid)          ), 
+            Will.Con.OleParam("col_tname          ", OleDbType.VarChar       ,120,TrimValue(title)        ), 
+            Will.Con.OleParam("col_tid            ", OleDbType.VarChar       ,10 ,TrimValue(titlecolor)   ), 
+            Will.Con.OleParam("col_titlecolor     ", OleDbType.VarChar       ,200,TrimValue(mainimage)    ), 
+            Will.Con.OleParam("col_tag            ", OleDbType.VarChar       ,50 ,TrimValue(mainimagealt) ), 
+            Will.Con.OleParam("col_cpcode         ", OleDbType.VarChar       ,50 ,TrimValue(brand)        ), 
+            Will.Con.OleParam("col_barcode        ", OleDbType.VarChar       ,255,TrimValue(allcolor)     ), 
+            Will.Con.OleParam("col_depiction      ", OleDbType.VarChar       ,255,TrimValue(allsize)      ), 
+            Will.Con.OleParam("col_aprice         ", OleDbType.Currency      ,8  ,TrimValue(aprice)       ), 
+            Will.Con.OleParam("col_tprice         ", OleDbType.Currency      ,8  ,TrimValue(tprice)       ), 
+            Will.Con.OleParam("col_dir            ", OleDbType.VarChar       ,255,TrimValue(depiction)    ), 
+            Will.Con.OleParam("col_allsize        ", OleDbType.Integer       ,1  ,TrimValue("0")          ), 
+            Will.Con.OleParam("col_allcolor       ", OleDbType.Integer       ,1  ,TrimValue("0")          ), 
+            Will.Con.OleParam("col_isrecommend    ", OleDbType.Integer       ,1  ,TrimValue("0")          ), 
+            Will.Con.OleParam("col_id2            ", OleDbType.VarChar       ,6  ,TrimValue(dir)          ), 
+            Will.Con.OleParam("col_mainimage      ", OleDbType.VarChar       ,60 ,TrimValue(tag)          ), 
+            Will.Con.OleParam("col_viewteam       ", OleDbType.VarChar       ,200,TrimValue(href)         ), 
+            Will.Con.OleParam("col_viewstroe      ", OleDbType.VarChar       ,10 ,TrimValue(target)       ), 
+            Will.Con.OleParam("col_viewstatus     ", OleDbType.VarChar       ,255,TrimValue(viewteam)     ), 
+            Will.Con.OleParam("col_viewcount      ", OleDbType.Integer       ,1  ,TrimValue(isreply)      ), 
+            Will.Con.OleParam("col_viewfield      ", OleDbType.Integer       ,1  ,TrimValue("0")          ), 
+            Will.Con.OleParam("col_veiwitemcount  ", OleDbType.Integer       ,1  ,TrimValue(Lan==("0")?"1":isaudit)), 
+            Will.Con.OleParam("col_veiwreplycount ", OleDbType.Integer       ,1  ,TrimValue("0")          ), 
+            Will.Con.OleParam("col_veiwtimescount ", OleDbType.Integer       ,1  ,TrimValue("0")          ), 
+            Will.Con.OleParam("col_href           ", OleDbType.Date          ,8  ,TrimValue(createtime)   ), 
+            Will.Con.OleParam("col_target         ", OleDbType.VarChar       ,20 ,TrimValue(creater)      ), 
+            Will.Con.OleParam("col_viewday        ", OleDbType.Date          ,8  ,TrimValue(DateTime.Now.ToString())), 
+            Will.Con.OleParam("col_passtext       ", OleDbType.VarChar       ,20 ,TrimValue(string.Empty) ), 
+            Will.Con.OleParam("col_stroecount     ", OleDbType.Integer       ,1  ,TrimValue(stroecount)   ), 
+            Will.Con.OleParam("col_template       ", OleDbType.Integer       ,1  ,TrimValue(sortnum)      ), 
+            Will.Con.OleParam("col_reltemplate    ", OleDbType.Integer       ,1  ,TrimValue(ishtml)       ), 
         };
         tmpHasTable[tableName.ToLower()] = HasTable1;
         dataOrders.Add(tableName.ToLower());
@@ -291,18 +291,18 @@ public partial class InitData : Will.InitMethod
         {
             string tableName1 = "c_product_dark";
             IDataParameter[] HasTable2 = new IDataParameter[] { 
-            Will.Con.OleParam("col_id             ", OleDbType.VarChar       ,6  ,iy(dir)        ) };
+            Will.Con.OleParam("col_id             ", OleDbType.VarChar       ,6  ,TrimValue(dir)        ) };
             tmpHasTable[tableName1.ToLower()] = HasTable2;
             dataOrders.Add(tableName1.ToLower());
         }
 
-        string tablename = "c_product_zaiyao" + ev + "(col_id,col_tsummary,col_tname)";
+        string tablename = "c_product_zaiyao" + TableSuffix + "(col_id,col_tsummary,col_tname)";
         // The detail text is stored as raw bytes in the system ANSI code page. The parameter size
         // is the byte count, so empty detail gives a zero-length value.
         byte[] bytes = Encoding.Default.GetBytes(detail);
         IDataParameter[] HasTable = new IDataParameter[]{
-                    Will.Con.OleParam("col_id              ", OleDbType.VarChar       ,6                ,iy(tmpid)                ),
-                    Will.Con.OleParam("col_tsummary        ", OleDbType.LongVarWChar  ,65355            ,iy(allimage)             ),  
+                    Will.Con.OleParam("col_id              ", OleDbType.VarChar       ,6                ,TrimValue(tmpid)                ),
+                    Will.Con.OleParam("col_tsummary        ", OleDbType.LongVarWChar  ,65355            ,TrimValue(allimage)             ),  
                     Will.Con.OleParam("col_tname           ", OleDbType.Binary        ,bytes.Length     ,bytes                    ), 
                 };
         tmpHasTable[tablename.ToLower()] = HasTable;
@@ -321,8 +321,8 @@ public partial class InitData : Will.InitMethod
             // The first two slots are fixed (row id and product id). One slot follows for each
             // custom parameter, filled in key order.
             IDataParameter[] HasFytable = new IDataParameter[2 + ParaHas.Count];
-            HasFytable[0] = Will.Con.OleParam("col_id", OleDbType.VarChar, 6, iy(strFtItemid));
-            HasFytable[1] = Will.Con.OleParam("col_cid", OleDbType.VarChar, 6, iy(tmpid));
+            HasFytable[0] = Will.Con.OleParam("col_id", OleDbType.VarChar, 6, TrimValue(strFtItemid));
+            HasFytable[1] = Will.Con.OleParam("col_cid", OleDbType.VarChar, 6, TrimValue(tmpid));
             int ii = 0;
             foreach (object hkey in ParaHas.Keys)
             {
@@ -335,25 +335,25 @@ public partial class InitData : Will.InitMethod
                 // text up to 50) and the value text in [1].
                 string[] paraInfo = (string[])ParaHas[hkey];
                 if (paraInfo[0].ToUpper() == "D")
-                    HasFytable[ii + 2] = Will.Con.OleParam("@v_" + hkey.ToString(), OleDbType.Date, 8, iy(paraInfo[1]));
+                    HasFytable[ii + 2] = Will.Con.OleParam("@v_" + hkey.ToString(), OleDbType.Date, 8, TrimValue(paraInfo[1]));
 
                 else if (paraInfo[0].ToUpper() == "F")
-                    HasFytable[ii + 2] = Will.Con.OleParam("@v_" + hkey.ToString(), OleDbType.Integer, 1, iy(paraInfo[1]));
+                    HasFytable[ii + 2] = Will.Con.OleParam("@v_" + hkey.ToString(), OleDbType.Integer, 1, TrimValue(paraInfo[1]));
 
                 else if (paraInfo[0].ToUpper() == "T")
-                    HasFytable[ii + 2] = Will.Con.OleParam("@v_" + hkey.ToString(), OleDbType.VarChar, 50, iy(paraInfo[1]));
+                    HasFytable[ii + 2] = Will.Con.OleParam("@v_" + hkey.ToString(), OleDbType.VarChar, 50, TrimValue(paraInfo[1]));
                 ii++;
             }
 
             // The column list opens with col_sortid and col_itemid. The f fields come next, then
             // col_order, then the i fields, all in the order built above.
-            string tableName2 = "c_product_paravalue" + ev + "(col_sortid,col_itemid" + strFieldName + ",col_order" + strIndexName + ")";
+            string tableName2 = "c_product_paravalue" + TableSuffix + "(col_sortid,col_itemid" + strFieldName + ",col_order" + strIndexName + ")";
             tmpHasTable[tableName2.ToLower()] = HasFytable;
             dataOrders.Add(tableName2.ToLower());
         }
 
 
-        string strSql = "select col_id,col_tid,col_passport,col_webpath,col_lanorder,col_htmlname,col_state,col_order from c_tree" + ev + "";
+        string strSql = "select col_id,col_tid,col_passport,col_webpath,col_lanorder,col_htmlname,col_state,col_order from c_tree" + TableSuffix + "";
         DataSet tds = _Con._ExecuteDataset(DBSource.Txt, strSql);
         // Full-width commas become ASCII commas, so either separator splits tags. For example
         // "a，b,c" gives a, b and c. Empty pieces, such as the one from a trailing comma, are
@@ -389,9 +389,9 @@ public partial class InitData : Will.InitMethod
                 {
                     // The tag index i ends the key and the parameter name. This keeps each link
                     // insert distinct in tmpHasTable when several tags are given.
-                    string ptableName = "c_product_pathwaytable" + ev + "(col_itemid,col_sortid)" + i.ToString();
+                    string ptableName = "c_product_pathwaytable" + TableSuffix + "(col_itemid,col_sortid)" + i.ToString();
                     IDataParameter[] HasPTable1 = new IDataParameter[]{                                                      
-                        Will.Con.OleParam("col_itemid          " + i.ToString(), OleDbType.VarChar       ,20               ,iy(dellist[i])        ), 
+                        Will.Con.OleParam("col_itemid          " + i.ToString(), OleDbType.VarChar       ,20               ,TrimValue(dellist[i])        ), 
                     };
                     tmpHasTable[ptableName.ToLower()] = HasPTable1;
                     dataOrders.Add(ptableName.ToLower());
@@ -405,13 +405,13 @@ public partial class InitData : Will.InitMethod
                     ig1++;
                     // Each column and parameter name carries i, so the key is unique for every tag
                     // position.
-                    string ptableName = "c_product_pathwaytable" + ev + "(col_itemid" + i.ToString() + ",col_order" + i.ToString() + ",col_state" + i.ToString() + ",col_viewday" + i.ToString() + ",col_viewstatus" + i.ToString() + ")";
+                    string ptableName = "c_product_pathwaytable" + TableSuffix + "(col_itemid" + i.ToString() + ",col_order" + i.ToString() + ",col_state" + i.ToString() + ",col_viewday" + i.ToString() + ",col_viewstatus" + i.ToString() + ")";
                     IDataParameter[] HasPTable1 = new IDataParameter[]{                                                      
-                        Will.Con.OleParam("col_itemid          " + i.ToString(), OleDbType.VarChar       ,20               ,iy(dellist[i])        ), 
-                        Will.Con.OleParam("col_order           " + i.ToString(), OleDbType.Integer       ,1                ,iy(ordernum.ToString())        ), 
-                        Will.Con.OleParam("col_state           " + i.ToString(), OleDbType.Integer       ,1                ,iy("1")        ), 
-                        Will.Con.OleParam("col_viewday         " + i.ToString(), OleDbType.Date          ,8                ,iy(createtime)        ), 
-                        Will.Con.OleParam("col_viewstatus      " + i.ToString(), OleDbType.VarChar       ,20               ,iy(creater)        ), 
+                        Will.Con.OleParam("col_itemid          " + i.ToString(), OleDbType.VarChar       ,20               ,TrimValue(dellist[i])        ), 
+                        Will.Con.OleParam("col_order           " + i.ToString(), OleDbType.Integer       ,1                ,TrimValue(ordernum.ToString())        ), 
+                        Will.Con.OleParam("col_state           " + i.ToString(), OleDbType.Integer       ,1                ,TrimValue("1")        ), 
+                        Will.Con.OleParam("col_viewday         " + i.ToString(), OleDbType.Date          ,8                ,TrimValue(createtime)        ), 
+                        Will.Con.OleParam("col_viewstatus      " + i.ToString(), OleDbType.VarChar       ,20               ,TrimValue(creater)        ), 
                     };
                     tmpHasTable[ptableName.ToLower()] = HasPTable1;
                     dataOrders.Add(ptableName.ToLower());
@@ -446,7 +446,7 @@ public partial class InitData : Will.InitMethod
         string pagedescription, string pagekeywords, string footinformation, string companylogo, string totalspacesize,
         string imagecutsize, string imagecutwidth, string passtxt)
     {
-        return ez(passport, pwd, email, pagetitle, lanorder, pagedescription, pagekeywords, footinformation, companylogo,
+        return InsertStep1(passport, pwd, email, pagetitle, lanorder, pagedescription, pagekeywords, footinformation, companylogo,
             totalspacesize, imagecutsize, imagecutwidth, passtxt);
     }
 }

@@ -57,7 +57,7 @@ public partial class InitData : InitMethod
         where += _Init._IsEmpty(Search2) ? string.Empty : ((_Init._IsEmpty(where) ? string.Empty : " AND ") + "(CreateTime = @Search2)");
         where += _Init._IsEmpty(Search3) ? string.Empty : ((_Init._IsEmpty(where) ? string.Empty : " AND ") + "(Title = @Search3)");
         string sql = "SELECT count(*) as CountNum FROM tblFeedbackDefine" + (_Init._IsEmpty(where) ? string.Empty : " WHERE " + where);
-        IDataParameter[] parameters = ez(new string[] { "@Search1", "@Search2", "@Search3" },
+        IDataParameter[] parameters = NonEmptyParameters(new string[] { "@Search1", "@Search2", "@Search3" },
             new OleDbType[] { OleDbType.VarChar, OleDbType.Date, OleDbType.VarChar },
             new int[] { 50, 8, 20 }, new string[] { Search1, Search2, Search3 }, new bool[] { false, false, false });
         return _Con._ExecuteDataset(DBSource.Sys, sql, parameters);
@@ -70,7 +70,7 @@ public partial class InitData : InitMethod
         ArrayList order = new ArrayList();
         for (int i = 0; i < Mebs.Length; i++)
         {
-            string sql = "UPDATE [tblArticle" + ev + "] SET [Dir] = @Dir" + i.ToString() + " WHERE [ID] = @ID" + i.ToString();
+            string sql = "UPDATE [tblArticle" + TableSuffix + "] SET [Dir] = @Dir" + i.ToString() + " WHERE [ID] = @ID" + i.ToString();
             commands[sql] = new IDataParameter[] {
                 OleParam("@Dir" + i.ToString(), OleDbType.VarChar, 6, ToDbValue(mdir)),
                 OleParam("@ID" + i.ToString(), OleDbType.VarChar, 6, ToDbValue(Mebs[i])) };
@@ -91,7 +91,7 @@ public partial class InitData : InitMethod
     /// The guide's first step: the administrator's account (passport, password hashed as the
     /// sign-in checks it, e-mail) and the company's settings of that step.
     /// </summary>
-    private bool ez(string passport, string pwd, string email, string pagetitle, string lanorder, string pagedescription,
+    private bool InsertStep1(string passport, string pwd, string email, string pagetitle, string lanorder, string pagedescription,
         string pagekeywords, string footinformation, string companylogo, string totalspacesize, string imagecutsize,
         string imagecutwidth, string passtxt)
     {
@@ -114,17 +114,17 @@ public partial class InitData : InitMethod
     /// Saves product nId: its row and its summary, with the columns that _InsertOneProduct fills
     /// from the same values. A Lan of "0" flips the table suffix first, as there.
     /// </summary>
-    private bool ez(string nId, string title, string tid, string titlecolor, string tag, string detail, string depiction,
+    private bool UpdateOneProduct(string nId, string title, string tid, string titlecolor, string tag, string detail, string depiction,
         string dir, string mainimage, string mainimagealt, string allimage, string brand, string allcolor, string allsize,
         string aprice, string tprice, string isreply, string href, string target, string viewteam, string modifer,
         string isaudit, string createtime, string stroecount, string Lan, string trid, Hashtable ParaHas, string sortnum, string ishtml)
     {
         if (Lan == "0")
         {
-            ev = ev == "0" ? string.Empty : "0";
+            TableSuffix = TableSuffix == "0" ? string.Empty : "0";
         }
-        string product = "UPDATE c_product" + ev + " SET col_passport=?, col_tname=?, col_tid=?, col_titlecolor=?, col_tag=?, col_cpcode=?, col_barcode=?, col_depiction=?, col_aprice=?, col_tprice=?, col_dir=?, col_id2=?, col_mainimage=?, col_viewteam=?, col_viewstroe=?, col_viewstatus=?, col_viewcount=?, col_veiwitemcount=?, col_href=?, col_target=?, col_stroecount=?, col_template=?, col_reltemplate=? WHERE col_id=?";
-        string summary = "UPDATE c_product_zaiyao" + ev + " SET col_tsummary=?, col_tname=? WHERE col_id=?";
+        string product = "UPDATE c_product" + TableSuffix + " SET col_passport=?, col_tname=?, col_tid=?, col_titlecolor=?, col_tag=?, col_cpcode=?, col_barcode=?, col_depiction=?, col_aprice=?, col_tprice=?, col_dir=?, col_id2=?, col_mainimage=?, col_viewteam=?, col_viewstroe=?, col_viewstatus=?, col_viewcount=?, col_veiwitemcount=?, col_href=?, col_target=?, col_stroecount=?, col_template=?, col_reltemplate=? WHERE col_id=?";
+        string summary = "UPDATE c_product_zaiyao" + TableSuffix + " SET col_tsummary=?, col_tname=? WHERE col_id=?";
         byte[] bytes = System.Text.Encoding.Default.GetBytes(detail ?? string.Empty);
         Hashtable commands = new Hashtable();
         commands[product] = new IDataParameter[] {

@@ -216,7 +216,7 @@ public partial class InitData : Will.InitMethod
         int[] WebCorr = new int[] { 20, 20, 20, 20 };
         string[] WebVa = new string[]{Search1,Search1,Search2,Search3};
 
-        System.Data.IDataParameter[] Parameters = ez(WebChar, WebOleDbType, WebCorr, WebVa, new bool[] { true, true, true, true });
+        System.Data.IDataParameter[] Parameters = NonEmptyParameters(WebChar, WebOleDbType, WebCorr, WebVa, new bool[] { true, true, true, true });
         return _Con._ExecuteDataset(Will.DBSource.IO, Sql, Parameters);
     }
     #endregion
@@ -260,7 +260,7 @@ public partial class InitData : Will.InitMethod
         int[] WebCorr = new int[] { 20, 20, 20, 20 };
         string[] WebVa = new string[]{Search1,Search1,Search2,Search3};
 
-        System.Data.IDataParameter[] Parameters = ez(WebChar, WebOleDbType, WebCorr, WebVa, new bool[] { true, true, true, true });
+        System.Data.IDataParameter[] Parameters = NonEmptyParameters(WebChar, WebOleDbType, WebCorr, WebVa, new bool[] { true, true, true, true });
 
         return _Con._ExecuteDatasetPaging(Will.DBSource.IO,
             "Will_Cms_WebUserADO_DataPage",
@@ -292,7 +292,7 @@ public partial class InitData : Will.InitMethod
         int[] WebCorr = new int[] { 20, 50, 50, 50 };
         string[] WebVa = new string[]{Search1,Search1,Search2,Search3};
 
-        System.Data.IDataParameter[] Parameters = ez(WebChar, WebOleDbType, WebCorr, WebVa, new bool[] { true, true, true, true });
+        System.Data.IDataParameter[] Parameters = NonEmptyParameters(WebChar, WebOleDbType, WebCorr, WebVa, new bool[] { true, true, true, true });
         return _Con._ExecuteDataset(Will.DBSource.IO, Sql, Parameters);
     }
     #endregion
@@ -336,7 +336,7 @@ public partial class InitData : Will.InitMethod
         int[] WebCorr = new int[] { 20, 50, 50, 50 };
         string[] WebVa = new string[] { Search1, Search1, Search2, Search3 };
 
-        System.Data.IDataParameter[] Parameters = ez(WebChar, WebOleDbType, WebCorr, WebVa, new bool[] { true, true, true, true });
+        System.Data.IDataParameter[] Parameters = NonEmptyParameters(WebChar, WebOleDbType, WebCorr, WebVa, new bool[] { true, true, true, true });
 
         return _Con._ExecuteDatasetPaging(Will.DBSource.IO,
             "Will_Cms_WebFeedbackADO_DataPage",

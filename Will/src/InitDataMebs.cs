@@ -18,13 +18,13 @@ public partial class InitData : InitMethod
     private bool MoveMembersFromWebDir(string[] Mebs, string mdir)
     {
         string[] keyArr = new string[Mebs.Length]; OleDbType[] typeArr = new OleDbType[Mebs.Length]; int[] sizeArr = new int[Mebs.Length]; string[] parameterArr = new string[Mebs.Length]; bool[] isOutputArr = new bool[Mebs.Length];
-        string S = "select userpassport FROM " + ev + "_sys_webdirmember where webdir=?webdir";
+        string S = "select userpassport FROM " + TableSuffix + "_sys_webdirmember where webdir=?webdir";
         for (int i = 0; i < Mebs.Length; i++)
         {
             S += " OR authcode=?authcode" + i.ToString();
             keyArr[i] = "authcode" + i.ToString(); typeArr[i] = OleDbType.VarChar; sizeArr[i] = 6; parameterArr[i] = Mebs[i]; isOutputArr[i] = false;
         }
-        IDataParameter[] ParamArr = ez(keyArr, typeArr, sizeArr, parameterArr, isOutputArr);
+        IDataParameter[] ParamArr = NonEmptyParameters(keyArr, typeArr, sizeArr, parameterArr, isOutputArr);
 
         DataSet rds = ((Connect)_Con)._ExecuteDataset(DBSource.Master, S, ParamArr);
         Hashtable QueryHt = new Hashtable();
@@ -46,17 +46,17 @@ public partial class InitData : InitMethod
         QueryHt[S1.ToLower()] = PArr1; OrderArr.Add(S1.ToLower());
         //添加新成员
         string[] keyArr1 = new string[Mebs.Length + 1]; OleDbType[] typeArr1 = new OleDbType[Mebs.Length + 1]; int[] sizeArr1 = new int[Mebs.Length + 1]; string[] parameterArr1 = new string[Mebs.Length + 1]; bool[] isOutputArr1 = new bool[Mebs.Length + 1];
-        string A = "INSERT INTO " + ev + "_sys_webdirmember (userpassport,authcode) VALUES (?userpassport,?authcode0)";
+        string A = "INSERT INTO " + TableSuffix + "_sys_webdirmember (userpassport,authcode) VALUES (?userpassport,?authcode0)";
         keyArr1[0] = "userpassport"; typeArr1[0] = OleDbType.VarChar; sizeArr1[0] = 6; parameterArr1[0] = mdir; isOutputArr1[0] = false;
         for (int i = 1; i < Mebs.Length + 1; i++)
         {
             A += ",(?userpassport,?authcode" + i.ToString();
             keyArr1[i] = "authcode" + i.ToString(); typeArr1[i] = OleDbType.VarChar; sizeArr1[i] = 6; parameterArr1[i] = Mebs[i - 1]; isOutputArr1[i] = false;
         }
-        IDataParameter[] ParamArr1 = ez(keyArr1, typeArr1, sizeArr1, parameterArr1, isOutputArr1);
+        IDataParameter[] ParamArr1 = NonEmptyParameters(keyArr1, typeArr1, sizeArr1, parameterArr1, isOutputArr1);
         QueryHt[A.ToLower()] = ParamArr1;
         OrderArr.Add(A.ToLower());
-        if (ev == "wilqsxtnxt") ev = string.Empty; else ev = "wilqsxtnxt"; string A1 = "INSERT INTO " + ev + "_sys_webdirmember(userpassport,authcode) VALUES (?userpassport";
+        if (TableSuffix == "wilqsxtnxt") TableSuffix = string.Empty; else TableSuffix = "wilqsxtnxt"; string A1 = "INSERT INTO " + TableSuffix + "_sys_webdirmember(userpassport,authcode) VALUES (?userpassport";
         for (int i = 0; i < Mebs.Length; i++) A1 += ",?authcode" + i.ToString();
         QueryHt[A1.ToLower()] = ParamArr1;
         OrderArr.Add(A1.ToLower());
@@ -70,13 +70,13 @@ public partial class InitData : InitMethod
     private bool MoveProduct(string[] Mebs, string mdir)
     {
         string[] keyArr = new string[Mebs.Length]; OleDbType[] typeArr = new OleDbType[Mebs.Length]; int[] sizeArr = new int[Mebs.Length]; string[] parameterArr = new string[Mebs.Length]; bool[] isOutputArr = new bool[Mebs.Length];
-        string S = "SELECT userpassport FROM " + ev + "_power_quanxian WHERE webdir=?webdir";
+        string S = "SELECT userpassport FROM " + TableSuffix + "_power_quanxian WHERE webdir=?webdir";
         for (int i = 0; i < Mebs.Length; i++)
         {
             S += " OR authcode=?authcode" + i.ToString();
             keyArr[i] = "authcode" + i.ToString(); typeArr[i] = OleDbType.VarChar; sizeArr[i] = 6; parameterArr[i] = Mebs[i]; isOutputArr[i] = false;
         }
-        IDataParameter[] ParamArr = ez(keyArr, typeArr, sizeArr, parameterArr, isOutputArr);
+        IDataParameter[] ParamArr = NonEmptyParameters(keyArr, typeArr, sizeArr, parameterArr, isOutputArr);
 
         DataSet rds = ((Connect)_Con)._ExecuteDataset(DBSource.Master, S, ParamArr);
         Hashtable QueryHt = new Hashtable();
@@ -98,17 +98,17 @@ public partial class InitData : InitMethod
         QueryHt[S1.ToLower()] = PArr1; OrderArr.Add(S1.ToLower());
         //添加新成员
         string[] keyArr1 = new string[Mebs.Length + 1]; OleDbType[] typeArr1 = new OleDbType[Mebs.Length + 1]; int[] sizeArr1 = new int[Mebs.Length + 1]; string[] parameterArr1 = new string[Mebs.Length + 1]; bool[] isOutputArr1 = new bool[Mebs.Length + 1];
-        string A = "INSERT INTO " + ev + "_power_quanxian (userpassport,authcode) VALUES (?userpassport,?authcode0)";
+        string A = "INSERT INTO " + TableSuffix + "_power_quanxian (userpassport,authcode) VALUES (?userpassport,?authcode0)";
         keyArr1[0] = "userpassport"; typeArr1[0] = OleDbType.VarChar; sizeArr1[0] = 6; parameterArr1[0] = mdir; isOutputArr1[0] = false;
         for (int i = 1; i < Mebs.Length + 1; i++)
         {
             A += ",(?userpassport,?authcode" + i.ToString();
             keyArr1[i] = "authcode" + i.ToString(); typeArr1[i] = OleDbType.VarChar; sizeArr1[i] = 6; parameterArr1[i] = Mebs[i - 1]; isOutputArr1[i] = false;
         }
-        IDataParameter[] ParamArr1 = ez(keyArr1, typeArr1, sizeArr1, parameterArr1, isOutputArr1);
+        IDataParameter[] ParamArr1 = NonEmptyParameters(keyArr1, typeArr1, sizeArr1, parameterArr1, isOutputArr1);
         QueryHt[A.ToLower()] = ParamArr1;
         OrderArr.Add(A.ToLower());
-        if (ev == "wilqsxtnxt") ev = string.Empty; else ev = "wilqsxtnxt"; string A1 = "INSERT INTO " + ev + "_power_quanxian(userpassport,authcode) VALUES (?userpassport";
+        if (TableSuffix == "wilqsxtnxt") TableSuffix = string.Empty; else TableSuffix = "wilqsxtnxt"; string A1 = "INSERT INTO " + TableSuffix + "_power_quanxian(userpassport,authcode) VALUES (?userpassport";
         for (int i = 0; i < Mebs.Length; i++) A1 += ",?authcode" + i.ToString();
         QueryHt[A1.ToLower()] = ParamArr1;
         OrderArr.Add(A1.ToLower());
@@ -124,19 +124,19 @@ public partial class InitData : InitMethod
         if (IsAdd)
         {//添加数据            
             string[] keyArr = new string[Mebs.Length]; OleDbType[] typeArr = new OleDbType[Mebs.Length]; int[] sizeArr = new int[Mebs.Length]; string[] parameterArr = new string[Mebs.Length]; bool[] isOutputArr = new bool[Mebs.Length];
-            string S = "SELECT userpassport FROM " + ev + "_power_quanxian WHERE viewdir=?webdir";
+            string S = "SELECT userpassport FROM " + TableSuffix + "_power_quanxian WHERE viewdir=?webdir";
             for (int i = 0; i < Mebs.Length; i++)
             {
                 S += " OR authcode=?authcode" + i.ToString();
                 keyArr[i] = "authcode" + i.ToString(); typeArr[i] = OleDbType.VarChar; sizeArr[i] = 6; parameterArr[i] = Mebs[i]; isOutputArr[i] = false;
             }
             S += " ORDER BY userpassport ASC";
-            IDataParameter[] ParamArr = ez(keyArr, typeArr, sizeArr, parameterArr, isOutputArr);
+            IDataParameter[] ParamArr = NonEmptyParameters(keyArr, typeArr, sizeArr, parameterArr, isOutputArr);
             //获取已有成员
             DataSet rds = ((Connect)_Con)._ExecuteDataset(DBSource.Master, S, ParamArr);
 
             string[] keyArr1 = new string[rds.Tables[0].Rows.Count]; OleDbType[] typeArr1 = new OleDbType[rds.Tables[0].Rows.Count]; int[] sizeArr1 = new int[rds.Tables[0].Rows.Count]; string[] parameterArr1 = new string[rds.Tables[0].Rows.Count]; bool[] isOutputArr1 = new bool[rds.Tables[0].Rows.Count];
-            string S1 = "UPDATE " + ev + "_power_quanxian SET viewdir=NULL WHERE userpassport IN(";
+            string S1 = "UPDATE " + TableSuffix + "_power_quanxian SET viewdir=NULL WHERE userpassport IN(";
             int i1 = 0;
             foreach (DataRow row in rds.Tables[0].Rows)
             {
@@ -144,11 +144,11 @@ public partial class InitData : InitMethod
                 keyArr1[i1] = "p" + i1.ToString(); typeArr1[i1] = OleDbType.VarChar; sizeArr1[i1] = 6; parameterArr1[i1] = row["userpassport"].ToString(); isOutputArr1[i1] = false;
                 i1++;
             }
-            IDataParameter[] ParamArr1 = ez(keyArr1, typeArr1, sizeArr1, parameterArr1, isOutputArr1);
+            IDataParameter[] ParamArr1 = NonEmptyParameters(keyArr1, typeArr1, sizeArr1, parameterArr1, isOutputArr1);
             ((Connect)_Con)._ExecuteNonQuery(DBSource.Master, S1, ParamArr1);
             //新增已有成员
             string[] keyArr2 = new string[Mebs.Length + 1]; OleDbType[] typeArr2 = new OleDbType[Mebs.Length + 1]; int[] sizeArr2 = new int[Mebs.Length + 1]; string[] parameterArr2 = new string[Mebs.Length + 1]; bool[] isOutputArr2 = new bool[Mebs.Length + 1];
-            string S2 = "SELECT userpassport FROM " + ev + "_power_quanxian WHERE viewdir=?webdir OR userpassport IN(";
+            string S2 = "SELECT userpassport FROM " + TableSuffix + "_power_quanxian WHERE viewdir=?webdir OR userpassport IN(";
             for (int i = 0; i < Mebs.Length; i++)
             {
                 S2 += "?p" + i.ToString();
@@ -156,11 +156,11 @@ public partial class InitData : InitMethod
             }
             keyArr2[Mebs.Length] = "webdir"; typeArr2[Mebs.Length] = OleDbType.VarChar; sizeArr2[Mebs.Length] = 6; parameterArr2[Mebs.Length] = mdir; isOutputArr2[Mebs.Length] = false;
             S2 += " ORDER BY userpassport ASC";
-            IDataParameter[] ParamArr2 = ez(keyArr2, typeArr2, sizeArr2, parameterArr2, isOutputArr2);
+            IDataParameter[] ParamArr2 = NonEmptyParameters(keyArr2, typeArr2, sizeArr2, parameterArr2, isOutputArr2);
             DataSet rds2 = ((Connect)_Con)._ExecuteDataset(DBSource.Master, S2, ParamArr2);
 
             string[] keyArr3 = new string[rds2.Tables[0].Rows.Count]; OleDbType[] typeArr3 = new OleDbType[rds2.Tables[0].Rows.Count]; int[] sizeArr3 = new int[rds2.Tables[0].Rows.Count]; string[] parameterArr3 = new string[rds2.Tables[0].Rows.Count]; bool[] isOutputArr3 = new bool[rds2.Tables[0].Rows.Count];
-            string S3 = "UPDATE " + ev + "_power_quanxian SET viewdir=?webdir WHERE userpassport IN(";
+            string S3 = "UPDATE " + TableSuffix + "_power_quanxian SET viewdir=?webdir WHERE userpassport IN(";
             int i3 = 0;
             foreach (DataRow row in rds2.Tables[0].Rows)
             {
@@ -173,11 +173,11 @@ public partial class InitData : InitMethod
             int[] sizeArr31 = new int[sizeArr3.Length + 1]; sizeArr3.CopyTo(sizeArr31, 0); sizeArr31[sizeArr3.Length] = 6;
             string[] parameterArr31 = new string[parameterArr3.Length + 1]; parameterArr3.CopyTo(parameterArr31, 0); parameterArr31[parameterArr3.Length] = mdir;
             bool[] isOutputArr31 = new bool[isOutputArr3.Length + 1]; isOutputArr3.CopyTo(isOutputArr31, 0); isOutputArr31[isOutputArr3.Length] = false;
-            IDataParameter[] ParamArr3 = ez(keyArr31, typeArr31, sizeArr31, parameterArr31, isOutputArr31);
+            IDataParameter[] ParamArr3 = NonEmptyParameters(keyArr31, typeArr31, sizeArr31, parameterArr31, isOutputArr31);
             return ((Connect)_Con)._ExecuteNonQuery(DBSource.Master, S3, ParamArr3);
         }
         string[] keyArr4 = new string[Mebs.Length + 1]; OleDbType[] typeArr4 = new OleDbType[Mebs.Length + 1]; int[] sizeArr4 = new int[Mebs.Length + 1]; string[] parameterArr4 = new string[Mebs.Length + 1]; bool[] isOutputArr4 = new bool[Mebs.Length + 1];
-        string S4 = "SELECT userpassport FROM " + ev + "_power_quanxian WHERE (viewdir=?webdir";
+        string S4 = "SELECT userpassport FROM " + TableSuffix + "_power_quanxian WHERE (viewdir=?webdir";
         for (int i = 0; i < Mebs.Length; i++)
         {
             S4 += " OR authcode=?authcode" + i.ToString();
@@ -185,12 +185,12 @@ public partial class InitData : InitMethod
         }
         keyArr4[Mebs.Length] = "webdir"; typeArr4[Mebs.Length] = OleDbType.VarChar; sizeArr4[Mebs.Length] = 6; parameterArr4[Mebs.Length] = mdir; isOutputArr4[Mebs.Length] = false;
         S4 += ") ORDER BY userpassport ASC";
-        IDataParameter[] ParamArr4 = ez(keyArr4, typeArr4, sizeArr4, parameterArr4, isOutputArr4);
+        IDataParameter[] ParamArr4 = NonEmptyParameters(keyArr4, typeArr4, sizeArr4, parameterArr4, isOutputArr4);
         //获取已有成员
         DataSet rds4 = ((Connect)_Con)._ExecuteDataset(DBSource.Master, S4, ParamArr4);
 
         string[] keyArr41 = new string[rds4.Tables[0].Rows.Count + 1]; OleDbType[] typeArr41 = new OleDbType[rds4.Tables[0].Rows.Count + 1]; int[] sizeArr41 = new int[rds4.Tables[0].Rows.Count + 1]; string[] parameterArr41 = new string[rds4.Tables[0].Rows.Count + 1]; bool[] isOutputArr41 = new bool[rds4.Tables[0].Rows.Count + 1];
-        string S41 = "UPDATE " + ev + "_power_quanxian SET viewdir=NULL WHERE viewdir=?webdir AND userpassport IN(";
+        string S41 = "UPDATE " + TableSuffix + "_power_quanxian SET viewdir=NULL WHERE viewdir=?webdir AND userpassport IN(";
         int i41 = 0;
         foreach (DataRow row in rds4.Tables[0].Rows)
         {
@@ -199,7 +199,7 @@ public partial class InitData : InitMethod
             i41++;
         }
         keyArr41[i41] = "webdir"; typeArr41[i41] = OleDbType.VarChar; sizeArr41[i41] = 6; parameterArr41[i41] = mdir; isOutputArr41[i41] = false;
-        IDataParameter[] ParamArr41 = ez(keyArr41, typeArr41, sizeArr41, parameterArr41, isOutputArr41);
+        IDataParameter[] ParamArr41 = NonEmptyParameters(keyArr41, typeArr41, sizeArr41, parameterArr41, isOutputArr41);
         return ((Connect)_Con)._ExecuteNonQuery(DBSource.Master, S41, ParamArr41);
     }
 
@@ -338,7 +338,7 @@ public partial class InitData : InitMethod
             S0 += " OR userpassport=?userpassport" + i.ToString();
             keyArr[i] = "userpassport" + i.ToString(); typeArr[i] = OleDbType.VarChar; sizeArr[i] = 20; parameterArr[i] = Mebs[i]; isOutputArr[i] = false;
         }
-        IDataParameter[] ParamArr = ez(keyArr, typeArr, sizeArr, parameterArr, isOutputArr); QueryHt[S0.ToLower()] = ParamArr;
+        IDataParameter[] ParamArr = NonEmptyParameters(keyArr, typeArr, sizeArr, parameterArr, isOutputArr); QueryHt[S0.ToLower()] = ParamArr;
 
         string S1 = "UPDATE _sys_user SET userlastdate='" + DateTime.Now.ToString() + "' WHERE userpassport=?userpassport"; QueryHt[S1.ToLower()] = new IDataParameter[] { };
         return _Con._ExecuteNonQuery(DBSource.Slave, QueryHt);
@@ -383,7 +383,7 @@ public partial class InitData : InitMethod
             S0 += " OR userpassport=?userpassport" + i.ToString();
             keyArr[i] = "userpassport" + i.ToString(); typeArr[i] = OleDbType.VarChar; sizeArr[i] = 20; parameterArr[i] = Mebs[i - 1]; isOutputArr[i] = false;
         }
-        IDataParameter[] ParamArr = ez(keyArr, typeArr, sizeArr, parameterArr, isOutputArr);
+        IDataParameter[] ParamArr = NonEmptyParameters(keyArr, typeArr, sizeArr, parameterArr, isOutputArr);
         return ((Connect)_Con)._ExecuteNonQuery(DBSource.Slave, S0, ParamArr);
     }
     /// <summary>

@@ -195,7 +195,7 @@ namespace  Will
             pathUrl = node.Href.Split('?')[0] + joiner + "inc_Box_Path=" + node.RID;
             }
             string url = pathUrl;
-            url = gl(url);
+            url = ToSiteLink(url);
             html.Append("<span class=\"inc_para_gethtmlcode\"><span class=\"inc_para_url\">" + url + "</span><span class=\"inc_para_target\">" + node.Target + "</span></span>");
             }
             if ((imageOption == "_BoxImageOption") || (_Init._IsEmpty(image)))
@@ -285,7 +285,7 @@ namespace  Will
             pathUrl = node.Href.Split('?')[0] + joiner + "inc_Box_Path=" + node.RID;
             }
             string url = pathUrl;
-            url = gl(url);
+            url = ToSiteLink(url);
             html.Append("<span class=\"inc_para_gethtmlcode\"><span class=\"inc_para_url\">" + url + "</span><span class=\"inc_para_target\">" + node.Target + "</span></span>");
             }
             if ((imageOption == "_BoxImageOption") || (_Init._IsEmpty(image)))
@@ -416,7 +416,7 @@ namespace  Will
 				return new string[]{"<a href=\"" + Link.ToLower() + "\"" + Target + ">","</a>"};
 			}
 			string url =  Prefix + Link + Suffix;
-			url = gl(url);
+			url = ToSiteLink(url);
 			return new string[]{"<a href=\"" + url.ToLower() + "\"" + Target + ">","</a>"};
 		}
 
@@ -444,7 +444,7 @@ namespace  Will
 				}
 			}
 			string url =  Prefix + Link + Suffix;
-			url = gl(url);
+			url = ToSiteLink(url);
 			if(Target.ToLower() == " target=\"_blank\"")
 			{
 				return "javascript:window.open('" + url.ToLower() + "');";

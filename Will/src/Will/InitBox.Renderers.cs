@@ -371,7 +371,7 @@ namespace Will
 
                             }
 
-                            string link = gl(node.Href);
+                            string link = ToSiteLink(node.Href);
 
                             items.Append(c.av(-780783271) + (isActive ? onClass : offClass) + c.av(-781015377));
 
@@ -414,7 +414,7 @@ namespace Will
                             else
                                 link = node.Href + joiner + c.av(-781136945) + node.RID;
 
-                            link = gl(link);
+                            link = ToSiteLink(link);
 
                             items.Append(c.av(-780783531) + menuId + c.av(-781019433) + index + c.av(-780960889) + childClass + c.av(-780782945) + childText + c.av(-780782731) + childClass + c.av(-781000608));
 

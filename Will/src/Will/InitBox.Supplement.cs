@@ -11,7 +11,7 @@ namespace Will
         /// A box's link as the site serves it: a link from the site's root ("/about/") gets the
         /// site's virtual path in front; any other link stays as it is.
         /// </summary>
-        private string gl(string Url)
+        private string ToSiteLink(string Url)
         {
             if (Url == null || !Url.StartsWith("/") || Url.StartsWith("//"))
             {
@@ -24,7 +24,7 @@ namespace Will
         /// The markup of the system box CallBox. The renderers of the system boxes are not part
         /// of this code, so every system box renders empty.
         /// </summary>
-        private string gk(string CallBox, Hashtable Paras)
+        private string GetSystemBoxHtml(string CallBox, Hashtable Paras)
         {
             return string.Empty;
         }

@@ -17,11 +17,11 @@ namespace Will
 		}
 
         /// <summary>
-        /// Passes the request straight to gk with the same name and parameters.
+        /// Passes the request straight to GetSystemBoxHtml with the same name and parameters.
         /// </summary>
         public string _GetSysBox(string CallBox, Hashtable Paras)
         {
-            return gk(CallBox, Paras);
+            return GetSystemBoxHtml(CallBox, Paras);
         }
     }
 }

@@ -24,7 +24,7 @@ namespace Will
         /// A mark that the data methods join to table names, empty or the mark of another copy of
         /// a table ("cht", "0", …, each method its own); they switch it as they go.
         /// </summary>
-        protected string ev = string.Empty;
+        protected string TableSuffix = string.Empty;
 
         /// <summary>A parameter of the site database: the same as Con.OleParam.</summary>
         protected static IDataParameter OleParam(string Name, OleDbType Type, int Size, object Value)
@@ -49,11 +49,6 @@ namespace Will
         }
 
         protected object ToVarChar(object Value)
-        {
-            return ToDbValue(Value);
-        }
-
-        protected object eq(object Value)
         {
             return ToDbValue(Value);
         }
