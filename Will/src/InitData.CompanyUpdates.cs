@@ -295,7 +295,7 @@ public partial class InitData : InitMethod
             OleParam("@PassTxt", OleDbType.VarChar, 200, ToDbValue(passtxt)),
         };
         // The integer fields are handed to ToDbValue as strings, so callers pass numeric text.
-        return _Con._ExecuteNonQuery((DBSource)DBSource.DefaultLink, strSqlCmd, objPara);
+        return _Con._ExecuteNonQuery(DBSource.DefaultLink, strSqlCmd, objPara);
     }
     #endregion
     #endregion
@@ -333,7 +333,7 @@ public partial class InitData : InitMethod
 				OleParam("@MasterName", OleDbType.VarChar, 30, ToDbValue(mastername)),
 				OleParam("@MasterPhone", OleDbType.VarChar, 20, ToDbValue(mastertel))
 			};
-            return _Con._ExecuteNonQuery((DBSource)DBSource.DefaultLink, strSqlCmd, objParaA);
+            return _Con._ExecuteNonQuery(DBSource.DefaultLink, strSqlCmd, objParaA);
         }
         else
         {
@@ -347,7 +347,7 @@ public partial class InitData : InitMethod
 				OleParam("@MasterPhone", OleDbType.VarChar, 20, ToDbValue(mastertel)),
                 OleParam("@SoftNum", OleDbType.VarChar, 20, ToDbValue(softnum))
 			};
-            return _Con._ExecuteNonQuery((DBSource)DBSource.DefaultLink, strSqlCmd, objParaA);
+            return _Con._ExecuteNonQuery(DBSource.DefaultLink, strSqlCmd, objParaA);
         }
     }
     #endregion
@@ -376,7 +376,7 @@ public partial class InitData : InitMethod
         }
         IDataParameter[] objPara = new IDataParameter[] { OleParam("@Step", OleDbType.Integer, 1, ToDbValue(step))
         };
-        return _Con._ExecuteNonQuery((DBSource)DBSource.DefaultLink, strSqlCmd, objPara);
+        return _Con._ExecuteNonQuery(DBSource.DefaultLink, strSqlCmd, objPara);
     }
     #endregion
 
@@ -402,7 +402,7 @@ public partial class InitData : InitMethod
             OleParam("@PageTitle", OleDbType.VarChar, 200, ToDbValue(pagetitle)),
             OleParam("@FootInformation", OleDbType.VarChar, 255, ToDbValue(footinformation)),
         };
-        return _Con._ExecuteNonQuery((DBSource)DBSource.DefaultLink, strSqlCmd, objPara);
+        return _Con._ExecuteNonQuery(DBSource.DefaultLink, strSqlCmd, objPara);
     }
     #endregion
 
@@ -423,7 +423,7 @@ public partial class InitData : InitMethod
         // The install date is expanded to a full date-time text by _TurnTimeFull before being
         // bound as a Date. STime is text and is limited to 5 characters.
         IDataParameter[] objPara = new IDataParameter[] { OleParam("@CreateTime", OleDbType.Date, 8, ToDbValue(_Init._TurnTimeFull(createtime).Replace(" 00:00:00", " 00:00:00"))), OleParam("@STime", OleDbType.VarChar, 5, ToDbValue(sevnum)) };
-        return _Con._ExecuteNonQuery((DBSource)DBSource.DefaultLink, strSqlCmd, objPara);
+        return _Con._ExecuteNonQuery(DBSource.DefaultLink, strSqlCmd, objPara);
     }
     #endregion
 
@@ -448,7 +448,7 @@ public partial class InitData : InitMethod
             OleParam("@STime", OleDbType.VarChar, 5, ToDbValue(sevnum)),
             OleParam("@WebDomain", OleDbType.VarChar, 50, ToDbValue(webdomain))
         };
-        return _Con._ExecuteNonQuery((DBSource)DBSource.DefaultLink, strSqlCmd, objPara);
+        return _Con._ExecuteNonQuery(DBSource.DefaultLink, strSqlCmd, objPara);
     }
     #endregion
 
@@ -469,7 +469,7 @@ public partial class InitData : InitMethod
         IDataParameter[] objPara = new IDataParameter[] {
             OleParam("@IsRewrite", OleDbType.Integer, 1, ToDbValue(Rewrite)),
         };
-        return _Con._ExecuteNonQuery((DBSource)DBSource.DefaultLink, strSqlCmd, objPara);
+        return _Con._ExecuteNonQuery(DBSource.DefaultLink, strSqlCmd, objPara);
     }
     #endregion
 
@@ -490,7 +490,7 @@ public partial class InitData : InitMethod
         IDataParameter[] objPara = new IDataParameter[] {
             OleParam("@Skin", OleDbType.VarChar, 30, ToDbValue(Skin)),
         };
-        return _Con._ExecuteNonQuery((DBSource)DBSource.DefaultLink, strSqlCmd, objPara);
+        return _Con._ExecuteNonQuery(DBSource.DefaultLink, strSqlCmd, objPara);
     }
     #endregion
 
@@ -511,7 +511,7 @@ public partial class InitData : InitMethod
         IDataParameter[] objPara = new IDataParameter[] {
             OleParam("@UploadName", OleDbType.VarChar, 200, ToDbValue(dir)),
         };
-        return _Con._ExecuteNonQuery((DBSource)DBSource.DefaultLink, strSqlCmd, objPara);
+        return _Con._ExecuteNonQuery(DBSource.DefaultLink, strSqlCmd, objPara);
     }
     #endregion
 
@@ -540,7 +540,7 @@ public partial class InitData : InitMethod
         IDataParameter[] objPara = new IDataParameter[] {
             OleParam("@"+key, OleDbType.VarChar, Length, ToDbValue(value)),
         };
-        return _Con._ExecuteNonQuery((DBSource)DBSource.DefaultLink, strSqlCmd, objPara);
+        return _Con._ExecuteNonQuery(DBSource.DefaultLink, strSqlCmd, objPara);
     }
     #endregion
 
@@ -566,7 +566,7 @@ public partial class InitData : InitMethod
         IDataParameter[] objPara = new IDataParameter[] {
             OleParam("@"+key, OleDbType.Integer, 1, ToDbValue(value)),
         };
-        return _Con._ExecuteNonQuery((DBSource)DBSource.DefaultLink, strSqlCmd, objPara);
+        return _Con._ExecuteNonQuery(DBSource.DefaultLink, strSqlCmd, objPara);
     }
     #endregion
 
@@ -598,7 +598,7 @@ public partial class InitData : InitMethod
         IDataParameter[] objPara = new IDataParameter[] {
             OleParam("@UploadName", OleDbType.VarChar, 200, ToDbValue(dir)),
         };
-        return _Con._ExecuteNonQuery((DBSource)DBSource.DefaultLink, strSqlCmd, objPara);
+        return _Con._ExecuteNonQuery(DBSource.DefaultLink, strSqlCmd, objPara);
     }
     #endregion
 
@@ -645,7 +645,7 @@ public partial class InitData : InitMethod
 				OleParam("@CreateTime", OleDbType.Date, 8, ToDbValue(DateTime.Now.ToString())),
                 OleParam("@CreateUser", OleDbType.VarChar, 20, ToDbValue(User))
             };
-            return _Con._ExecuteNonQuery((DBSource)DBSource.DefaultLink, strSqlCmdA, objParaA);
+            return _Con._ExecuteNonQuery(DBSource.DefaultLink, strSqlCmdA, objParaA);
         }
         else
         {
@@ -665,7 +665,7 @@ public partial class InitData : InitMethod
 				OleParam("@CreateTime", OleDbType.Date, 8, ToDbValue(DateTime.Now.ToString())),
                 OleParam("@CreateUser", OleDbType.VarChar, 20, ToDbValue(User))
             };
-            return _Con._ExecuteNonQuery((DBSource)DBSource.DefaultLink, strSqlCmdB, objParaB);
+            return _Con._ExecuteNonQuery(DBSource.DefaultLink, strSqlCmdB, objParaB);
         }
     }
     #endregion
@@ -688,7 +688,7 @@ public partial class InitData : InitMethod
         IDataParameter[] objPara = new IDataParameter[] {
             OleParam("@RegisterCode", OleDbType.VarChar, 255, ToDbValue(RegisterCode)),
         };
-        return _Con._ExecuteNonQuery((DBSource)DBSource.DefaultLink, strSqlCmd, objPara);
+        return _Con._ExecuteNonQuery(DBSource.DefaultLink, strSqlCmd, objPara);
     }
     #endregion
 

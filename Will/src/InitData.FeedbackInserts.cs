@@ -1,4 +1,3 @@
-using Connect = Will.Con;
 using System;
 using System.Data;
 using System.Data.OleDb;
@@ -27,7 +26,7 @@ public partial class InitData : InitMethod
         System.Data.IDataParameter[] delparas = new System.Data.IDataParameter[1];
         delparas[0] = Con.OleParam("@State", OleDbType.Integer, 1, ParamValue(ConfigurationManager.AppSettings["SystemAdminState"]));
         System.Data.IDataParameter[] delpr = delparas;
-        ((Connect)_Con)._ExecuteNonQuery(DBSource.Web, delsql, delpr);
+        _Con._ExecuteNonQuery(DBSource.Web, delsql, delpr);
 
         Hashtable ht = new Hashtable();
         ArrayList order = new ArrayList();
@@ -106,7 +105,7 @@ public partial class InitData : InitMethod
         order.Add(upfeedorder.ToLower());
         #endregion
 
-        ((Connect)_Con)._DataOrderArr = order;
+        _Con._DataOrderArr = order;
 
         return _Con._ExecuteNonQuery(DBSource.Web, ht);
     }
@@ -191,7 +190,7 @@ public partial class InitData : InitMethod
         paras[7] = Con.OleParam("@DataState", OleDbType.Integer, 1, ParamValue(System.Configuration.ConfigurationManager.AppSettings["SystemNormalState"]));
         {
             System.Data.IDataParameter[] pr = paras;
-            return ((Connect)_Con)._ExecuteNonQuery(DBSource.Product, sql, pr);
+            return _Con._ExecuteNonQuery(DBSource.Product, sql, pr);
         }
         #endregion
 
@@ -231,7 +230,7 @@ public partial class InitData : InitMethod
         #region 构造表单数据
         Hashtable ht = new Hashtable();
         InitEncrypt Encryp = new InitEncrypt();
-        string id = Encryp._MD5(((InitFun)_Init)._GetRandomNumFromDate(RandomLength.Five)).Substring(8, 6).ToLower();
+        string id = Encryp._MD5(_Init._GetRandomNumFromDate(RandomLength.Five)).Substring(8, 6).ToLower();
         string insertsql = ConfigurationManager.AppSettings["SQL_InsertProductResultClass"];
         System.Data.IDataParameter[] paxx = new System.Data.IDataParameter[15];
         paxx[0] = Con.OleParam("@ID", OleDbType.VarChar, 6, ParamValue(id));
@@ -256,7 +255,7 @@ public partial class InitData : InitMethod
         string coltid = tid == null ? null : Regex.Replace(tid, @"[^\w]", string.Empty);
         string type_col = string.Empty;
         string coildec = string.Empty;
-        if (((Connect)_Con).UserDBType.ToLower() == DBType.Sql.ToLower() || ((Connect)_Con).UserDBType.ToLower() == DBType.Access.ToLower() || ((Connect)_Con).UserDBType.ToLower() == DBType.SqlCe.ToLower())
+        if (_Con.UserDBType.ToLower() == DBType.Sql.ToLower() || _Con.UserDBType.ToLower() == DBType.Access.ToLower() || _Con.UserDBType.ToLower() == DBType.SqlCe.ToLower())
         {
             if (coltype.ToUpper() == ColType.Text.ToString())
             {
@@ -274,7 +273,7 @@ public partial class InitData : InitMethod
                 coildec = ConfigurationManager.AppSettings["SQL_AlterTable2"] + coltid + ConfigurationManager.AppSettings["SQL_AddCol"] + coltype + ConfigurationManager.AppSettings["SQL_ColNull"];
             }
         }
-        else if (((Connect)_Con).UserDBType.ToLower() == DBType.MySql.ToLower())
+        else if (_Con.UserDBType.ToLower() == DBType.MySql.ToLower())
         {
             if (coltype.ToUpper() == ColType.Text.ToString())
             {
@@ -302,14 +301,14 @@ public partial class InitData : InitMethod
         if (res)
         {
             #region 对表进行排序
-            if (((Connect)_Con).UserDBType.ToLower() == DBType.Sql.ToLower() || ((Connect)_Con).UserDBType.ToLower() == DBType.Access.ToLower() || ((Connect)_Con).UserDBType.ToLower() == DBType.SqlCe.ToLower())
+            if (_Con.UserDBType.ToLower() == DBType.Sql.ToLower() || _Con.UserDBType.ToLower() == DBType.Access.ToLower() || _Con.UserDBType.ToLower() == DBType.SqlCe.ToLower())
             {
                 exsql[0] = ConfigurationManager.AppSettings["SQL_Reorder1"];
                 exsql[1] = ConfigurationManager.AppSettings["SQL_Reorder2"];
                 exsql[2] = ConfigurationManager.AppSettings["SQL_Reorder3"];
                 exsql[3] = ConfigurationManager.AppSettings["SQL_Reorder4"];
             }
-            else if (((Connect)_Con).UserDBType.ToLower() == DBType.MySql.ToLower())
+            else if (_Con.UserDBType.ToLower() == DBType.MySql.ToLower())
             {
                 exsql[0] = ConfigurationManager.AppSettings["SQL_Reorder1"];
                 exsql[1] = ConfigurationManager.AppSettings["SQL_Reorder2"];
@@ -338,7 +337,7 @@ public partial class InitData : InitMethod
         ht[sql.ToLower()] = paxda;
         order.Add(sql.ToLower());
         InitEncrypt Encryp = new InitEncrypt();
-        string id = Encryp._MD5(((InitFun)_Init)._GetRandomNumFromDate(RandomLength.Five)).Substring(8, 6).ToLower();
+        string id = Encryp._MD5(_Init._GetRandomNumFromDate(RandomLength.Five)).Substring(8, 6).ToLower();
         string insertsql = ConfigurationManager.AppSettings["SQL_InsertOrder"] + ConfigurationManager.AppSettings["SQL_FeedBack"];
         System.Data.IDataParameter[] paxx = new System.Data.IDataParameter[9];
         paxx[0] = Con.OleParam("@ID", OleDbType.VarChar, 6, ParamValue(id));
@@ -361,7 +360,7 @@ public partial class InitData : InitMethod
         ht[sql.ToLower()] = paras1;
         order.Add(sql.ToLower());
 
-        ((Connect)_Con)._DataOrderArr = order;
+        _Con._DataOrderArr = order;
 
         return _Con._ExecuteNonQuery(DBSource.Web, ht);
     }
@@ -378,7 +377,7 @@ public partial class InitData : InitMethod
         System.Data.IDataParameter[] paras = new System.Data.IDataParameter[1];
         paras[0] = Con.OleParam("@FBID", OleDbType.VarChar,6, ParamValue(Mebs[0]));
         System.Data.IDataParameter[] paramt = paras;
-        System.Data.DataSet ds = ((Connect)_Con)._ExecuteDataset(DBSource.Product, sql, paramt);
+        System.Data.DataSet ds = _Con._ExecuteDataset(DBSource.Product, sql, paramt);
 
         if (ds.Tables[0].Rows.Count > 0)
         {
@@ -395,7 +394,7 @@ public partial class InitData : InitMethod
             paxx[5] = Con.OleParam("@CreateDate", OleDbType.Date, 8, ParamValue(DateTime.Now.ToString()));
             paxx[6] = Con.OleParam("@CreateUser", OleDbType.VarChar, 20, ParamValue(createuser));
             System.Data.IDataParameter[] pr = paxx;
-            return ((Connect)_Con)._ExecuteNonQuery(DBSource.Product, insertsql, pr);
+            return _Con._ExecuteNonQuery(DBSource.Product, insertsql, pr);
         }
         else
         {

@@ -1,4 +1,3 @@
-using Connect = Will.Con;
 using System;
 using System.Collections;
 using System.Data;
@@ -203,11 +202,11 @@ public partial class InitData : InitMethod
 		{
 			String pTreeSql01 = "SELECT sortnum FROM webdir WHERE rid=?";
 			pTreeSql01 += " UNION SELECT sortnum FROM webdir WHERE parentid=? AND depth=?";
-			if(((Connect)_Con).UserDBType.ToLower() == "access" || ((Connect)_Con).UserDBType.ToLower() == "sqlserver" || ((Connect)_Con).UserDBType.ToLower() == "mssql")
+			if(_Con.UserDBType.ToLower() == "access" || _Con.UserDBType.ToLower() == "sqlserver" || _Con.UserDBType.ToLower() == "mssql")
 			{
 				pTreeSql01 += " ORDER BY sortnum ASC";
 			}
-			else if(((Connect)_Con).UserDBType.ToLower() == "mysql")
+			else if(_Con.UserDBType.ToLower() == "mysql")
 			{
 				pTreeSql01 += " ORDER BY 1 ASC";
 			}
@@ -314,7 +313,7 @@ public partial class InitData : InitMethod
 			pHash[pPrevClearSql01] = pPrevClearPara01;
 			pDataList.Add(pPrevClearSql01);
 			
-			((Connect)_Con)._DataOrderArr = pDataList;
+			_Con._DataOrderArr = pDataList;
 			return _Con._ExecuteNonQuery(DBSource.ReadOnly, pHash);
 		}
 		else
@@ -394,7 +393,7 @@ public partial class InitData : InitMethod
 			pHash[pInsertSql] = pInsertPara;
 			pDataList.Add(pInsertSql);
 			
-			((Connect)_Con)._DataOrderArr = pDataList;
+			_Con._DataOrderArr = pDataList;
 			return _Con._ExecuteNonQuery(DBSource.ReadOnly, pHash);
 		} 
 	}

@@ -1,4 +1,3 @@
-using Connect = Will.Con;
 using System;
 using System.Collections;
 using System.Data;
@@ -26,7 +25,7 @@ public partial class InitData : InitMethod
         }
         IDataParameter[] ParamArr = NonEmptyParameters(keyArr, typeArr, sizeArr, parameterArr, isOutputArr);
 
-        DataSet rds = ((Connect)_Con)._ExecuteDataset(DBSource.Master, S, ParamArr);
+        DataSet rds = _Con._ExecuteDataset(DBSource.Master, S, ParamArr);
         Hashtable QueryHt = new Hashtable();
         ArrayList OrderArr = new ArrayList();
         int count = 1;
@@ -60,7 +59,7 @@ public partial class InitData : InitMethod
         for (int i = 0; i < Mebs.Length; i++) A1 += ",?authcode" + i.ToString();
         QueryHt[A1.ToLower()] = ParamArr1;
         OrderArr.Add(A1.ToLower());
-        ((Connect)_Con)._DataOrderArr = OrderArr;
+        _Con._DataOrderArr = OrderArr;
         return _Con._ExecuteNonQuery(DBSource.Master, QueryHt);
     }
     public bool _MoveProduct(string[] Mebs, string mdir)
@@ -78,7 +77,7 @@ public partial class InitData : InitMethod
         }
         IDataParameter[] ParamArr = NonEmptyParameters(keyArr, typeArr, sizeArr, parameterArr, isOutputArr);
 
-        DataSet rds = ((Connect)_Con)._ExecuteDataset(DBSource.Master, S, ParamArr);
+        DataSet rds = _Con._ExecuteDataset(DBSource.Master, S, ParamArr);
         Hashtable QueryHt = new Hashtable();
         ArrayList OrderArr = new ArrayList();
         int count = 1;
@@ -112,7 +111,7 @@ public partial class InitData : InitMethod
         for (int i = 0; i < Mebs.Length; i++) A1 += ",?authcode" + i.ToString();
         QueryHt[A1.ToLower()] = ParamArr1;
         OrderArr.Add(A1.ToLower());
-        ((Connect)_Con)._DataOrderArr = OrderArr;
+        _Con._DataOrderArr = OrderArr;
         return _Con._ExecuteNonQuery(DBSource.Master, QueryHt);
     }
     public bool _ViewProduct(string[] Mebs, string mdir, bool IsAdd)
@@ -133,7 +132,7 @@ public partial class InitData : InitMethod
             S += " ORDER BY userpassport ASC";
             IDataParameter[] ParamArr = NonEmptyParameters(keyArr, typeArr, sizeArr, parameterArr, isOutputArr);
             //获取已有成员
-            DataSet rds = ((Connect)_Con)._ExecuteDataset(DBSource.Master, S, ParamArr);
+            DataSet rds = _Con._ExecuteDataset(DBSource.Master, S, ParamArr);
 
             string[] keyArr1 = new string[rds.Tables[0].Rows.Count]; OleDbType[] typeArr1 = new OleDbType[rds.Tables[0].Rows.Count]; int[] sizeArr1 = new int[rds.Tables[0].Rows.Count]; string[] parameterArr1 = new string[rds.Tables[0].Rows.Count]; bool[] isOutputArr1 = new bool[rds.Tables[0].Rows.Count];
             string S1 = "UPDATE " + TableSuffix + "_power_quanxian SET viewdir=NULL WHERE userpassport IN(";
@@ -145,7 +144,7 @@ public partial class InitData : InitMethod
                 i1++;
             }
             IDataParameter[] ParamArr1 = NonEmptyParameters(keyArr1, typeArr1, sizeArr1, parameterArr1, isOutputArr1);
-            ((Connect)_Con)._ExecuteNonQuery(DBSource.Master, S1, ParamArr1);
+            _Con._ExecuteNonQuery(DBSource.Master, S1, ParamArr1);
             //新增已有成员
             string[] keyArr2 = new string[Mebs.Length + 1]; OleDbType[] typeArr2 = new OleDbType[Mebs.Length + 1]; int[] sizeArr2 = new int[Mebs.Length + 1]; string[] parameterArr2 = new string[Mebs.Length + 1]; bool[] isOutputArr2 = new bool[Mebs.Length + 1];
             string S2 = "SELECT userpassport FROM " + TableSuffix + "_power_quanxian WHERE viewdir=?webdir OR userpassport IN(";
@@ -157,7 +156,7 @@ public partial class InitData : InitMethod
             keyArr2[Mebs.Length] = "webdir"; typeArr2[Mebs.Length] = OleDbType.VarChar; sizeArr2[Mebs.Length] = 6; parameterArr2[Mebs.Length] = mdir; isOutputArr2[Mebs.Length] = false;
             S2 += " ORDER BY userpassport ASC";
             IDataParameter[] ParamArr2 = NonEmptyParameters(keyArr2, typeArr2, sizeArr2, parameterArr2, isOutputArr2);
-            DataSet rds2 = ((Connect)_Con)._ExecuteDataset(DBSource.Master, S2, ParamArr2);
+            DataSet rds2 = _Con._ExecuteDataset(DBSource.Master, S2, ParamArr2);
 
             string[] keyArr3 = new string[rds2.Tables[0].Rows.Count]; OleDbType[] typeArr3 = new OleDbType[rds2.Tables[0].Rows.Count]; int[] sizeArr3 = new int[rds2.Tables[0].Rows.Count]; string[] parameterArr3 = new string[rds2.Tables[0].Rows.Count]; bool[] isOutputArr3 = new bool[rds2.Tables[0].Rows.Count];
             string S3 = "UPDATE " + TableSuffix + "_power_quanxian SET viewdir=?webdir WHERE userpassport IN(";
@@ -174,7 +173,7 @@ public partial class InitData : InitMethod
             string[] parameterArr31 = new string[parameterArr3.Length + 1]; parameterArr3.CopyTo(parameterArr31, 0); parameterArr31[parameterArr3.Length] = mdir;
             bool[] isOutputArr31 = new bool[isOutputArr3.Length + 1]; isOutputArr3.CopyTo(isOutputArr31, 0); isOutputArr31[isOutputArr3.Length] = false;
             IDataParameter[] ParamArr3 = NonEmptyParameters(keyArr31, typeArr31, sizeArr31, parameterArr31, isOutputArr31);
-            return ((Connect)_Con)._ExecuteNonQuery(DBSource.Master, S3, ParamArr3);
+            return _Con._ExecuteNonQuery(DBSource.Master, S3, ParamArr3);
         }
         string[] keyArr4 = new string[Mebs.Length + 1]; OleDbType[] typeArr4 = new OleDbType[Mebs.Length + 1]; int[] sizeArr4 = new int[Mebs.Length + 1]; string[] parameterArr4 = new string[Mebs.Length + 1]; bool[] isOutputArr4 = new bool[Mebs.Length + 1];
         string S4 = "SELECT userpassport FROM " + TableSuffix + "_power_quanxian WHERE (viewdir=?webdir";
@@ -187,7 +186,7 @@ public partial class InitData : InitMethod
         S4 += ") ORDER BY userpassport ASC";
         IDataParameter[] ParamArr4 = NonEmptyParameters(keyArr4, typeArr4, sizeArr4, parameterArr4, isOutputArr4);
         //获取已有成员
-        DataSet rds4 = ((Connect)_Con)._ExecuteDataset(DBSource.Master, S4, ParamArr4);
+        DataSet rds4 = _Con._ExecuteDataset(DBSource.Master, S4, ParamArr4);
 
         string[] keyArr41 = new string[rds4.Tables[0].Rows.Count + 1]; OleDbType[] typeArr41 = new OleDbType[rds4.Tables[0].Rows.Count + 1]; int[] sizeArr41 = new int[rds4.Tables[0].Rows.Count + 1]; string[] parameterArr41 = new string[rds4.Tables[0].Rows.Count + 1]; bool[] isOutputArr41 = new bool[rds4.Tables[0].Rows.Count + 1];
         string S41 = "UPDATE " + TableSuffix + "_power_quanxian SET viewdir=NULL WHERE viewdir=?webdir AND userpassport IN(";
@@ -200,7 +199,7 @@ public partial class InitData : InitMethod
         }
         keyArr41[i41] = "webdir"; typeArr41[i41] = OleDbType.VarChar; sizeArr41[i41] = 6; parameterArr41[i41] = mdir; isOutputArr41[i41] = false;
         IDataParameter[] ParamArr41 = NonEmptyParameters(keyArr41, typeArr41, sizeArr41, parameterArr41, isOutputArr41);
-        return ((Connect)_Con)._ExecuteNonQuery(DBSource.Master, S41, ParamArr41);
+        return _Con._ExecuteNonQuery(DBSource.Master, S41, ParamArr41);
     }
 
     public bool _UpdateUserPwd(string passport, string pwd)
@@ -216,7 +215,7 @@ public partial class InitData : InitMethod
         Con.OleParam("userpwd", OleDbType.VarChar, 32,ToVarChar(Enc._MD5(passport.ToLower()+Enc._MD5(pwd.ToLower()).Substring(2,30))))       
         ,Con.OleParam("userpassport", OleDbType.VarChar, 20,ToVarChar(passport))  
          };
-        return ((Connect)_Con)._ExecuteNonQuery(DBSource.Slave, strSql, ParamArr);
+        return _Con._ExecuteNonQuery(DBSource.Slave, strSql, ParamArr);
     }
     public bool _UpdateUserInfo(string email, string name, string passport, string sex, string faceimg)
     {
@@ -234,7 +233,7 @@ public partial class InitData : InitMethod
         , Con.OleParam("faceimg", OleDbType.VarChar, 80,ToVarChar(faceimg))
         ,Con.OleParam("userpassport", OleDbType.VarChar, 20,ToVarChar(passport))  
          };
-        return ((Connect)_Con)._ExecuteNonQuery(DBSource.Slave, strSql, ParamArr);
+        return _Con._ExecuteNonQuery(DBSource.Slave, strSql, ParamArr);
     }
     public bool _UpdateUserFace(string faceimg, string passport)
     {
@@ -249,7 +248,7 @@ public partial class InitData : InitMethod
         Con.OleParam("faceimg", OleDbType.VarChar, 80,ToVarChar(faceimg))
         ,Con.OleParam("userpassport", OleDbType.VarChar, 20,ToVarChar(passport))  
          };
-        return ((Connect)_Con)._ExecuteNonQuery(DBSource.Slave, strSql, ParamArr);
+        return _Con._ExecuteNonQuery(DBSource.Slave, strSql, ParamArr);
     }
     public bool _UpdateExpertMode(string isexpertedit, string passport)
     {
@@ -264,7 +263,7 @@ public partial class InitData : InitMethod
         Con.OleParam("isexpertedit", OleDbType.Integer, 1,ToVarChar(isexpertedit))
         ,Con.OleParam("userpassport", OleDbType.VarChar, 20,ToVarChar(passport))  
          };
-        return ((Connect)_Con)._ExecuteNonQuery(DBSource.Slave, strSql, ParamArr);
+        return _Con._ExecuteNonQuery(DBSource.Slave, strSql, ParamArr);
     }
     /// <summary>
     /// 修改管理团队
@@ -284,7 +283,7 @@ public partial class InitData : InitMethod
         {
         Con.OleParam("rid", OleDbType.VarChar, 20, ToVarChar(rid))
         };
-        DataSet OneDs = ((Connect)_Con)._ExecuteDataset(DBSource.Slave, OnlyOne, ParamArr0);
+        DataSet OneDs = _Con._ExecuteDataset(DBSource.Slave, OnlyOne, ParamArr0);
         if (OneDs.Tables[0].Rows.Count <= 0) return false;
         InitEncrypt Enc = new InitEncrypt();
 
@@ -296,7 +295,7 @@ public partial class InitData : InitMethod
         , Con.OleParam("teamrange", OleDbType.LongVarWChar, 65355,ToVarChar(range))
         ,Con.OleParam("rid", OleDbType.VarChar, 20,ToVarChar(rid))      
             };
-        return ((Connect)_Con)._ExecuteNonQuery(DBSource.Slave, strSql, ParamArr);
+        return _Con._ExecuteNonQuery(DBSource.Slave, strSql, ParamArr);
     }
     /// <summary>
     /// 更新会员登陆时间和登陆key
@@ -318,7 +317,7 @@ public partial class InitData : InitMethod
         , Con.OleParam("userlastdate", OleDbType.Date, 8,ToVarChar(DateTime.Now.ToString()))
         ,Con.OleParam("userpassport", OleDbType.VarChar, 20,ToVarChar(passport))  
          };
-        return ((Connect)_Con)._ExecuteNonQuery(DBSource.Slave, strSql, ParamArr);
+        return _Con._ExecuteNonQuery(DBSource.Slave, strSql, ParamArr);
     }
     /// <summary>
     /// 修改会员强制重置密码，重置完毕，清空此字段
@@ -363,7 +362,7 @@ public partial class InitData : InitMethod
         Con.OleParam("isclose", OleDbType.Date, 8,ToVarChar(upclose.ToString()))
         ,Con.OleParam("userpassport", OleDbType.VarChar, 20,ToVarChar(Mebs))  
          };
-        return ((Connect)_Con)._ExecuteNonQuery(DBSource.Slave, strSql, ParamArr);
+        return _Con._ExecuteNonQuery(DBSource.Slave, strSql, ParamArr);
     }
     /// <summary>
     /// 变更会员用户组
@@ -384,7 +383,7 @@ public partial class InitData : InitMethod
             keyArr[i] = "userpassport" + i.ToString(); typeArr[i] = OleDbType.VarChar; sizeArr[i] = 20; parameterArr[i] = Mebs[i - 1]; isOutputArr[i] = false;
         }
         IDataParameter[] ParamArr = NonEmptyParameters(keyArr, typeArr, sizeArr, parameterArr, isOutputArr);
-        return ((Connect)_Con)._ExecuteNonQuery(DBSource.Slave, S0, ParamArr);
+        return _Con._ExecuteNonQuery(DBSource.Slave, S0, ParamArr);
     }
     /// <summary>
     /// 标记反馈已查看
@@ -399,7 +398,7 @@ public partial class InitData : InitMethod
     {
         string S0 = "SELECT response FROM _enjoy_members_feedback WHERE rid=?rid";
         IDataParameter[] Pd0 = new IDataParameter[] { Con.OleParam("rid", OleDbType.Integer, 1, this.ToVarChar(id)) };
-        DataSet ds0 = ((Connect)_Con)._ExecuteDataset(DBSource.Slave, S0, Pd0);
+        DataSet ds0 = _Con._ExecuteDataset(DBSource.Slave, S0, Pd0);
         if (ds0.Tables[0].Rows.Count > 0 && ds0.Tables[0].Rows[0]["response"].ToString() != "99")
         {
             Hashtable QueryHt = new Hashtable();
@@ -425,7 +424,7 @@ public partial class InitData : InitMethod
     {
         string S0 = "SELECT response,contact FROM _enjoy_sys_feedback WHERE rid=?rid";
         IDataParameter[] Pd0 = new IDataParameter[] { Con.OleParam("rid", OleDbType.VarChar, 6, this.ToVarChar(rid)) };
-        DataSet ds0 = ((Connect)_Con)._ExecuteDataset(DBSource.Slave, S0, Pd0);
+        DataSet ds0 = _Con._ExecuteDataset(DBSource.Slave, S0, Pd0);
         if (ds0.Tables[0].Rows.Count > 0)
         {
             Hashtable QueryHt = new Hashtable();
@@ -437,7 +436,7 @@ public partial class InitData : InitMethod
             {
                 string S3 = "UPDATE _sys_user SET unreadsys=1 WHERE userpassport=?passport";
                 IDataParameter[] Pd3 = new IDataParameter[] { Con.OleParam("passport", OleDbType.VarChar, 20, this.ToVarChar(ds0.Tables[0].Rows[0]["contact"].ToString())) };
-                ((Connect)_Con)._ExecuteNonQuery(DBSource.Master, S3, Pd3);
+                _Con._ExecuteNonQuery(DBSource.Master, S3, Pd3);
                 return true;
             }
             else

@@ -93,10 +93,10 @@ public partial class Admin_Disk_Upload : InitPage
             bool _IsPassportUpload = false;
             // Only paths under the share's passport folder get the personal override below; any
             // other path relies on the Upload right alone.
-            if (_Path.ToLower().IndexOf(ConfigurationManager.AppSettings["SysShareDirectory"].ToLower() + "/" + (string)DataBaseTable.Passport) != -1)
+            if (_Path.ToLower().IndexOf(ConfigurationManager.AppSettings["SysShareDirectory"].ToLower() + "/" + DataBaseTable.Passport) != -1)
             {
                 _IsPassportUpload = true;
-                string _ThisPathTest = ConfigurationManager.AppSettings["SysShareDirectory"].ToLower() + "/" + (string)DataBaseTable.Passport + "/" + us.Passport.ToLower();
+                string _ThisPathTest = ConfigurationManager.AppSettings["SysShareDirectory"].ToLower() + "/" + DataBaseTable.Passport + "/" + us.Passport.ToLower();
                 // The path must equal the user's own passport folder or lie below it (the trailing
                 // "/" keeps "bob2" from matching "bob"), and must resolve inside it on disk, so
                 // "..".segments cannot lead out.
@@ -165,7 +165,7 @@ public partial class Admin_Disk_Upload : InitPage
 
             //获得用户的容量大小
 
-            string _UpdatePath = _Init._GetFileLocalPath(System.Configuration.ConfigurationManager.AppSettings["SysShareDirectory"] + ConfigurationManager.AppSettings["SysDirectorySplitSymbol"] + (string)DataBaseTable.Passport + ConfigurationManager.AppSettings["SysDirectorySplitSymbol"] + us.Passport.ToLower());
+            string _UpdatePath = _Init._GetFileLocalPath(System.Configuration.ConfigurationManager.AppSettings["SysShareDirectory"] + ConfigurationManager.AppSettings["SysDirectorySplitSymbol"] + DataBaseTable.Passport + ConfigurationManager.AppSettings["SysDirectorySplitSymbol"] + us.Passport.ToLower());
             if (_IsPassportUpload == true)
             {
                 Int64 _CurrentSize = _Init._GetDirectoryTotalSize(_UpdatePath);
