@@ -36,6 +36,10 @@ public partial class Admin_WebPage_Action_PageManage : InitPage
         //插入
         if (action == "insert")
         {
+            //权限
+            UserStruct user = _User._GetUser(_Init.SysDomain, this._GetCookieID());
+            if (!this._IsAllow(ref user, user.Team, user.Role, ((int)InitPower.PowerType.System).ToString(), OperationType.Insert))
+            { this.Response.Redirect(_Init.SysRelativePath + "/AccessLimited.aspx?type=System_Manage"); }
             _InsertFristWebDir(webDir, fileCode, fileName, historyName, 0, "", "", ownTeam, ownRole, ownSite, ownUser);
         }
         //每次加载

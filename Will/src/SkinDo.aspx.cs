@@ -94,7 +94,7 @@ public partial class Admin_Tools_SkinEditor_Action_SkinDo : InitPage
         Will.User.UserStruct userInfo = _User._GetUser(_Init.SysDomain, _GetCookieID());
 
         // 判断该用户，是否有此功能的操作权限。
-        bool havePower = _IsAllow2(userInfo.Team, userInfo.Role, Will.InitPower.PowerType.System_WebPage_Manage.ToString(), Will.OperationType.Query);
+        bool havePower = _IsAllow2(userInfo.Team, userInfo.Role, Will.InitPower.PowerType.System_WebPage_Manage.ToString(), Will.OperationType.Edit);
         if (!havePower)
         {
             Response.Write(_Init._App(-780967685));

@@ -30,6 +30,15 @@ public class StructureTests
     }
 
     [Fact]
+    public void PageManageAction_InsertsOnlyForThoseWithTheRightToInsert()
+    {
+        HttpResponseMessage answer = site.Visitor().PostAsync("Admin/WebPage/Action/PageManage.aspx", new FormUrlEncodedContent(new[] {
+            new System.Collections.Generic.KeyValuePair<string, string>("action", "insert"),
+            new System.Collections.Generic.KeyValuePair<string, string>("web", "abc") })).Result;
+        Assert.EndsWith("/AccessLimited.aspx?type=System_Manage", answer.Headers.Location.OriginalString);
+    }
+
+    [Fact]
     public void BoxAction_RefusesWithoutTheRightToTheBoxes()
     {
         JObject answer = JObject.Parse(site.Get("Admin/Box/Action/CBox.aspx"));
