@@ -88,10 +88,24 @@ public class TextTests
     }
 
     [Fact]
+    public void ApplyStyleSheet_WidensATableByItsPaddingAndItsStylesLeftAndRightSpace()
+    {
+        string table = "<p><table0fill;\" cellpadding=\"3\" id=\"t1\"><tr><td>x</td></tr></table></p>";
+        // The table's width is its cell padding plus its style's left and right margin and padding.
+        Func<string, string> width = style => System.Text.RegularExpressions.Regex.Match(text.ApplyStyleSheet(table, style), "table0fill(\\d+)").Groups[1].Value;
+        Assert.Equal("3", width(""));
+        Assert.Equal("9", width("#t1 {margin-left:2;padding-left:4;ID"));
+        Assert.Equal("13", width("#t1 {margin:5;ID"));
+        Assert.Equal("9", width("#t1 {margin:1 2 3 4;ID"));
+    }
+
+    [Fact]
     public void SmallHelpers()
     {
         Assert.True(text.HasAllowedExtension(@"c:\\a\\b.JPG"));
         Assert.False(text.HasAllowedExtension("b.php"));
+        Assert.False(text.HasAllowedExtension("page.aspx"));
+        Assert.False(text.HasAllowedExtension("setup.exe"));
         Assert.Equal("08", text.PadSingleCharacter("8"));
         Assert.Equal("12", text.PadSingleCharacter("12"));
         Assert.Equal(2, text.CountAnyOccurrences("<td><TD><tr>", new[] { "<td" }));

@@ -565,11 +565,11 @@ namespace Will
             {
                 cellFound = FindIndexImpl(html.Substring(cellSearchFrom, length - cellSearchFrom), "cellpadding", true);
                 cellIndex = cellFound + cellSearchFrom;
-                tableId = ExtractBetweenImpl(html.Substring(cellIndex, length - cellIndex), "id=\"", "\"", null, null);
-                tableStyle = ExtractBetweenImpl(StyleCode, "#" + tableId + " {", "ID", null, null).ToLower();
-                spacing = ParseHorizontalSpacing(tableStyle);
                 if (cellFound != -1)
                 {
+                    tableId = ExtractBetweenImpl(html.Substring(cellIndex, length - cellIndex), "id=\"", "\"", null, null);
+                    tableStyle = ExtractBetweenImpl(StyleCode, "#" + tableId + " {", "ID", null, null)?.ToLower();
+                    spacing = ParseHorizontalSpacing(tableStyle);
                     value = int.Parse(GetAttributeValueImpl(html.Substring(cellIndex, length - cellIndex)).Replace("\"", string.Empty).Replace("=", string.Empty).Trim()) + spacing;
                     maxValue = maxValue < value ? value : maxValue;
                     cellSearchFrom = cellIndex + 7;
@@ -596,7 +596,7 @@ namespace Will
             int spacing = 0;
             string marginLeft = ExtractBetweenImpl(style, "margin-left:", ";", null, null);
             string paddingLeft = ExtractBetweenImpl(style, "padding-left:", ";", null, null);
-            if (marginLeft != null && paddingLeft == null)
+            if (marginLeft != null || paddingLeft != null)
             { 
                 int marginValue = (marginLeft == null ? 0 :int.Parse(marginLeft.Replace("\"", string.Empty).Replace("=", string.Empty).Trim()));
                 int paddingValue = (paddingLeft == null ? 0 : int.Parse(paddingLeft.Replace("\"", string.Empty).Replace("=", string.Empty).Trim()));
@@ -612,11 +612,11 @@ namespace Will
                     int rightValue;
                     int leftValue;
                     int separatorCount = CountAnyOccurrencesImpl(margin, new string[] { " " });
-                    if (separatorCount == 1)
+                    if (separatorCount == 0)
                     { 
                         spacing = int.Parse(margin.Replace("\"", string.Empty).Replace("=", string.Empty).Trim()) * 2;
                     }
-                    else if (separatorCount == 4)
+                    else if (separatorCount == 3)
                     {
                         parts = margin.Split(' ');
                         rightValue = (parts[1] == string.Empty ? 0 : int.Parse(parts[1].Replace("\"", string.Empty).Replace("=", string.Empty).Trim()));
@@ -827,7 +827,7 @@ namespace Will
             string path = FileName.Replace("\\\\", "\\");
             string[] parts = path.Split('.');
             string extension = parts[parts.Length - 1];
-            string allowed = "msi rar jpg jpeg gif bmp pdf htm html swf flv avi rm mp3 wav mpg mid pl txt xls js css aspx exe doc ps tiff wps ppt";
+            string allowed = "rar jpg jpeg gif bmp pdf htm html swf flv avi rm mp3 wav mpg mid txt xls js css doc ps tiff wps ppt";
             int index = Array.IndexOf(allowed.Split(' '), extension.ToLower());
             if (index < 0) return false;
             else return true;
