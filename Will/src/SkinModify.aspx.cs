@@ -109,10 +109,8 @@ public partial class Admin_Tools_SkinEditor_SkinModify : InitPage
             // position finder here, and the offset assumes the returned index is where the marker
             // text starts.
             StartSubPos = mTextFun.FindIndex(ModifyFileValue, @"/*path*/" + DirNameValue + PostNameValue + @"/*/path*/", true) + DirNameValue.Length + PostNameValue.Length + 2;
-            // LenIn equals -1 only when the whole offset cancels out. That happens when the
-            // directory part is empty and FindIndex returned -1. Otherwise the block is cut out even
-            // when the marker was not found.
-            int LenIn = StartSubPos - (PostNameValue.Length + 2);
+            // LenIn equals -1 only when FindIndex returned -1, that is when the marker was not found.
+            int LenIn = StartSubPos - (DirNameValue.Length + PostNameValue.Length + 2);
             if (LenIn != -1)
             {
                 // The block runs from its start up to the next EnumHtmlCode.Rn. EndSubPos is
@@ -217,8 +215,8 @@ public partial class Admin_Tools_SkinEditor_SkinModify : InitPage
             DataHtmlSB.Append(@"<span>摘要</span>");
             DataHtmlSB.Append(@"<div>");
             DataHtmlSB.Append(@"<textarea id=""mickysave4"" name=""default_4"" class=""editor"" rows=""1"" cols=""1"">");
-            // The block values are written into the textareas without HTML encoding.
-            DataHtmlSB.Append(HtmlBaseValue);
+            // The block values are written into the textareas HTML-encoded.
+            DataHtmlSB.Append(HttpUtility.HtmlEncode(HtmlBaseValue));
             DataHtmlSB.Append(@"</textarea>");
             DataHtmlSB.Append(@"</div>");
             DataHtmlSB.Append(@"</div>");
@@ -228,7 +226,7 @@ public partial class Admin_Tools_SkinEditor_SkinModify : InitPage
             DataHtmlSB.Append(@"<span>通用</span>");
             DataHtmlSB.Append(@"<div>");
             DataHtmlSB.Append(@"<textarea id=""mickysave2"" name=""default_2"" class=""editor"" rows=""1"" cols=""1"">");
-            DataHtmlSB.Append(HtmlIndexValue);
+            DataHtmlSB.Append(HttpUtility.HtmlEncode(HtmlIndexValue));
             DataHtmlSB.Append(@"</textarea>");
             DataHtmlSB.Append(@"</div>");
             DataHtmlSB.Append(@"</div>");
@@ -238,7 +236,7 @@ public partial class Admin_Tools_SkinEditor_SkinModify : InitPage
             DataHtmlSB.Append(@"<span>列表</span>");
             DataHtmlSB.Append(@"<div>");
             DataHtmlSB.Append(@"<textarea id=""mickysave0"" name=""default_0"" class=""editor"" rows=""1"" cols=""1"">");
-            DataHtmlSB.Append(HtmlListValue);
+            DataHtmlSB.Append(HttpUtility.HtmlEncode(HtmlListValue));
             DataHtmlSB.Append(@"</textarea>");
             DataHtmlSB.Append(@"</div>");
             DataHtmlSB.Append(@"</div>");
@@ -248,7 +246,7 @@ public partial class Admin_Tools_SkinEditor_SkinModify : InitPage
             DataHtmlSB.Append(@"<span>内容</span>");
             DataHtmlSB.Append(@"<div>");
             DataHtmlSB.Append(@"<textarea id=""mickysave1"" name=""default_1"" class=""editor"" rows=""1"" cols=""1"">");
-            DataHtmlSB.Append(HtmlConValue);
+            DataHtmlSB.Append(HttpUtility.HtmlEncode(HtmlConValue));
             DataHtmlSB.Append(@"</textarea>");
             DataHtmlSB.Append(@"</div>");
             DataHtmlSB.Append(@"</div>");
@@ -258,7 +256,7 @@ public partial class Admin_Tools_SkinEditor_SkinModify : InitPage
             DataHtmlSB.Append(@"<span>样式</span>");
             DataHtmlSB.Append(@"<div>");
             DataHtmlSB.Append(@"<textarea id=""mickysave3"" name=""default_3"" class=""editor"" rows=""1"" cols=""1"">");
-            DataHtmlSB.Append(CssBaseValue);
+            DataHtmlSB.Append(HttpUtility.HtmlEncode(CssBaseValue));
             DataHtmlSB.Append(@"</textarea>");
             DataHtmlSB.Append(@"</div>");
             DataHtmlSB.Append(@"</div>");

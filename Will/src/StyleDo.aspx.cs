@@ -348,8 +348,8 @@ public partial class Admin_Tools_StyleEditor_Action_StyleDo : InitPage
         {
             Text T = new Text();
 
-            // This prefix has no trailing "|", so "red1" also matches an existing "red12".
-            int num = T.FindIndex(StyleCode, "[(WillCode|" + Des + string.Empty, false);
+            // The prefix ends with "|", so "red1" does not match an existing "red12".
+            int num = T.FindIndex(StyleCode, "[(WillCode|" + Des + "|", false);
             if (num == -1)
             {
                 Response.Write("样式修改错误,没有找到指定的模板编号.");
@@ -525,8 +525,7 @@ public partial class Admin_Tools_StyleEditor_Action_StyleDo : InitPage
             }
             else
             {
-                // This assumes the base record exists; if it does not, index1 is -1 and Substring
-                // throws.
+                // The edit checked that the base record exists.
                 index1 = T.FindIndex(StyleCode, "[(WillCode|" + Des + "|", false);
                 index2 = T.FindIndex(StyleCode.Substring(index1, StyleCode.Length - index1), "]", false) + index1;
 

@@ -27,10 +27,8 @@ public partial class Admin_Tools_StyleEditor_StyleEditor : InitPage
         string d3 = Server.UrlDecode(_GetRequestQuery(KeyCode.Q.SourceFrom, string.Empty));
         string d4 = Server.UrlDecode(_GetRequestQuery(KeyCode.Q.SourceInto, string.Empty));
 
-        // Strips a leading "skin_" so only the bare name is kept; the check compares just 4
-        // characters against the 5-character "skin_", so the match never succeeds and d1 is always
-        // kept unchanged.
-        string StyleName = d1.Length > 4 ? d1.Substring(0, 4).ToLower() == @"skin_" ? d1.Substring(4, d1.Length - 4) : d1 : d1;
+        // Strips a leading "skin_" so only the bare name is kept.
+        string StyleName = d1.Length > 4 ? d1.Substring(0, 5).ToLower() == @"skin_" ? d1.Substring(5, d1.Length - 5) : d1 : d1;
         string StylePath = ConfigurationManager.AppSettings[KeyGlobal.StyleEditor.Path].ToString() + @KeyGlobal.FileName.StyleBackup;
         string StyleCode = _Init._GetFileCode(StylePath);
 
@@ -71,18 +69,17 @@ public partial class Admin_Tools_StyleEditor_StyleEditor : InitPage
             {
                 index1 = index1 + index2;
 
-                // aa is the distance to the next "|". The cut starts one character past index2 +
-                // StyleName.Length, which lines up with the suffix only if the tag prefix length
-                // matches; any difference shifts what sr contains.
-                int aa = T.FindIndex(StyleCode.Substring(index2 + StyleName.Length + 1, StyleCode.Length - index2 - StyleName.Length - 1), "|", false);
+                // aa is the distance to the next "|". The cut starts past the 11-character tag prefix
+                // "[(WillCode|" and StyleName, where the suffix begins.
+                int aa = T.FindIndex(StyleCode.Substring(index2 + StyleName.Length + 11, StyleCode.Length - index2 - StyleName.Length - 11), "|", false);
 
                 //确保当前[不为嵌套层
-                int bb = T.FindIndex(StyleCode.Substring(index2 + StyleName.Length + 1, StyleCode.Length - index2 - StyleName.Length - 1), "[", false);
+                int bb = T.FindIndex(StyleCode.Substring(index2 + StyleName.Length + 11, StyleCode.Length - index2 - StyleName.Length - 11), "[", false);
                 // A "[" before the next "|" means the match crossed into another record, so that
                 // hit is skipped.
                 if (bb == -1 || bb == 0 || bb >= aa)
                 {
-                    sa.Add(StyleCode.Substring(index2 + StyleName.Length + 1, aa));
+                    sa.Add(StyleCode.Substring(index2 + StyleName.Length + 11, aa));
                 }
 
                 StyleCode = StyleCode.Substring(index2 + StyleName.Length + 1, StyleCode.Length - index2 - StyleName.Length - 1);

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Net;
 using Xunit;
 
@@ -17,6 +18,45 @@ public class EditorPageTests
         Assert.StartsWith("(WillCode|menu|blue|skin)", site.Get("Admin/Tools/StyleEditor/StyleEditor.aspx?stylename=menu&styleskin=blue&sourceinto=view"));
         Assert.StartsWith("(WillCode|skin_top|menu|blue|skin)", site.Get("Admin/Tools/StyleEditor/StyleEditor.aspx?stylename=menu&styleskin=blue&sourcefrom=skin_top&sourceinto=first"));
         Assert.StartsWith("(WillCode|top|menu|blue|skin)", site.Get("Admin/Tools/StyleEditor/StyleEditor.aspx?stylename=menu&styleskin=blue&sourcefrom=menutop&sourceinto=first"));
+        // A leading "skin_" is not part of the style's name.
+        Assert.StartsWith("(WillCode|menu|blue|skin)", site.Get("Admin/Tools/StyleEditor/StyleEditor.aspx?stylename=skin_menu&styleskin=blue&sourceinto=view"));
+    }
+
+    [Fact]
+    public void StyleEditor_ListsTheStylesOfTheBackupByTheirFullNames()
+    {
+        string backup = Path.Combine(site.Root, "Will", "Admin", "Tools", "StyleEditor", "StyleBackup.css");
+        File.WriteAllText(backup, "[(WillCode|menu|base{right})]\r\n[(WillCode|menu_1|one{right})]\r\n");
+        try
+        {
+            string page = site.Get("Admin/Tools/StyleEditor/StyleEditor.aspx?stylename=menu&styleskin=blue");
+            Assert.Contains("<span>menu</span>", page);
+            Assert.Contains("<span>menu_1</span>", page);
+        }
+        finally
+        {
+            File.Delete(backup);
+        }
+    }
+
+    [Fact]
+    public void SkinModify_ShowsTheBlocksOfASharedSkinAsText()
+    {
+        // A skin kept under its "global_" name: its blocks are opened by the markers with the
+        // block's label in place of the prefix, and the base block has none.
+        string config = Path.Combine(site.Root, "Will", "JS", "ConfigFile", "ConfigSystemSkinDisplay.htm");
+        byte[] given = File.ReadAllBytes(config);
+        File.WriteAllText(config, "/*path*/skins/global_blue/*/path*/\r\n/*path*/skins/（通用）blue/*/path*/<b>x</b></textarea>\r\n");
+        try
+        {
+            string page = site.Get("Admin/Tools/SkinEditor/SkinModify.aspx?postvalue=blue&postvalue2=skins/");
+            Assert.Contains("name=\"default_4\" class=\"editor\" rows=\"1\" cols=\"1\"></textarea>", page);
+            Assert.Contains("&lt;b&gt;x&lt;/b&gt;&lt;/textarea&gt;</textarea>", page);
+        }
+        finally
+        {
+            File.WriteAllBytes(config, given);
+        }
     }
 
     [Fact]
