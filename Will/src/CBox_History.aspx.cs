@@ -250,7 +250,7 @@ public partial class Admin_Box_Action_CBox : InitPage
 
         //是否是FrontBox页面
         string strIsFrontBox = @"0";
-        if (strPage.ToLower().IndexOf(@"_fb.aspx") == strPage.Length - 7 && strPage.Length > 6)
+        if (strPage.ToLower().IndexOf(@"_fb.aspx") == strPage.Length - 8 && strPage.Length > 7)
         {
             strIsFrontBox = "1";
         }
@@ -360,7 +360,7 @@ public partial class Admin_Box_Action_CBox : InitPage
                 strHTML.Append("<tr>");
                 strHTML.Append("<td style='padding:10px 10px 10px 10px; -moz-border-radius: 3px; -webkit-border-radius: 3px; border-radius: 3px;'>");
 
-                strHTML.Append(Will.InitLanguage._GetLan(string.Empty) + @"    ' onclick=""" + popstruct.CloseJs + strOldAction + strInsertLast + strRestore + _GetRequestForm(@"Location"));
+                strHTML.Append(Will.InitLanguage._GetLan(string.Empty) + @"    ' onclick=""" + popstruct.CloseJs + HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(strOldAction + strInsertLast + strRestore + _GetRequestForm(@"Location"))));
                 strHTML.Append(@"<input type='button' class=""coolbg np"" value='    " + Will.InitLanguage._GetLan(string.Empty) + Will.InitLanguage._GetLan(@"guest.close") + @"    ' onclick=""" + popstruct.CloseJs + @""">");
 
                 popstruct.Code = strHTML.ToString();
@@ -1072,14 +1072,15 @@ public partial class Admin_Box_Action_CBox : InitPage
                             }
                             else if (iClass == -1)
                             {
-                                strResults.Append(strNewCode.Substring(0, iEnd + 1));
+                                int iNewEnd = iFrom + strNewStyle.Length;
+                                strResults.Append(strNewCode.Substring(0, iNewEnd + 1));
                                 strResults.Append(strClass);
-                                strResults.Append(iEnd + 1 >= iLen ? string.Empty : strNewCode.Substring(iEnd + 1, iLen - iEnd - 1));
+                                strResults.Append(iNewEnd + 1 >= iLen ? string.Empty : strNewCode.Substring(iNewEnd + 1, iLen - iNewEnd - 1));
                             }
                             else
                             {
                                 iClass = iFrom + iClass;
-                                iTagEnd = iClass < iTagEnd ? tx.FindIndex(strNewCode.Substring(iClass + 6, iTagEnd - iClass - 6), "\"", true) + 7 + iClass : iTagEnd;
+                                iTagEnd = iClass < iTagEnd ? tx.FindIndex(strNewCode.Substring(iClass + 7, iTagEnd - iClass - 7), "\"", true) + 8 + iClass : iTagEnd;
                                 strResults.Append(strNewCode.Substring(0, iClass - 1));
                                 strResults.Append(strClass);
                                 strResults.Append(iTagEnd >= iLen ? string.Empty : strNewCode.Substring(iTagEnd, iLen - iTagEnd));
@@ -1897,7 +1898,7 @@ public partial class Admin_Box_Action_CBox : InitPage
     {
         Text tx = new Text();
         InitCompany.CompanyStruct com = InitCompany.Company;
-        string[] arrParas = strParas.Split(new char[] { '|' });
+        string[] arrParas = strParas.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
         InitPop.PopStruct popstruct = new InitPop.PopStruct();
         popstruct.ID = strPopID.ToLower();
         popstruct.IsCover = true;

@@ -538,7 +538,8 @@ public partial class InitData:InitMethod
         SQLOrder.Add(MySQL3.ToLower());
 
 
-        string MySQL2 = "Delete From allt Where ";
+        // The same rids are cleared from the cht language tables as well.
+        string MySQL2 = "Delete From alltcht Where ";
         j = 0;
         foreach (DataRow dr in ds.Tables[0].Rows)
         {
@@ -554,7 +555,7 @@ public partial class InitData:InitMethod
         SQLCmd[MySQL2.ToLower()] = OleParameter1;
         SQLOrder.Add(MySQL2.ToLower());
 
-        string MySQL4 = "Delete From also Where ";
+        string MySQL4 = "Delete From alsocht Where ";
         j = 0;
         foreach (DataRow dr in ds.Tables[0].Rows)
         {
@@ -570,8 +571,7 @@ public partial class InitData:InitMethod
         SQLCmd[MySQL4.ToLower()] = OleParameter1;
         SQLOrder.Add(MySQL4.ToLower());
 
-        // Commands with identical lowercased SQL text share one key, so only the order entries
-        // repeat; the parameters are stored once.
+        // The commands run in the order in which they were queued, all with the same parameters.
         _Con._DataOrderArr = SQLOrder;
         return _Con._ExecuteNonQuery(DBSource.MSSQLServer, SQLCmd);
     }
