@@ -22,21 +22,31 @@ public class EditorPageTests
         Assert.StartsWith("(WillCode|menu|blue|skin)", site.Get("Admin/Tools/StyleEditor/StyleEditor.aspx?stylename=skin_menu&styleskin=blue&sourceinto=view"));
     }
 
-    [Fact]
-    public void StyleEditor_ListsTheStylesOfTheBackupByTheirFullNames()
+    /// <summary>The page, while the site's file holds the text; the file is put back afterwards.</summary>
+    private string GetWhileTheFileHolds(string[] file, string text, string page)
     {
-        string backup = Path.Combine(site.Root, "Will", "Admin", "Tools", "StyleEditor", "StyleBackup.css");
-        File.WriteAllText(backup, "[(WillCode|menu|base{right})]\r\n[(WillCode|menu_1|one{right})]\r\n");
+        string path = Path.Combine(site.Root, "Will", Path.Combine(file));
+        byte[] given = File.Exists(path) ? File.ReadAllBytes(path) : null;
+        File.WriteAllText(path, text);
         try
         {
-            string page = site.Get("Admin/Tools/StyleEditor/StyleEditor.aspx?stylename=menu&styleskin=blue");
-            Assert.Contains("<span>menu</span>", page);
-            Assert.Contains("<span>menu_1</span>", page);
+            return site.Get(page);
         }
         finally
         {
-            File.Delete(backup);
+            if (given == null) File.Delete(path);
+            else File.WriteAllBytes(path, given);
         }
+    }
+
+    [Fact]
+    public void StyleEditor_ListsTheStylesOfTheBackupByTheirFullNames()
+    {
+        string page = GetWhileTheFileHolds(new[] { "Admin", "Tools", "StyleEditor", "StyleBackup.css" },
+            "[(WillCode|menu|base{right})]\r\n[(WillCode|menu_1|one{right})]\r\n",
+            "Admin/Tools/StyleEditor/StyleEditor.aspx?stylename=menu&styleskin=blue");
+        Assert.Contains("<span>menu</span>", page);
+        Assert.Contains("<span>menu_1</span>", page);
     }
 
     [Fact]
@@ -44,19 +54,11 @@ public class EditorPageTests
     {
         // A skin kept under its "global_" name: its blocks are opened by the markers with the
         // block's label in place of the prefix, and the base block has none.
-        string config = Path.Combine(site.Root, "Will", "JS", "ConfigFile", "ConfigSystemSkinDisplay.htm");
-        byte[] given = File.ReadAllBytes(config);
-        File.WriteAllText(config, "/*path*/skins/global_blue/*/path*/\r\n/*path*/skins/（通用）blue/*/path*/<b>x</b></textarea>\r\n");
-        try
-        {
-            string page = site.Get("Admin/Tools/SkinEditor/SkinModify.aspx?postvalue=blue&postvalue2=skins/");
-            Assert.Contains("name=\"default_4\" class=\"editor\" rows=\"1\" cols=\"1\"></textarea>", page);
-            Assert.Contains("&lt;b&gt;x&lt;/b&gt;&lt;/textarea&gt;</textarea>", page);
-        }
-        finally
-        {
-            File.WriteAllBytes(config, given);
-        }
+        string page = GetWhileTheFileHolds(new[] { "JS", "ConfigFile", "ConfigSystemSkinDisplay.htm" },
+            "/*path*/skins/global_blue/*/path*/\r\n/*path*/skins/（通用）blue/*/path*/<b>x</b></textarea>\r\n",
+            "Admin/Tools/SkinEditor/SkinModify.aspx?postvalue=blue&postvalue2=skins/");
+        Assert.Contains("name=\"default_4\" class=\"editor\" rows=\"1\" cols=\"1\"></textarea>", page);
+        Assert.Contains("&lt;b&gt;x&lt;/b&gt;&lt;/textarea&gt;</textarea>", page);
     }
 
     [Fact]
