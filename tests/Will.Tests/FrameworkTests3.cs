@@ -77,6 +77,8 @@ public class TextTests
         Assert.Equal("a b", text.GetAttributeValue("class = \"a b\" id=x"));
         Assert.Equal("c", text.GetAttributeValue("id='c'"));
         Assert.Equal("d>", text.GetAttributeValue("id=d>"));
+        Assert.Equal(string.Empty, text.GetTextAfterTag("<td class=\"x\">", "id"));
+        Assert.Equal(string.Empty, text.GetTextAfterTag("<a title=\"x id=5\" name=y>", "id"));
     }
 
     [Fact]

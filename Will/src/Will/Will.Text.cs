@@ -418,7 +418,10 @@ namespace Will
                     if (html[j] == '"') quoteCount += 1;
                 }
                 if (quoteCount % 2 == 1)
-                    return position + keyword.Length + FindUnquotedTagOpenImpl(html.Substring(position + keyword.Length, length - (position + keyword.Length)), keyword);
+                {
+                    int next = FindUnquotedTagOpenImpl(html.Substring(position + keyword.Length, length - (position + keyword.Length)), keyword);
+                    return next == -1 ? -1 : position + keyword.Length + next;
+                }
             }
             return position;
         }
@@ -432,6 +435,7 @@ namespace Will
         {
             int length = html.Length;
             int position = FindUnquotedTagOpenImpl(html, keyword);
+            if (position == -1) return string.Empty;
             return GetAttributeValueImpl(html.Substring(position + keyword.Length, length - position - keyword.Length));
         }
         #endregion
